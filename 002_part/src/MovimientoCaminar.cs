@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class MovimientoCaminar : MonoBehaviour {
+
+	public int angulo;
+
+	public void Update () {
+		print (Mathf.Cos(angulo));
+		angulo ++;
+		if (angulo == 360) angulo = 0;
+
+	} 
+}
