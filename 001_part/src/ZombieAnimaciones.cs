@@ -27,7 +27,7 @@ public class ZombieAnimaciones : MonoBehaviour {
 			player = Globals.zonaAProteger;
 		else
 			player = GameObject.Find("Player");
-		audio.clip = GameObject.Find("IdleZombie").transform.Find(Random.Range(0, 6).ToString()).audio.clip;
+		audio.clip = GameObject.Find("IdleZombie").transform.Find(Random.Range(0, 5).ToString()).audio.clip;
 
 		
 		if (zombieAnimComp["walk01"]) {

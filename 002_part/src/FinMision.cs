@@ -38,6 +38,17 @@ public class FinMision : MonoBehaviour {
 	public bool[] eventosLanzados;
 	private int zombiesAniquiladosPreMision;
 	
+	//Datos que usan los objetos interactuables
+	public int misionActiva;
+	public int[] reservaArmas;
+	public string[] nombreArmas;
+	public int numEnemigosRestantes;
+	public int idFrase;
+	public int bocadilloActivo;
+	public int velocidadTweenOn;
+	public int idInvocadorCamaras;
+	public VidaVble[] vidasVbles;
+	
 	public virtual void Awake () {
 		encontrados = new bool[numObjetos];
 		zombiesMuertos = new bool[numZombies];
@@ -442,6 +453,30 @@ public class FinMision : MonoBehaviour {
 		}
 	}
 	
+	//Muestra la frase idFrase en el panel de información
+	public virtual void PonerBocadilloAct(bool activo){
+		if(activo)
+			((InfoMisiones)GameObject.Find("Info").GetComponent(typeof(InfoMisiones))).pintarFrase(null, idFrase, false);
+		bocadilloActivo = 0;
+	}
+	
+	//Si ya está todo encontrado, recogido y rescatado, la misión se completa
+	public virtual IEnumerator CheckCompleted(){
+		bool completada = true;
+		for(int i = 0; i < encontrados.Length; i++)
+			if(!encontrados[i])
+				completada = false;
+		for(int i = 0; i < itemsRecogidos.Length; i++)
+			if(!itemsRecogidos[i])
+				completada = false;
+		for(int i = 0; i < rescatados.Length; i++)
+			if(!rescatados[i])
+				completada = false;
+		if(completada)
+			StartCoroutine(StageClear());
+		yield break;
+	}
+	
 	public virtual IEnumerator OnTriggerEnter(){
 		switch (tipoMision){
 			case "EncontrarObjetos": //Misión de rebuscar entre objetos para encontrarlos
@@ -686,6 +721,9 @@ public class FinMision : MonoBehaviour {
 			StartCoroutine(StageClear());
 			tipoMision = "MISIONCOMPLETA";
 		}
+		
+		if(bocadilloActivo > 0)
+			PonerBocadilloAct(true);
 	}
 	
 	public virtual IEnumerator cargarNivel(string nivel){

@@ -166,6 +166,12 @@ public class FinSuenyo : MonoBehaviour {
         
     }
 
+    void cinematicaSangrante()
+    {
+        assassinAttack();
+        returnToPlayable();
+    }
+
     void deleteChars()
     {
     }

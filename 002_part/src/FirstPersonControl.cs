@@ -905,6 +905,13 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
         this.smooth = valor;
     }
     /// <summary>
+    /// Message handler: destroys the object that a pickup sends when the player takes it.
+    /// </summary>
+    public virtual void DestroyIt(global::UnityEngine.GameObject objeto)
+    {
+        global::UnityEngine.Object.Destroy((global::UnityEngine.Object)objeto);
+    }
+    /// <summary>
     /// After a scene load, except the menu and FINALMUNDO1, the controller's step and slope limits
     /// are set per scene type and the camera is put back at height 0.78 with the bob phase reset.
     /// "Piso" scenes, except in mission 14, get 0 for both limits; all others get 0.1 and 70.

@@ -21,6 +21,11 @@ public class InfoMisiones : MonoBehaviour
 		StartCoroutine(pintarFraseYDesaparecer(personaje, numFrase, continua, false));
 	}
 
+	public virtual void pintarFrase(int numFrase)
+	{
+		pintarFrase(null, numFrase, false);
+	}
+
 	public virtual IEnumerator pintarFraseYDesaparecer(GameObject personaje, int numFrase, bool continua, bool desaparecer)
 	{
 		if (!escribiendoTexto)

@@ -50,6 +50,7 @@ public class ObjetoInteractuable : MonoBehaviour
 		  for (int i = 0; i < (GameObject.Find("FIN") as GameObject).GetComponent<FinMision>().reservaArmas[numObjeto]; i++) {
 			  nuevaArma = Instantiate(gameObject, Vector3.zero, Quaternion.identity) as GameObject;
 			  (nuevaArma as GameObject).name = (GameObject.Find("FIN") as GameObject).GetComponent<FinMision>().nombreArmas[numObjeto];
+			  Globals.nombreObjetoRecogido = nuevaArma.name;
 			  nuevaArma.gameObject.tag = "ArmaRecogida";
 			  
 			  //si hay que destruirse, destruirse

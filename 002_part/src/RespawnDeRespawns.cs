@@ -44,7 +44,7 @@ public int idFijo = -1;
 			if(numZombies>0)
 			{
 				GameObject obAux = (Instantiate(respawn, transform.position, transform.rotation) as GameObject);
-				(respawn.GetComponent(typeof(EnemigoRespawn)) as EnemigoRespawn).spawnRange=spawnRange;
+				(obAux.GetComponent(typeof(EnemigoRespawn)) as EnemigoRespawn).spawnRange=spawnRange;
 				if( Globals.mision == 12 || Globals.mision ==17) obAux.name="1";
 				else obAux.name=""+ ind;
 				ind = ind + 1 ;

@@ -1,0 +1,6 @@
+/*
+ * The next animation level chosen by the events.
+ */
+public static class selectorStruct {
+	public static int nivelSiguienteAnim;
+}

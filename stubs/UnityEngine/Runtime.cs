@@ -1,0 +1,262 @@
+// Stand-in for the game engine (not the engine itself): time, input, screen, application, log, saved
+// settings and resources, plus the host side (Host) that the example and the tests use to build scenes
+// in code, as the engine's scene files would, and to step frames.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, OSXWebPlayer, OSXDashboardPlayer, WindowsWebPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+
+	public static class Time
+	{
+		public static float deltaTime, time, timeSinceLevelLoad, realtimeSinceStartup;
+		public static float fixedDeltaTime = 0.02f;
+		public static float timeScale = 1;
+		public static int frameCount;
+		internal static void Avanzar(float dt)
+		{
+			deltaTime = dt * timeScale;
+			time += deltaTime;
+			timeSinceLevelLoad += deltaTime;
+			realtimeSinceStartup += dt;
+			frameCount++;
+		}
+		internal static void Reiniciar()
+		{
+			deltaTime = time = timeSinceLevelLoad = realtimeSinceStartup = 0;
+			timeScale = 1;
+			frameCount = 0;
+		}
+	}
+
+	public static class Screen
+	{
+		public static int width = 1024, height = 768;
+		public static bool lockCursor;
+		public static bool showCursor = true;
+	}
+
+	public struct Touch
+	{
+		public int fingerId;
+		public Vector2 position;
+		public Vector2 deltaPosition;
+		public TouchPhase phase;
+		public int tapCount;
+		public float deltaTime;
+		public Touch(int fingerId, Vector2 position, TouchPhase phase) : this() { this.fingerId = fingerId; this.position = position; this.phase = phase; tapCount = 1; }
+	}
+
+	public static class Input
+	{
+		internal static HashSet<KeyCode> teclas = new HashSet<KeyCode>(), teclasAntes = new HashSet<KeyCode>(), teclasProximas = new HashSet<KeyCode>();
+		internal static HashSet<int> botones = new HashSet<int>(), botonesAntes = new HashSet<int>(), botonesProximos = new HashSet<int>();
+		internal static Vector3 raton, ratonAntes, ratonProximo;
+		internal static Touch[] toques = new Touch[0], toquesProximos = new Touch[0];
+
+		internal static void NuevoFrame()
+		{
+			teclasAntes = teclas; teclas = new HashSet<KeyCode>(teclasProximas);
+			botonesAntes = botones; botones = new HashSet<int>(botonesProximos);
+			ratonAntes = raton; raton = ratonProximo;
+			toques = toquesProximos;
+		}
+		internal static void Reiniciar()
+		{
+			teclas.Clear(); teclasAntes.Clear(); teclasProximas.Clear();
+			botones.Clear(); botonesAntes.Clear(); botonesProximos.Clear();
+			raton = ratonAntes = ratonProximo = Vector3.zero;
+			toques = toquesProximos = new Touch[0];
+		}
+
+		static KeyCode Codigo(string nombre)
+		{
+			string n = nombre.Replace(" ", "");
+			if (n.Length == 1 && char.IsDigit(n[0])) return (KeyCode)((int)KeyCode.Alpha0 + (n[0] - '0'));
+			return (KeyCode)Enum.Parse(typeof(KeyCode), n, true);
+		}
+		public static bool GetKey(KeyCode k) { return teclas.Contains(k); }
+		public static bool GetKeyDown(KeyCode k) { return teclas.Contains(k) && !teclasAntes.Contains(k); }
+		public static bool GetKeyUp(KeyCode k) { return !teclas.Contains(k) && teclasAntes.Contains(k); }
+		public static bool GetKey(string k) { return GetKey(Codigo(k)); }
+		public static bool GetKeyDown(string k) { return GetKeyDown(Codigo(k)); }
+		public static bool GetKeyUp(string k) { return GetKeyUp(Codigo(k)); }
+		public static bool GetMouseButton(int b) { return botones.Contains(b); }
+		public static bool GetMouseButtonDown(int b) { return botones.Contains(b) && !botonesAntes.Contains(b); }
+		public static bool GetMouseButtonUp(int b) { return !botones.Contains(b) && botonesAntes.Contains(b); }
+		public static bool GetButton(string b) { return b == "Fire1" && (GetMouseButton(0) || GetKey(KeyCode.LeftControl)); }
+		public static bool GetButtonDown(string b) { return b == "Fire1" && (GetMouseButtonDown(0) || GetKeyDown(KeyCode.LeftControl)); }
+		public static Vector3 mousePosition { get { return raton; } }
+		public static Touch[] touches { get { return (Touch[])toques.Clone(); } }
+		public static int touchCount { get { return toques.Length; } }
+		public static Touch GetTouch(int i) { return toques[i]; }
+		public static bool anyKey { get { return teclas.Count > 0 || botones.Count > 0; } }
+		// The mouse axes follow the default input settings: a tenth of the pointer's move in pixels this frame.
+		public static float GetAxis(string eje)
+		{
+			if (eje == "Mouse X") return (raton.x - ratonAntes.x) * 0.1f;
+			if (eje == "Mouse Y") return (raton.y - ratonAntes.y) * 0.1f;
+			if (eje == "Horizontal") return (GetKey(KeyCode.D) || GetKey(KeyCode.RightArrow) ? 1 : 0) - (GetKey(KeyCode.A) || GetKey(KeyCode.LeftArrow) ? 1 : 0);
+			if (eje == "Vertical") return (GetKey(KeyCode.W) || GetKey(KeyCode.UpArrow) ? 1 : 0) - (GetKey(KeyCode.S) || GetKey(KeyCode.DownArrow) ? 1 : 0);
+			return 0;
+		}
+	}
+
+	public static class Application
+	{
+		public static RuntimePlatform platform = RuntimePlatform.WindowsPlayer;
+		public static string loadedLevelName = "";
+		public static int loadedLevel;
+		public static string persistentDataPath = Path.Combine(Path.GetTempPath(), "juego-datos");
+		public static bool isEditor { get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor; } }
+		public static void LoadLevel(string nombre) { World.nivelPendiente = nombre; }
+		public static void LoadLevel(int indice)
+		{
+			World.nivelPendiente = indice < World.ordenEscenas.Count ? World.ordenEscenas[indice] : indice.ToString();
+		}
+		public static void Quit() { Debug.Log("Application.Quit"); }
+		public static void OpenURL(string url) { Debug.Log("Application.OpenURL " + url); }
+	}
+
+	public static class Debug
+	{
+		internal static List<string> log = new List<string>();
+		internal static bool eco;
+		static void Escribir(string linea)
+		{
+			log.Add(linea);
+			if (eco) Console.WriteLine(linea);
+		}
+		public static void Log(object m) { Escribir(m == null ? "Null" : m.ToString()); }
+		public static void Log(object m, Object contexto) { Log(m); }
+		public static void LogWarning(object m) { Escribir("Warning: " + m); }
+		public static void LogWarning(object m, Object contexto) { LogWarning(m); }
+		public static void LogError(object m) { Escribir("Error: " + m); }
+		public static void LogError(object m, Object contexto) { LogError(m); }
+		public static void LogException(Exception e) { Escribir("Exception: " + e); }
+		public static void DrawLine(Vector3 a, Vector3 b) { }
+		public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
+		public static void DrawLine(Vector3 a, Vector3 b, Color c, float d) { }
+		public static void DrawRay(Vector3 a, Vector3 b) { }
+		public static void DrawRay(Vector3 a, Vector3 b, Color c) { }
+		public static void DrawRay(Vector3 a, Vector3 b, Color c, float d) { }
+		public static void Break() { }
+	}
+
+	public static class Gizmos
+	{
+		public static Color color;
+		public static void DrawWireSphere(Vector3 c, float r) { }
+		public static void DrawSphere(Vector3 c, float r) { }
+		public static void DrawIcon(Vector3 c, string nombre) { }
+		public static void DrawLine(Vector3 a, Vector3 b) { }
+	}
+
+	public static class PlayerPrefs
+	{
+		internal static Dictionary<string, object> datos = new Dictionary<string, object>();
+		public static int GetInt(string k) { return GetInt(k, 0); }
+		public static int GetInt(string k, int def) { object v; return datos.TryGetValue(k, out v) && v is int ? (int)v : def; }
+		public static void SetInt(string k, int v) { datos[k] = v; }
+		public static float GetFloat(string k) { object v; return datos.TryGetValue(k, out v) && v is float ? (float)v : 0; }
+		public static void SetFloat(string k, float v) { datos[k] = v; }
+		public static string GetString(string k) { object v; return datos.TryGetValue(k, out v) && v is string ? (string)v : ""; }
+		public static void SetString(string k, string v) { datos[k] = v; }
+		public static bool HasKey(string k) { return datos.ContainsKey(k); }
+		public static void DeleteAll() { datos.Clear(); }
+		public static void Save() { }
+	}
+
+	public static class Resources
+	{
+		public static Object Load(string ruta) { Object o; return World.recursos.TryGetValue(ruta, out o) ? o : null; }
+		public static Object Load(string ruta, Type t) { Object o = Load(ruta); return o != null && t.IsInstanceOfType(o) ? o : null; }
+		public static void UnloadUnusedAssets() { }
+	}
+
+	public static class RenderSettings
+	{
+		public static Color ambientLight = new Color(0.2f, 0.2f, 0.2f, 1);
+		public static float fogDensity;
+		public static bool fog;
+		public static Color fogColor;
+	}
+
+	public static class LayerMask
+	{
+		static readonly string[] capas = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "HUD", "Puerta" };
+		public static int NameToLayer(string nombre) { return Array.IndexOf(capas, nombre); }
+		public static string LayerToName(int capa) { return capa >= 0 && capa < capas.Length ? capas[capa] : ""; }
+	}
+
+	// The host's side: what the engine does outside the scripts. Used by the example and the tests only.
+	public static class Host
+	{
+		// Clears the world, time, input, saved settings, scenes, assets and the log.
+		public static void Reset()
+		{
+			World.Reiniciar();
+			Time.Reiniciar();
+			Input.Reiniciar();
+			Physics.gravity = new Vector3(0, -9.81f, 0);
+			PlayerPrefs.datos.Clear();
+			Debug.log.Clear();
+			Screen.width = 1024; Screen.height = 768; Screen.lockCursor = false;
+			Application.platform = RuntimePlatform.WindowsPlayer;
+			Application.loadedLevelName = "";
+			Application.loadedLevel = 0;
+			RenderSettings.ambientLight = new Color(0.2f, 0.2f, 0.2f, 1);
+			RenderSettings.fogDensity = 0;
+		}
+		// A scene is built in code by its builder when it is loaded; the order gives the levels' numbers.
+		public static void Scene(string nombre, Action constructor)
+		{
+			World.escenas[nombre] = constructor;
+			if (!World.ordenEscenas.Contains(nombre)) World.ordenEscenas.Add(nombre);
+		}
+		// Builds a scene now, as the first one the player starts.
+		public static void Load(string nombre)
+		{
+			World.nivelPendiente = nombre;
+			World.CargarNivel();
+		}
+		public static void Asset(string ruta, Object o) { World.recursos[ruta] = o; }
+		// Marks a tree as an asset: in no scene, its scripts never run; Instantiate makes live copies.
+		public static T Prefab<T>(T o) where T : Object
+		{
+			GameObject go = o as GameObject ?? ((Component)(Object)o).gameObject;
+			foreach (Transform t in go.transform.Arbol()) { t.gameObject.esPrefab = true; World.objetos.Remove(t.gameObject); }
+			return o;
+		}
+		public static void Platform(RuntimePlatform p) { Application.platform = p; }
+		public static void ScreenSize(int w, int h) { Screen.width = w; Screen.height = h; }
+		public static void DataPath(string ruta) { Application.persistentDataPath = ruta; }
+		// Input for the next frame on: keys held, mouse position and buttons held, touches.
+		public static void Keys(params KeyCode[] teclas) { Input.teclasProximas = new HashSet<KeyCode>(teclas); }
+		public static void Mouse(Vector3 posicion, params int[] botones)
+		{
+			Input.ratonProximo = posicion;
+			Input.botonesProximos = new HashSet<int>(botones);
+		}
+		public static void Touches(params Touch[] toques) { Input.toquesProximos = toques; }
+		public static void Step(float dt) { World.Paso(dt); }
+		public static void Run(float segundos) { Run(segundos, 0.02f); }
+		public static void Run(float segundos, float dt)
+		{
+			int frames = (int)Math.Round(segundos / dt);
+			for (int i = 0; i < frames; i++) World.Paso(dt);
+		}
+		public static List<string> Log { get { return Debug.log; } }
+		// Prints each log line as it is written.
+		public static bool Echo { get { return Debug.eco; } set { Debug.eco = value; } }
+		// Blank placeholders for missing art and sound.
+		public static AudioClip Clip(string nombre, float duracion) { return new AudioClip { name = nombre, duracion = duracion }; }
+		public static Texture2D Texture(string nombre) { Texture2D t = new Texture2D(1, 1); t.name = nombre; return t; }
+		public static void Seed(int semilla) { Random.seed = semilla; }
+	}
+}
