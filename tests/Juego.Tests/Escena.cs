@@ -1,6 +1,13 @@
 // Test helper: a fresh world for each test and small builders for the objects a scene file would hold.
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -8,12 +15,24 @@ using Xunit;
 
 public abstract class Escena : IDisposable
 {
+	static readonly List<KeyValuePair<FieldInfo, object>> estadoInicial = new List<KeyValuePair<FieldInfo, object>>();
+
+	static Escena()
+	{
+		foreach (Type t in typeof(Globals).Assembly.GetTypes())
+		{
+			if (t.IsGenericTypeDefinition) continue;
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (!f.IsLiteral && !f.IsInitOnly) estadoInicial.Add(new KeyValuePair<FieldInfo, object>(f, f.GetValue(null)));
+		}
+	}
+
 	protected Escena()
 	{
 		Host.Reset();
-		// The game's static state starts again as a new run would.
-		foreach (Type t in typeof(Globals).Assembly.GetTypes())
-			if (t.TypeInitializer != null && !t.IsGenericTypeDefinition) t.TypeInitializer.Invoke(null, null);
+		// The game's static state starts again as a new run would (a type initializer runs only once, so its values are kept).
+		foreach (KeyValuePair<FieldInfo, object> campo in estadoInicial) campo.Key.SetValue(null, campo.Value);
 		Host.DataPath(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "juego-tests-" + Guid.NewGuid().ToString("N")));
 		System.IO.Directory.CreateDirectory(Application.persistentDataPath);
 	}
@@ -59,4 +78,71 @@ public abstract class Escena : IDisposable
 	}
 
 	protected static bool Registrado(string linea) { return Host.Log.Exists(l => l.Contains(linea)); }
+
+	// Steps frames, in real time too, until the condition holds (for downloads and file reads); false after 10 s.
+	protected static bool Hasta(Func<bool> condicion)
+	{
+		for (System.Diagnostics.Stopwatch reloj = System.Diagnostics.Stopwatch.StartNew(); !condicion(); Thread.Sleep(2))
+		{
+			if (reloj.ElapsedMilliseconds > 10000) return false;
+			Host.Step(0.02f);
+		}
+		return true;
+	}
+
+	// A small HTTP server on this machine; while it lives, http_proxy points the game's fixed addresses at it,
+	// so it hears "GET http://host/path" (kept in Pedidos). It answers with the bytes Cuerpo gives for the
+	// address, or 404 for null; with Pausa set it sends half of a body, then waits for a release to send the rest.
+	protected sealed class Servidor : IDisposable
+	{
+		readonly TcpListener escucha = new TcpListener(IPAddress.Loopback, 0);
+		readonly string proxyAntes = Environment.GetEnvironmentVariable("http_proxy");
+		readonly Func<string, byte[]> cuerpo;
+		public readonly List<string> Pedidos = new List<string>();
+		public SemaphoreSlim Pausa;
+
+		public Servidor(Func<string, byte[]> cuerpo)
+		{
+			this.cuerpo = cuerpo;
+			escucha.Start();
+			Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + ((IPEndPoint)escucha.LocalEndpoint).Port);
+			Task.Run(async () =>
+			{
+				while (true)
+				{
+					TcpClient c;
+					try { c = await escucha.AcceptTcpClientAsync(); } catch (Exception) { return; }
+					_ = Task.Run(() => Responder(c));
+				}
+			});
+		}
+
+		void Responder(TcpClient c)
+		{
+			using (c)
+			using (NetworkStream s = c.GetStream())
+			{
+				StreamReader r = new StreamReader(s, Encoding.ASCII);
+				string url = r.ReadLine().Split(' ')[1];
+				while (!string.IsNullOrEmpty(r.ReadLine())) { }
+				lock (Pedidos) Pedidos.Add(url);
+				byte[] b = cuerpo(url);
+				byte[] cabecera = Encoding.ASCII.GetBytes((b == null ? "HTTP/1.1 404 Not Found" : "HTTP/1.1 200 OK")
+					+ "\r\nContent-Length: " + (b == null ? 0 : b.Length) + "\r\nConnection: close\r\n\r\n");
+				s.Write(cabecera, 0, cabecera.Length);
+				if (b == null) return;
+				int mitad = Pausa != null ? b.Length / 2 : b.Length;
+				s.Write(b, 0, mitad);
+				s.Flush();
+				if (Pausa != null) Pausa.Wait(10000);
+				s.Write(b, mitad, b.Length - mitad);
+			}
+		}
+
+		public void Dispose()
+		{
+			escucha.Stop();
+			Environment.SetEnvironmentVariable("http_proxy", proxyAntes);
+		}
+	}
 }
