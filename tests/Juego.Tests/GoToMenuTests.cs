@@ -1,0 +1,16 @@
+using UnityEngine;
+using Xunit;
+
+public class GoToMenuTests : Escena
+{
+	[Fact]
+	public void UnaCargaLlevaAlMenuDelIdioma()
+	{
+		Globals.idioma = "ITA";
+		Host.Scene("EscenaTransicionAMenu", () => Objeto("GoToMenu", typeof(GoToMenu)));
+		Host.Load("EscenaTransicionAMenu");
+		Host.Step(0.02f);
+		Assert.Equal("01-Menu-ITA", Application.loadedLevelName);
+		Assert.Equal("01-Menu-ITA", Globals.escenaCargada);
+	}
+}
