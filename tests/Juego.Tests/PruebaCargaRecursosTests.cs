@@ -1,0 +1,50 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class PruebaCargaRecursosTests : Escena
+{
+	static GameObject Prueba()
+	{
+		GameObject go = Objeto("Prueba", typeof(AudioSource), typeof(MeshRenderer), typeof(GUIText), typeof(PruebaCargaRecursos));
+		go.GetComponent<PruebaCargaRecursos>().guitexture = go.guiText;
+		return go;
+	}
+
+	static string Ruta(string nombre) { return Path.Combine(Application.persistentDataPath, nombre); }
+
+	[Fact]
+	public void ConLosArchivosYaGuardadosNoBajaNadaYLosUsa()
+	{
+		File.WriteAllBytes(Ruta("ESP2.jpg"), new byte[10]);
+		File.WriteAllBytes(Ruta("shadow.png"), new byte[10]);
+		File.WriteAllBytes(Ruta("audio.mp3"), new byte[32000]);
+		using (Servidor web = new Servidor(url => new byte[10]))
+		{
+			GameObject prueba = Prueba();
+			Assert.True(Hasta(() => prueba.renderer.material.mainTexture != null));
+			Assert.Empty(web.Pedidos);
+			Assert.Equal(3, Host.Log.FindAll(l => l == "YA SE HABIA DESCARGADO").Count);
+			Assert.Equal("ARCHIVOS CARGADOS.", prueba.guiText.text);
+			Assert.True(prueba.audio.isPlaying);
+			Assert.Equal(2f, prueba.audio.clip.length);
+			Assert.Equal("shadow", prueba.renderer.material.mainTexture.name);
+		}
+	}
+
+	[Fact]
+	public void UnArchivoQueFaltaSeBajaYSeGuarda()
+	{
+		File.WriteAllBytes(Ruta("ESP2.jpg"), new byte[10]);
+		File.WriteAllBytes(Ruta("audio.mp3"), new byte[16000]);
+		byte[] imagen = { 137, 80, 78, 71, 1, 2, 3 };
+		using (Servidor web = new Servidor(url => imagen))
+		{
+			GameObject prueba = Prueba();
+			Assert.True(Hasta(() => prueba.renderer.material.mainTexture != null));
+			Assert.Equal(new[] { "http://img156.imageshack.us/img156/5710/shadowproblem.png" }, web.Pedidos);
+			Assert.Equal(imagen, File.ReadAllBytes(Ruta("shadow.png")));
+			Assert.True(prueba.audio.isPlaying);
+		}
+	}
+}
