@@ -118,12 +118,17 @@ namespace UnityEngine
 			try
 			{
 				DespertarPendientes();
-				foreach (MonoBehaviour mb in Activos())
-					if (!mb.iniciado && Corre(mb))
-					{
-						mb.iniciado = true;
-						Mensajes.Llamar(mb, "Start", null, false);
-					}
+				// A script that a Start enables or makes starts in this frame too, before any Update.
+				for (bool otro = true; otro; )
+				{
+					otro = false;
+					foreach (MonoBehaviour mb in Activos())
+						if (!mb.iniciado && Corre(mb))
+						{
+							mb.iniciado = otro = true;
+							Mensajes.Llamar(mb, "Start", null, false);
+						}
+				}
 				foreach (MonoBehaviour mb in Activos())
 					if (mb.iniciado && Corre(mb)) Mensajes.Llamar(mb, "FixedUpdate", null, false);
 				Physics.Mover(Time.deltaTime);

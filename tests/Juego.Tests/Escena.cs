@@ -58,5 +58,22 @@ public abstract class Escena : IDisposable
 		Host.Step(0.02f);
 	}
 
+	// The phrase panel InfoMisiones types into: "Info" with its panel, text, black plane and typing sound.
+	protected static TextMesh Info()
+	{
+		InfoMisiones info = Objeto("Info", typeof(InfoMisiones)).GetComponent<InfoMisiones>();
+		Clips(info.gameObject, 0.7f, "FadeIn");
+		info.panelInfo = Objeto("PanelInfo");
+		Clips(info.panelInfo, 0.5f, "panelInfoON", "panelInfoOFF");
+		info.textoInfo = Objeto("TextoInfo", typeof(MeshRenderer), typeof(TextMesh));
+		info.planoNegro = Objeto("PlanoNegroInfo");
+		Clips(info.planoNegro, 1, "FadeIn", "FadeOut");
+		Objeto("SonidoTextos", typeof(AudioSource)).audio.clip = Host.Clip("teclas", 60);
+		return info.textoInfo.GetComponent<TextMesh>();
+	}
+
+	// No script threw an exception (the engine logs them and goes on).
+	protected static void SinExcepciones() { Assert.DoesNotContain(Host.Log, l => l.StartsWith("Exception") || l.StartsWith("Error")); }
+
 	protected static bool Registrado(string linea) { return Host.Log.Exists(l => l.Contains(linea)); }
 }
