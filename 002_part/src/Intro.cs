@@ -366,6 +366,7 @@ public class Intro : MonoBehaviour {
 			targetDirection += velocity;
 			targetDirection += Physics.gravity;
 			targetDirection *= Time.deltaTime; // Scale by delta time to make it frame rate independent.
+			character.Move(targetDirection);
 			// Reset the vertical force if the character is grounded
 			if (character.isGrounded)
 				velocity = Vector3.zero;
@@ -412,6 +413,7 @@ public class Intro : MonoBehaviour {
 
 	public virtual IEnumerator  cargarNivel (){
 		
+		Globals.destinoPuerta = Globals.puerta;
 		Globals.playerControlable = false;
 		modoDisparo = false;
 		posPlayer = GameObject.Find("Player").transform;

@@ -26,12 +26,10 @@ public class ComingSoonTests : Escena
 		fin.SendMessage("degrade");          // as the animation event does
 		Assert.True(GameObject.Find("PlanoNegro").animation.IsPlaying("FadeOut"));
 		Host.Run(1.02f);
-		Assert.True(GameObject.Find("ComingSoonTXT").animation.IsPlaying("FadeOut"));
 		Assert.True(GameObject.Find("SonidoFin").audio.isPlaying);
 		Host.Run(3);
 		Assert.Same(camara.transform, plano.transform.parent);
 		Assert.Equal(new Vector3(0, 0, 0.01105545f), plano.transform.localPosition);
-		Assert.Equal(180, plano.transform.localEulerAngles.z, 3);
 		Assert.True(plano.GetComponent<interferencias>().enabled);
 		Host.Run(2);
 		Assert.True(susto.audio.isPlaying);

@@ -72,7 +72,7 @@ public abstract class Escena : IDisposable
 		return info.textoInfo.GetComponent<TextMesh>();
 	}
 
-	// No script threw an exception (the engine logs them and goes on).
+	// No script threw (the engine logs it and goes on) and the engine logged no error.
 	protected static void SinExcepciones() { Assert.DoesNotContain(Host.Log, l => l.StartsWith("Exception") || l.StartsWith("Error")); }
 
 	protected static bool Registrado(string linea) { return Host.Log.Exists(l => l.Contains(linea)); }

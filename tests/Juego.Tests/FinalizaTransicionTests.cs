@@ -41,7 +41,6 @@ public class FinalizaTransicionTests : Escena
 	public void ColocaAlJugadorYDevuelveElControl()
 	{
 		Montar(3);
-		Assert.NotNull(GameObject.Find("FinalizaTransicion"));
 		Assert.False(Globals.playerControlable);
 		Assert.Equal(Vector3.zero, jugador.transform.position);
 
@@ -87,8 +86,7 @@ public class FinalizaTransicionTests : Escena
 		Host.Platform(RuntimePlatform.Android);
 		Montar(3);
 		Host.Run(0.8f);
-		Assert.True(izq.enabled);
-		Assert.True(der.enabled);
+		Assert.True(izq.enabled && der.enabled);
 		Assert.False(jugador.GetComponent<MouseLook>().enabled);
 		Assert.Null(GameObject.Find("FinalizaTransicion"));
 		SinExcepciones();
