@@ -74,7 +74,7 @@ public abstract class Escena : IDisposable
 
 	protected static bool Registrado(string linea) { return Host.Log.Exists(l => l.Contains(linea)); }
 
-	// Steps frames of 0.02 s until the condition holds, for at most that many seconds.
+	// Steps frames of 0.02 s until the condition holds (at most that many seconds).
 	protected static bool Hasta(Func<bool> condicion, float maximo)
 	{
 		for (float t = 0; t < maximo && !condicion(); t += 0.02f) Host.Step(0.02f);
@@ -82,14 +82,13 @@ public abstract class Escena : IDisposable
 	}
 
 	// ---- The enemies' scenes
-	// A shot in that zone (0 head, 1-2 body), as the player's weapon sends it (a literal 0 would pick
-	// the SendMessageOptions overload).
+	// A shot in that zone, as the player's weapon sends it (a literal 0 would pick SendMessageOptions).
 	protected static void Golpe(Component enemigo, int zona = 1) { enemigo.SendMessage("PlayerHitEnemy", zona); }
 
 	// The common zombie model's clips.
 	protected static readonly string[] Modelo = { "idle", "correr", "attack", "die", "levantarse", "GolpeEnCabeza", "GolpeEnTorso" };
 
-	// The sound objects the zombies pick from (numbered children) and the blood puddle in Resources.
+	// The sound objects the zombies pick from (numbered children); the blood puddle in Resources.
 	protected static void SonidosZombi()
 	{
 		foreach (string s in new[] { "IdleZombie5", "AtaquesZombie5", "GolpesZombie3", "MuertesZombie5", "ZombieRun0" })
@@ -104,13 +103,11 @@ public abstract class Escena : IDisposable
 		Host.Asset("CharcoSangre", Host.Prefab(charco));
 	}
 
-	// A zombie as its prefab holds it: tag, body, capsule, sound, status, animations (its model's
-	// clips, 1 s each), steering and chase; its visceras a prefab of eight pieces.
-	protected static GameObject Zombi(string nombre, Vector3 pos, params string[] clips)
+	// A zombie as its prefab holds it (clips of 1 s); its visceras a prefab of eight pieces.
+	protected static GameObject Zombi(string nombre, params string[] clips)
 	{
 		GameObject z = Objeto(nombre, typeof(Rigidbody), typeof(CapsuleCollider), typeof(AudioSource), typeof(ZombieStatus), typeof(ZombieAnimaciones), typeof(SteeringAgentComponent), typeof(Interaction_Chase));
 		z.tag = "Enemigo";
-		z.transform.position = pos;
 		z.GetComponent<ZombieAnimaciones>().zombieAnimComp = Clips(z, 1, clips.Length > 0 ? clips : Modelo);
 		z.GetComponent<ZombieAnimaciones>().visceras = Host.Prefab(Visceras());
 		return z;
@@ -124,10 +121,10 @@ public abstract class Escena : IDisposable
 		return v;
 	}
 
-	// Medeiros: his clips, patrol and behaviour, the chase off until he sees the player.
-	protected static GameObject Medeiros(Vector3 pos)
+	// Medeiros with his clips, patrol and behaviour, the chase off.
+	protected static GameObject Medeiros()
 	{
-		GameObject m = Zombi("Medeiros", pos, "idle", "andar", "correr", "attack", "recibeGolpe", "observar", "despierta", "arrancaAndar");
+		GameObject m = Zombi("Medeiros", "idle", "andar", "correr", "attack", "recibeGolpe", "observar", "despierta", "arrancaAndar");
 		ComportamientoMedeiros c = m.AddComponent<ComportamientoMedeiros>();
 		c.zombieAnimComp = m.animation;
 		c.steeringComp = m.GetComponent<SteeringAgentComponent>();
@@ -137,7 +134,7 @@ public abstract class Escena : IDisposable
 		return m;
 	}
 
-	// "Player" (with the MouseLook that FinMision and GORDA reach) and what it is sent by its enemies.
+	// "Player" with MouseLook (FinMision and GORDA reach it) and Golpes.
 	protected static Golpes Jugador(Vector3 pos)
 	{
 		GameObject p = Objeto("Player", typeof(MouseLook), typeof(Golpes));
@@ -145,13 +142,13 @@ public abstract class Escena : IDisposable
 		return p.GetComponent<Golpes>();
 	}
 
-	// "FIN" with FinMision, its records sized by these counts, and the joysticks its Start shows.
-	protected static FinMision Fin(int zombies, int eventos = 0, int objetos = 0)
+	// "FIN" with FinMision (records for 40 zombies, 2 events, 1 object) and the joysticks its Start shows.
+	protected static FinMision Fin()
 	{
 		FinMision f = Objeto("FIN", typeof(FinMision)).GetComponent<FinMision>();
-		f.numZombies = zombies;
-		f.numEventos = eventos;
-		f.numObjetos = objetos;
+		f.numZombies = 40;
+		f.numEventos = 2;
+		f.numObjetos = 1;
 		f.finalesMisionesIdiomas = new GameObject[6];
 		Objeto("LeftJoystick", typeof(GUITexture));
 		Objeto("RightJoystick", typeof(GUITexture));
@@ -159,7 +156,7 @@ public abstract class Escena : IDisposable
 	}
 }
 
-// On the player in place of its Status: keeps the damage of each EnemyHitPlayer it receives.
+// On the player in place of its Status: keeps the damage of each EnemyHitPlayer.
 public class Golpes : MonoBehaviour
 {
 	public List<float> danyos = new List<float>();

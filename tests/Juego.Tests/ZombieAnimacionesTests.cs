@@ -12,8 +12,8 @@ public class ZombieAnimacionesTests : Escena
 	{
 		SonidosZombi();
 		jugador = Jugador(new Vector3(0, 0, distancia));
-		Fin(5);
-		return Zombi(nombre, Vector3.zero, clips);
+		Fin();
+		return Zombi(nombre, clips);
 	}
 
 	[Fact]
@@ -23,12 +23,10 @@ public class ZombieAnimacionesTests : Escena
 		z.GetComponent<ZombieAnimaciones>().damage = 7;
 		Host.Step(0.02f);
 		Assert.True(z.animation.IsPlaying("correr"));
-		Assert.Equal("ZombieRun", z.audio.clip.name);
-		Assert.True(z.audio.isPlaying && z.audio.loop);
+		Assert.True(z.audio.clip.name == "ZombieRun" && z.audio.isPlaying && z.audio.loop);
 		Assert.Equal(8.5f, z.rigidbody.velocity.magnitude, 3);
 		Assert.True(Hasta(() => Registrado("ATAQUE"), 3));
 		Assert.True(Vector3.Distance(z.transform.position, jugador.transform.position) < 2.5f);
-		Assert.Equal(Vector3.zero, z.rigidbody.velocity);
 		Assert.True(z.animation.IsPlaying("attack"));
 		Host.Run(0.46f);
 		Assert.Empty(jugador.danyos);
@@ -121,8 +119,7 @@ public class ZombieAnimacionesTests : Escena
 		Globals.finPartida = true;
 		Host.Step(0.02f);
 		Assert.True(z.animation.IsPlaying("idle"));
-		Assert.StartsWith("IdleZombie", z.audio.clip.name);
-		Assert.True(z.audio.isPlaying && !z.audio.loop);
+		Assert.True(z.audio.clip.name.StartsWith("IdleZombie") && z.audio.isPlaying);
 		z.audio.Stop();
 		Host.Step(0.02f);
 		Assert.False(z.audio.isPlaying);

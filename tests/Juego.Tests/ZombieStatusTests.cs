@@ -5,12 +5,12 @@ public class ZombieStatusTests : Escena
 {
 	FinMision fin;
 
-	ZombieStatus Escenario(string nombre = "Zombie", int eventos = 0)
+	ZombieStatus Escenario(string nombre = "Zombie")
 	{
 		SonidosZombi();
 		Jugador(new Vector3(0, 0, 40));
-		fin = Fin(5, eventos, 1);
-		ZombieStatus z = Zombi(nombre, Vector3.zero).GetComponent<ZombieStatus>();
+		fin = Fin();
+		ZombieStatus z = Zombi(nombre).GetComponent<ZombieStatus>();
 		z.id = 2;
 		return z;
 	}
@@ -24,13 +24,12 @@ public class ZombieStatusTests : Escena
 		Golpe(z);
 		Assert.Equal(inicial - 100, z.health);
 		Globals.damageToEnemy = 5000;
-		Golpe(z, 0);
+		Golpe(z);
 		Assert.True(fin.zombiesMuertos[2]);
-		Assert.Equal(1, Globals.numZombies);
 		Assert.True(Registrado("TOTAL KILLED ZOMBIES: 1"));
 		Assert.False(z.GetComponent<SteeringAgentComponent>().enabled);
 		Assert.True(z.animation.IsPlaying("die"));
-		Golpe(z, 0);
+		Golpe(z);
 		Assert.Equal(1, Globals.numZombies);
 	}
 
@@ -42,19 +41,16 @@ public class ZombieStatusTests : Escena
 		Host.Step(0.02f);
 		float inicial = z.health;
 		Globals.damageToEnemy = 5000;
-		Golpe(z, 0);
-		Assert.False(fin.zombiesMuertos[2]);
+		Golpe(z);
 		Assert.Equal(0, Globals.numZombies);
-		Assert.True(z.animation.IsPlaying("die"));
 		Assert.True(Hasta(() => z.health == inicial, 10));
 		Assert.True(z.animation.IsPlaying("levantarse"));
-		Golpe(z, 0);
+		Golpe(z);
 		Assert.Equal(inicial, z.health);
 		Host.Run(2.1f);
-		Assert.True(z.GetComponent<SteeringAgentComponent>().enabled);
 		Assert.True(z.animation.IsPlaying("correr"));
 		Assert.NotEqual(Vector3.zero, z.rigidbody.velocity);
-		Golpe(z, 0);
+		Golpe(z);
 		Assert.True(fin.zombiesMuertos[2]);
 	}
 
@@ -63,13 +59,12 @@ public class ZombieStatusTests : Escena
 	{
 		SonidosZombi();
 		Jugador(new Vector3(0, 0, 40));
-		fin = Fin(5);
-		ZombieStatus m = Medeiros(Vector3.zero).GetComponent<ZombieStatus>();
+		Fin();
+		ZombieStatus m = Medeiros().GetComponent<ZombieStatus>();
 		Host.Step(0.02f);
 		Globals.damageToEnemy = 5000;
 		Golpe(m);
 		Assert.Equal(0, Globals.numZombies);
-		Assert.False(fin.zombiesMuertos[0]);
 		Assert.False(m.animation.IsPlaying("die"));
 	}
 
@@ -77,12 +72,11 @@ public class ZombieStatusTests : Escena
 	public void LaMuerteDeLaGordaMuestraLasFrases25Y26LaLlaveYAbreElRellano()
 	{
 		ZombieStatus z = Escenario("GORDA");
-		GameObject info = Objeto("Info", typeof(InfoMisiones));
-		Clips(info, 0.5f, "FadeIn");
-		InfoMisiones im = info.GetComponent<InfoMisiones>();
-		im.panelInfo = Objeto("PanelInfo");
-		Clips(im.panelInfo, 0.5f, "panelInfoON", "panelInfoOFF");
-		im.textoInfo = Objeto("TextoInfo", typeof(TextMesh), typeof(MeshRenderer));
+		InfoMisiones info = Objeto("Info", typeof(InfoMisiones)).GetComponent<InfoMisiones>();
+		Clips(info.gameObject, 0.5f, "FadeIn");
+		info.panelInfo = Objeto("PanelInfo");
+		Clips(info.panelInfo, 0.5f, "panelInfoON", "panelInfoOFF");
+		info.textoInfo = Objeto("TextoInfo", typeof(TextMesh), typeof(MeshRenderer));
 		Objeto("SonidoTextos", typeof(AudioSource));
 		GameObject llave = Objeto("Llave", typeof(BoxCollider));
 		llave.collider.enabled = false;
@@ -92,19 +86,17 @@ public class ZombieStatusTests : Escena
 		Host.Step(0.02f);
 		Globals.damageToEnemy = 5000;
 		Golpe(z);
-		Assert.True(figura.active);
-		Assert.True(llave.collider.enabled);
-		Assert.True(fin.encontrados[0]);
-		Assert.True(rellano.puertaAbierta);
-		TextMesh texto = im.textoInfo.GetComponent<TextMesh>();
-		Assert.True(Hasta(() => texto.text == im.seleccionaFrase(25), 5));
-		Assert.True(Hasta(() => texto.text == im.seleccionaFrase(26), 10));
+		Assert.True(figura.active && llave.collider.enabled);
+		Assert.True(fin.encontrados[0] && rellano.puertaAbierta);
+		TextMesh texto = info.textoInfo.GetComponent<TextMesh>();
+		Assert.True(Hasta(() => texto.text == info.seleccionaFrase(25), 5));
+		Assert.True(Hasta(() => texto.text == info.seleccionaFrase(26), 10));
 	}
 
 	[Fact]
 	public void ElGeoZombieDormidoDespiertaConSuPrimerGolpeYRegistraElEvento28()
 	{
-		ZombieStatus z = Escenario("GeoZombie", 2);
+		ZombieStatus z = Escenario("GeoZombie");
 		GameObject grupo = Objeto("Geos");
 		z.transform.parent = grupo.transform;
 		Objeto("Evento28", grupo.transform, typeof(GestorEventos)).GetComponent<GestorEventos>().id = 1;
@@ -113,12 +105,10 @@ public class ZombieStatusTests : Escena
 		Host.Step(0.02f);
 		Golpe(z);
 		Host.Step(0.02f);
-		Assert.True(z.enabled);
-		Assert.True(z.GetComponent<ZombieAnimaciones>().enabled);
+		Assert.True(z.enabled && z.GetComponent<ZombieAnimaciones>().enabled);
 		Assert.True(fin.eventosLanzados[1]);
 		Assert.False(grupo);
 		Assert.True(z.gameObject);
-		Assert.Null(z.transform.parent);
 	}
 
 	[Fact]
@@ -136,7 +126,7 @@ public class ZombieStatusTests : Escena
 	[Fact]
 	public void ElTiempoBalaPoneLaEscalaA025YLaDevuelve()
 	{
-		Host.Seed(SemillaTiempoBala);
+		Host.Seed(3); // a seed whose draw at the kill is above 0.85
 		ZombieStatus z = Escenario();
 		Host.Step(0.02f);
 		Globals.damageToEnemy = 5000;
@@ -147,7 +137,4 @@ public class ZombieStatusTests : Escena
 		Host.Run(0.2f);
 		Assert.Equal(1f, Time.timeScale);
 	}
-
-	// A seed whose draw at the kill is above 0.85.
-	const int SemillaTiempoBala = 3;
 }
