@@ -5,6 +5,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -15,24 +16,24 @@ using Xunit;
 
 public abstract class Escena : IDisposable
 {
-	static readonly List<KeyValuePair<FieldInfo, object>> estadoInicial = new List<KeyValuePair<FieldInfo, object>>();
-
-	static Escena()
-	{
-		foreach (Type t in typeof(Globals).Assembly.GetTypes())
-		{
-			if (t.IsGenericTypeDefinition) continue;
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
-			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				if (!f.IsLiteral && !f.IsInitOnly) estadoInicial.Add(new KeyValuePair<FieldInfo, object>(f, f.GetValue(null)));
-		}
-	}
-
 	protected Escena()
 	{
 		Host.Reset();
-		// The game's static state starts again as a new run would (a type initializer runs only once, so its values are kept).
-		foreach (KeyValuePair<FieldInfo, object> campo in estadoInicial) campo.Key.SetValue(null, campo.Value);
+		Host.Seed(0); // the same random draws on every run
+		// The game's static state starts again as a new run would.
+		// Every field back to its default, then the type's initializer again (through an emitted call:
+		// the runtime does not run a type initializer twice when it is invoked by reflection).
+		foreach (Type t in typeof(Globals).Assembly.GetTypes())
+		{
+			if (t.IsGenericTypeDefinition) continue;
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			if (t.TypeInitializer == null) continue;
+			DynamicMethod d = new DynamicMethod("Inicia", null, Type.EmptyTypes, typeof(Escena).Module, true);
+			d.GetILGenerator().Emit(OpCodes.Call, t.TypeInitializer);
+			d.GetILGenerator().Emit(OpCodes.Ret);
+			d.Invoke(null, null);
+		}
 		Host.DataPath(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "juego-tests-" + Guid.NewGuid().ToString("N")));
 		System.IO.Directory.CreateDirectory(Application.persistentDataPath);
 	}
@@ -162,4 +163,91 @@ public abstract class Escena : IDisposable
 			Environment.SetEnvironmentVariable("http_proxy", proxyAntes);
 		}
 	}
+	// Steps frames of 0.02 s until the condition holds (at most that many seconds).
+	protected static bool Hasta(Func<bool> condicion, float maximo)
+	{
+		for (float t = 0; t < maximo && !condicion(); t += 0.02f) Host.Step(0.02f);
+		return condicion();
+	}
+
+	// ---- The enemies' scenes
+	// A shot in that zone, as the player's weapon sends it (a literal 0 would pick SendMessageOptions).
+	protected static void Golpe(Component enemigo, int zona = 1) { enemigo.SendMessage("PlayerHitEnemy", zona); }
+
+	// The common zombie model's clips.
+	protected static readonly string[] Modelo = { "idle", "correr", "attack", "die", "levantarse", "GolpeEnCabeza", "GolpeEnTorso" };
+
+	// The sound objects the zombies pick from (numbered children); the blood puddle in Resources.
+	protected static void SonidosZombi()
+	{
+		foreach (string s in new[] { "IdleZombie5", "AtaquesZombie5", "GolpesZombie3", "MuertesZombie5", "ZombieRun0" })
+		{
+			string nombre = s.Substring(0, s.Length - 1);
+			GameObject g = Objeto(nombre, typeof(AudioSource));
+			g.audio.clip = Host.Clip(nombre, 1);
+			for (int i = 0; i < s[s.Length - 1] - '0'; i++) Objeto(i.ToString(), g.transform, typeof(AudioSource)).audio.clip = Host.Clip(nombre + i, 1);
+		}
+		GameObject charco = Objeto("CharcoSangre");
+		Clips(charco, 1, "sangreSuelo", "desapareceSangre");
+		Host.Asset("CharcoSangre", Host.Prefab(charco));
+	}
+
+	// A zombie as its prefab holds it (clips of 1 s); its visceras a prefab of eight pieces.
+	protected static GameObject Zombi(string nombre, params string[] clips)
+	{
+		GameObject z = Objeto(nombre, typeof(Rigidbody), typeof(CapsuleCollider), typeof(AudioSource), typeof(ZombieStatus), typeof(ZombieAnimaciones), typeof(SteeringAgentComponent), typeof(Interaction_Chase));
+		z.tag = "Enemigo";
+		z.GetComponent<ZombieAnimaciones>().zombieAnimComp = Clips(z, 1, clips.Length > 0 ? clips : Modelo);
+		z.GetComponent<ZombieAnimaciones>().visceras = Host.Prefab(Visceras());
+		return z;
+	}
+
+	protected static GameObject Visceras()
+	{
+		GameObject v = Objeto("Visceras", typeof(Visceras));
+		v.GetComponent<Visceras>().cuerpos = new Rigidbody[8];
+		for (int i = 0; i < 8; i++) v.GetComponent<Visceras>().cuerpos[i] = Objeto("Trozo" + i, v.transform, typeof(Rigidbody)).rigidbody;
+		return v;
+	}
+
+	// Medeiros with his clips, patrol and behaviour, the chase off.
+	protected static GameObject Medeiros()
+	{
+		GameObject m = Zombi("Medeiros", "idle", "andar", "correr", "attack", "recibeGolpe", "observar", "despierta", "arrancaAndar");
+		ComportamientoMedeiros c = m.AddComponent<ComportamientoMedeiros>();
+		c.zombieAnimComp = m.animation;
+		c.steeringComp = m.GetComponent<SteeringAgentComponent>();
+		c.intChaseComp = m.GetComponent<Interaction_Chase>();
+		c.intPatrolComp = m.AddComponent<Interaction_Patrol>();
+		c.intChaseComp.enabled = false;
+		return m;
+	}
+
+	// "Player" with MouseLook (FinMision and GORDA reach it) and Golpes.
+	protected static Golpes Jugador(Vector3 pos)
+	{
+		GameObject p = Objeto("Player", typeof(MouseLook), typeof(Golpes));
+		p.transform.position = pos;
+		return p.GetComponent<Golpes>();
+	}
+
+	// "FIN" with FinMision (records for 40 zombies, 2 events, 1 object) and the joysticks its Start shows.
+	protected static FinMision Fin()
+	{
+		FinMision f = Objeto("FIN", typeof(FinMision)).GetComponent<FinMision>();
+		f.numZombies = 40;
+		f.numEventos = 2;
+		f.numObjetos = 1;
+		f.finalesMisionesIdiomas = new GameObject[6];
+		Objeto("LeftJoystick", typeof(GUITexture));
+		Objeto("RightJoystick", typeof(GUITexture));
+		return f;
+	}
+}
+
+// On the player in place of its Status: keeps the damage of each EnemyHitPlayer.
+public class Golpes : MonoBehaviour
+{
+	public List<float> danyos = new List<float>();
+	void EnemyHitPlayer(float danyo) { danyos.Add(danyo); }
 }
