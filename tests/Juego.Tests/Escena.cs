@@ -9,12 +9,24 @@ using Xunit;
 
 public abstract class Escena : IDisposable
 {
+	// The game's static fields as they start, read before any test changes them.
+	static readonly List<KeyValuePair<FieldInfo, object>> estadoInicial = EstadoInicial();
+
+	static List<KeyValuePair<FieldInfo, object>> EstadoInicial()
+	{
+		List<KeyValuePair<FieldInfo, object>> r = new List<KeyValuePair<FieldInfo, object>>();
+		foreach (Type t in typeof(Globals).Assembly.GetTypes())
+			if (!t.IsGenericTypeDefinition)
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (!f.IsLiteral && !f.IsInitOnly) r.Add(new KeyValuePair<FieldInfo, object>(f, f.GetValue(null)));
+		return r;
+	}
+
 	protected Escena()
 	{
 		Host.Reset();
-		// The game's static state starts again as a new run would.
-		foreach (Type t in typeof(Globals).Assembly.GetTypes())
-			if (t.TypeInitializer != null && !t.IsGenericTypeDefinition) t.TypeInitializer.Invoke(null, null);
+		// The game's static state starts again as a new run would (a type initializer can't be run twice).
+		foreach (KeyValuePair<FieldInfo, object> f in estadoInicial) f.Key.SetValue(null, f.Value);
 		Host.DataPath(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "juego-tests-" + Guid.NewGuid().ToString("N")));
 		System.IO.Directory.CreateDirectory(Application.persistentDataPath);
 	}
@@ -113,6 +125,18 @@ public abstract class Escena : IDisposable
 		Host.Prefab(panel);
 		fm.finalesMisionesIdiomas = new GameObject[] { panel, panel, panel, panel, panel, panel };
 		return fm;
+	}
+
+	// Steps frames until the condition holds (failing after max seconds); answers the time it took.
+	protected static float Hasta(Func<bool> condicion, float max)
+	{
+		float t = 0;
+		for (; !condicion(); t += 0.02f)
+		{
+			Assert.True(t < max, "not within " + max + " s");
+			Host.Step(0.02f);
+		}
+		return t;
 	}
 
 	protected static bool Registrado(string linea) { return Host.Log.Exists(l => l.Contains(linea)); }

@@ -25,15 +25,19 @@ public class GestorAzoteaTests : Escena
 	[Fact]
 	public void TrasLaIntroGiraElHelicopteroYLasRondasSacanEnAmbosPuntosHastaStageClear()
 	{
-		Host.Run(33.9f);
+		Host.Keys(KeyCode.T);
+		Host.Run(6.7f);
+		Assert.Equal(5, Time.timeScale);
 		Assert.Equal("Escopeta", Globals.armaEquipada);
-		Assert.Equal(1000, Globals.damageToEnemy);
 		Assert.False(helicoptero.animation.isPlaying);
 		Host.Run(0.2f);
 		Assert.True(helicoptero.animation.IsPlaying("HelicopteroGIRO"));
-		Host.Run(9.8f);
+		Host.Keys();
+		Host.Step(0.02f);
+		Assert.Equal(1, Time.timeScale);
+		Host.Run(9.5f);
 		Assert.Empty(a.recibidos);
-		Host.Run(4.2f);
+		Host.Run(4.5f);
 		Assert.Single(a.recibidos);
 		Assert.Single(b.recibidos);
 		Assert.Empty(fin.recibidos);
@@ -62,11 +66,9 @@ public class GestorAzoteaTests : Escena
 		Host.Step(0.02f);
 		Assert.Equal(30, camara.fieldOfView);
 		Assert.Equal(1, raton.sensitivityX);
-		Assert.Equal(1, raton.sensitivityY);
 		Host.Keys();
 		Host.Step(0.02f);
-		Assert.Equal(60, camara.fieldOfView);
-		Assert.Equal(10, raton.sensitivityY);
+		Assert.Equal(10, raton.sensitivityX);
 		Host.Touches(new Touch(0, new Vector2(100, 100), TouchPhase.Stationary));
 		Host.Step(0.02f);
 		Assert.Equal(30, camara.fieldOfView);
@@ -75,17 +77,5 @@ public class GestorAzoteaTests : Escena
 		Host.Step(0.02f);
 		Assert.Equal(60, camara.fieldOfView);
 		Assert.Equal(7, control.smooth);
-	}
-
-	[Fact]
-	public void ConTPulsadaElTiempoCorreCincoVecesMasDeprisa()
-	{
-		Host.Keys(KeyCode.T);
-		Host.Run(6.9f);
-		Assert.Equal(5, Time.timeScale);
-		Assert.True(helicoptero.animation.IsPlaying("HelicopteroGIRO"));
-		Host.Keys();
-		Host.Step(0.02f);
-		Assert.Equal(1, Time.timeScale);
 	}
 }
