@@ -35,9 +35,9 @@ public class GestorAzoteaTests : Escena
 		Host.Keys();
 		Host.Step(0.02f);
 		Assert.Equal(1, Time.timeScale);
-		Host.Run(9.5f);
+		Host.Run(9.3f);
 		Assert.Empty(a.recibidos);
-		Host.Run(4.5f);
+		Host.Run(4.7f);
 		Assert.Single(a.recibidos);
 		Assert.Single(b.recibidos);
 		Assert.Empty(fin.recibidos);

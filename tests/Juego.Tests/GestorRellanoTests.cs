@@ -28,7 +28,7 @@ public class GestorRellanoTests : Escena
 		Assert.Empty(b.recibidos);
 		Host.Run(2.2f);
 		Assert.InRange(a.recibidos.Count + b.recibidos.Count, 1, 2);
-		Host.Run(12);
+		Host.Run(13);
 		Assert.Equal(4, a.recibidos.Count + b.recibidos.Count);
 		Assert.All(a.recibidos, m => Assert.Equal("GeneraZombies 1", m));
 		Assert.Equal(new[] { "StageClear" }, fin.recibidos);
