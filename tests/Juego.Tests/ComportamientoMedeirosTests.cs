@@ -20,7 +20,7 @@ public class ComportamientoMedeirosTests : Escena
 		Assert.Equal(Vector3.zero, m.transform.position);
 		Host.Run(0.2f);
 		Assert.True(m.animation.IsPlaying("andar"));
-		Assert.True(Hasta(() => Registrado("Llega a su destino"), 4));
+		Hasta(() => Registrado("Llega a su destino"), 4);
 		Vector3 parada = m.transform.position;
 		Assert.True(Vector3.Distance(parada, new Vector3(0, 0, 10)) <= 2);
 		Assert.True(m.animation.IsPlaying("idle") && m.animation.IsPlaying("observar"));

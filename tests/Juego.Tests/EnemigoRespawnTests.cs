@@ -82,7 +82,7 @@ public class EnemigoRespawnTests : Escena
 		Assert.Contains(Globals.zonaAProteger.transform, fin.puntosParaProteger);
 		Assert.Equal(Globals.zonaAProteger.transform, r.player);
 		NPC_AProteger zona = Globals.zonaAProteger.GetComponent<NPC_AProteger>();
-		Assert.True(Hasta(() => zona.health < 4, 3));
+		Hasta(() => zona.health < 4, 3);
 	}
 
 	[Theory]

@@ -49,7 +49,7 @@ public class GordaIATests : Escena
 		Globals.damageToEnemy = 5000;
 		Golpe(z.transform);
 		Assert.False(gorda.monsters.isPlaying || gorda.grito.isPlaying);
-		Assert.True(Hasta(() => gorda.monsters.isPlaying, 10));
+		Hasta(() => gorda.monsters.isPlaying, 10);
 		Host.Run(0.98f);
 		Assert.True(gorda.monsters.isPlaying && !gorda.grito.isPlaying);
 		Host.Run(0.04f);

@@ -6,7 +6,7 @@ public class IntroHelicopteroTests : Escena
 	[Fact]
 	public void IntroDelHelicopteroHastaDarElControl()
 	{
-		TextMesh texto = Info();
+		TextMesh texto = Info().textoInfo.GetComponent<TextMesh>();
 		Objeto("AbreCanalRadio", typeof(AudioSource)).audio.clip = Host.Clip("canal", 1);
 		GameObject radio = Objeto("HablaRadio");
 		for (int i = 0; i < 4; i++) Objeto(i.ToString(), radio.transform, typeof(AudioSource)).audio.clip = Host.Clip("voz", 3);

@@ -10,7 +10,7 @@ public class IntroTests : Escena
 	// The intro scene: the player with its controller, camera and weapon, the joysticks, the phrase panel.
 	void Montar()
 	{
-		texto = Info();
+		texto = Info().textoInfo.GetComponent<TextMesh>();
 		Clips(Objeto("PlanoNegro"), 1, "FadeOut");
 		GameObject mandos = Objeto("Dual Joysticks");
 		Objeto("LeftJoystick", mandos.transform, typeof(GUITexture));

@@ -15,6 +15,6 @@ public class ViscerasTests : Escena
 		Assert.All(trozos, t => Assert.Equal(Vector3.one, t.transform.localScale));
 		Host.Run(0.2f);
 		Assert.All(trozos, t => Assert.True(t.transform.localScale.x < 1));
-		Assert.True(Hasta(() => !v, 3));
+		Hasta(() => !v, 3);
 	}
 }

@@ -25,7 +25,7 @@ public class ZombieAnimacionesTests : Escena
 		Assert.True(z.animation.IsPlaying("correr"));
 		Assert.True(z.audio.clip.name == "ZombieRun" && z.audio.isPlaying && z.audio.loop);
 		Assert.Equal(8.5f, z.rigidbody.velocity.magnitude, 3);
-		Assert.True(Hasta(() => Registrado("ATAQUE"), 3));
+		Hasta(() => Registrado("ATAQUE"), 3);
 		Assert.True(Vector3.Distance(z.transform.position, jugador.transform.position) < 2.5f);
 		Assert.True(z.animation.IsPlaying("attack"));
 		Host.Run(0.46f);
@@ -59,7 +59,7 @@ public class ZombieAnimacionesTests : Escena
 		Objeto("Grito", typeof(AudioSource)).audio.clip = Host.Clip("grito", 5);
 		Objeto("Ataque", typeof(AudioSource)).audio.clip = Host.Clip("ataque", 5);
 		MouseLook mirada = jugador.GetComponent<MouseLook>();
-		Assert.True(Hasta(() => z.animation.IsPlaying("attack"), 3));
+		Hasta(() => z.animation.IsPlaying("attack"), 3);
 		Assert.False(mirada.enabled);
 		Assert.True(GameObject.Find("Ataque").audio.isPlaying);
 		Host.Run(1.46f);

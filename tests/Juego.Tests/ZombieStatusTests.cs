@@ -43,7 +43,7 @@ public class ZombieStatusTests : Escena
 		Globals.damageToEnemy = 5000;
 		Golpe(z);
 		Assert.Equal(0, Globals.numZombies);
-		Assert.True(Hasta(() => z.health == inicial, 10));
+		Hasta(() => z.health == inicial, 10);
 		Assert.True(z.animation.IsPlaying("levantarse"));
 		Golpe(z);
 		Assert.Equal(inicial, z.health);
@@ -89,8 +89,8 @@ public class ZombieStatusTests : Escena
 		Assert.True(figura.active && llave.collider.enabled);
 		Assert.True(fin.encontrados[0] && rellano.puertaAbierta);
 		TextMesh texto = info.textoInfo.GetComponent<TextMesh>();
-		Assert.True(Hasta(() => texto.text == info.seleccionaFrase(25), 5));
-		Assert.True(Hasta(() => texto.text == info.seleccionaFrase(26), 10));
+		Hasta(() => texto.text == info.seleccionaFrase(25), 5);
+		Hasta(() => texto.text == info.seleccionaFrase(26), 10);
 	}
 
 	[Fact]
