@@ -14,6 +14,7 @@ public abstract class EscenaJugador : Escena
 
 	protected FirstPersonControl Jugador(string arma = "Escopeta", int numBalas = 10)
 	{
+		Host.Echo = System.Environment.GetEnvironmentVariable("ECO") != null;
 		GameObject raiz = Objeto("First Person Controls");
 		jugador = Objeto("Player", raiz.transform, typeof(CharacterController), typeof(FirstPersonControl), typeof(Status), typeof(MouseLook));
 		jugador.tag = "Player";
