@@ -110,7 +110,7 @@ public class ObjetoInteractuable : MonoBehaviour
 			if (!GameObject.Find("FIN").GetComponent<FinMision>().rescatados[id]) {
 				(GameObject.Find("FIN") as GameObject).GetComponent<FinMision>().rescatados[id] = true;
 				for (int i = 0; i < (int) damage; i++) {
-					(GameObject.Find("FinMision") as GameObject).GetComponent<FinMision>().vidasVbles[0].number++;
+					(GameObject.Find("FIN") as GameObject).GetComponent<FinMision>().vidasVbles[0].number++;
 					if (i < 5) {
 						(GameObject.FindWithTag("MensajeMision") as GameObject).SendMessage("ModificarColaArmas");
 						(GameObject.FindWithTag("MensajeMision") as GameObject).SendMessage("ModificarIconoArmaA", 5 + (GameObject.Find("FIN").GetComponent<FinMision>().vidasVbles[0].number - 1));
