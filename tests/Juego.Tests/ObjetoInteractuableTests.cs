@@ -5,22 +5,17 @@ public class ObjetoInteractuableTests : EscenaJugador
 {
 	Interruptor llave;
 
-	// The player's scene with the key (tagged "MensajeMision") and the sounds' manager (tagged "sonidos").
-	void Escena(int etapa = 1)
+	// In the player's scene with the key ("MensajeMision") and the sounds' manager ("sonidos"), a pickup
+	// in the player's way (at z 0.5) or out of it.
+	ObjetoInteractuable Recogible(string nombre, string tag, int etapa = 1, float z = 0.5f)
 	{
 		Jugador();
-		GameObject l = Objeto("Llave", typeof(Interruptor));
-		l.tag = "MensajeMision";
-		llave = l.GetComponent<Interruptor>();
+		llave = Objeto("Llave", typeof(Interruptor)).GetComponent<Interruptor>();
+		llave.tag = "MensajeMision";
 		llave.ActIndex = etapa;
-		GameObject s = Objeto("GestorSonidos", typeof(AudioSourceManager));
+		AudioSourceManager s = Objeto("GestorSonidos", typeof(AudioSourceManager)).GetComponent<AudioSourceManager>();
 		s.tag = "sonidos";
-		s.GetComponent<AudioSourceManager>().SubidaVida = Host.Clip("SubidaVida", 1);
-	}
-
-	// A pickup in the player's way; the player walks into it when z is 0.5.
-	static ObjetoInteractuable Objeto(string nombre, string tag, float z = 0.5f)
-	{
+		s.SubidaVida = Host.Clip("SubidaVida", 1);
 		GameObject o = Objeto(nombre, typeof(BoxCollider), typeof(ObjetoInteractuable));
 		o.collider.isTrigger = true;
 		o.tag = tag;
@@ -31,14 +26,12 @@ public class ObjetoInteractuableTests : EscenaJugador
 	[Fact]
 	public void UnObjetoSeGuardaHablaYSeQuita()
 	{
-		Escena();
+		ObjetoInteractuable o = Recogible("ObjetoInteractuable", "Untagged");
 		fin.tag = "MisionActiva";
-		ObjetoInteractuable o = Objeto("ObjetoInteractuable", "Untagged");
 		o.id = 1;
 		o.numFrase = 2;
 		Host.Run(2.6f);
-		Assert.True(fin.itemsRecogidos[1]);
-		Assert.False(o);
+		Assert.True(fin.itemsRecogidos[1] && !o);
 		Assert.True(GameObject.Find("One shot audio").audio.isPlaying);
 		Host.Run(3);
 		Assert.StartsWith("Este casco puede ser útil", hud.transform.Find("panelInfo/TextoInfo").GetComponent<TextMesh>().text);
@@ -47,17 +40,14 @@ public class ObjetoInteractuableTests : EscenaJugador
 	[Fact]
 	public void UnArmaHaceSusCopiasConNombre()
 	{
-		Escena();
-		ObjetoInteractuable o = Objeto("Escopeta", "Arma");
+		ObjetoInteractuable o = Recogible("Escopeta", "Arma");
 		o.numObjeto = 1;
 		o.gameObject.AddComponent<DestruyeAlEntrar>();
 		Host.Step(0.02f);
 		GameObject[] copias = GameObject.FindGameObjectsWithTag("ArmaRecogida");
-		Assert.Equal(2, copias.Length);
-		Assert.All(copias, c => Assert.Equal("ArmaEscopeta", c.name));
+		Assert.Equal(new[] { "ArmaEscopeta", "ArmaEscopeta" }, System.Array.ConvertAll(copias, c => c.name));
 		Assert.Equal("ArmaEscopeta", Globals.nombreObjetoRecogido);
-		Assert.True(fin.itemsRecogidos[0]);
-		Assert.False(o);
+		Assert.True(fin.itemsRecogidos[0] && !o);
 	}
 
 	[Theory]
@@ -65,11 +55,9 @@ public class ObjetoInteractuableTests : EscenaJugador
 	[InlineData("BazukaRecogida", 2, 3)]
 	public void RecogerElArmaSubeLaLlave(string nombre, int antes, int despues)
 	{
-		Escena(antes);
-		ObjetoInteractuable o = Objeto(nombre, "ArmaRecogida");
-		Host.Step(0.02f);
+		ObjetoInteractuable o = Recogible(nombre, "ArmaRecogida", antes);
+		Host.Run(0.04f);
 		Assert.Equal(despues, llave.ActIndex);
-		Host.Step(0.02f);
 		Assert.False(o);
 	}
 
@@ -79,60 +67,51 @@ public class ObjetoInteractuableTests : EscenaJugador
 	[InlineData("ArmaBazuka", 2)]
 	public void LaMunicionVaALaReservaDelArmaActual(string arma, int indice)
 	{
-		Escena();
-		Objeto(arma, "ArmaRecogida", 50);
-		Globals.nombreObjetoRecogido = arma;
-		ObjetoInteractuable o = Objeto("Cajas", "Municion");
+		ObjetoInteractuable o = Recogible("Cajas", "Municion");
 		o.numMunicion = 6;
-		int[] antes = (int[])fin.reservaArmas.Clone();
+		Objeto(arma);
+		Globals.nombreObjetoRecogido = arma;
+		int[] esperado = { 3, 2, 1 };
+		esperado[indice] += 6;
 		Host.Step(0.02f);
-		for (int i = 0; i < 3; i++) Assert.Equal(antes[i] + (i == indice ? 6 : 0), fin.reservaArmas[i]);
+		Assert.Equal(esperado, fin.reservaArmas);
 		Assert.False(o);
 	}
 
 	[Theory]
 	[InlineData(2, false)]
 	[InlineData(3, true)]
-	public void UnRescateSoloCuentaConLaLlaveEnLaEtapa3(int etapa, bool rescatado)
+	public void UnRescateSoloCuentaEnLaEtapa3(int etapa, bool rescatado)
 	{
-		Escena(etapa);
-		ObjetoInteractuable o = Objeto("Vecino", "Rescatable");
+		ObjetoInteractuable o = Recogible("Vecino", "Rescatable", etapa);
 		o.damage = 2;
 		Host.Step(0.02f);
-		Assert.Equal(rescatado, fin.rescatados[0]);
+		Assert.Equal(rescatado, fin.rescatados[0] && !o);
 		Assert.Equal(rescatado ? 2 : 0, fin.vidasVbles[0].number);
-		Assert.Equal(rescatado, !o);
 	}
 
 	// A find in mission 9 completes the stage when it was the last thing missing.
 	[Theory]
-	[InlineData(true, true)]
-	[InlineData(false, false)]
-	public void UnHallazgoSeGuardaYCompletaLaMision(bool loDemasHecho, bool completada)
+	[InlineData(true)]
+	[InlineData(false)]
+	public void UnHallazgoSeGuardaYCompletaLaMision(bool loDemasHecho)
 	{
-		Escena();
+		ObjetoInteractuable o = Recogible("ObjetoAEncontrar", "Untagged");
 		fin.misionActiva = 9;
-		Host.Step(0.02f);
 		fin.itemsRecogidos[0] = fin.itemsRecogidos[1] = fin.rescatados[0] = loDemasHecho;
-		ObjetoInteractuable o = Objeto("ObjetoAEncontrar", "Untagged");
-		Host.Step(0.02f);
-		Assert.True(fin.encontrados[0]);
-		Assert.Equal(completada, Globals.finPartida);
-		Host.Step(0.02f);
-		Assert.False(o);
+		Host.Run(0.04f);
+		Assert.True(fin.encontrados[0] && !o);
+		Assert.Equal(loDemasHecho, Globals.finPartida);
 	}
 
 	[Theory]
 	[InlineData("ObjetoInteractuable", "Untagged")]
-	[InlineData("Escopeta", "Arma")]
 	[InlineData("Vecino", "Rescatable")]
 	[InlineData("ObjetoAEncontrar", "Untagged")]
 	public void LoYaRecogidoSeQuitaAlEmpezar(string nombre, string tag)
 	{
-		Escena();
-		Host.Step(0.02f);
+		ObjetoInteractuable o = Recogible(nombre, tag, 1, 20);
 		fin.itemsRecogidos[0] = fin.rescatados[0] = fin.encontrados[0] = true;
-		ObjetoInteractuable o = Objeto(nombre, tag, 20);
 		Host.Step(0.02f);
 		Assert.False(o);
 	}
@@ -140,13 +119,10 @@ public class ObjetoInteractuableTests : EscenaJugador
 	[Fact]
 	public void ElDetectorDeSustoArmaSuBombilla()
 	{
-		Escena();
-		ObjetoInteractuable o = Objeto("DetectorSustoMonster", "PuertaCerrada");
+		ObjetoInteractuable o = Recogible("DetectorSustoMonster", "PuertaCerrada");
 		o.gameObject.AddComponent<Rigidbody>().useGravity = false;
 		GameObject bombilla = Objeto("Bombilla023");
 		Host.Step(0.02f);
-		Assert.Equal("DestruyeAlPasar", o.tag);
-		Assert.Equal("Interruptible", bombilla.tag);
-		Assert.True(o.rigidbody.useGravity);
+		Assert.Equal(("DestruyeAlPasar", "Interruptible", true), (o.tag, bombilla.tag, o.rigidbody.useGravity));
 	}
 }

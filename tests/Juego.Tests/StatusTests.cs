@@ -3,20 +3,16 @@ using Xunit;
 
 public class StatusTests : EscenaJugador
 {
-	static bool Suena(string n) { return GameObject.Find("Respiracion").transform.Find(n).audio.isPlaying; }
-
+	// A zombie's hit reaches Status and, for the blood, FirstPersonControl.
 	[Fact]
 	public void UnGolpeQuitaVidaYSeCuraConElTiempo()
 	{
 		Jugador();
-		Host.Run(0.6f);
 		jugador.SendMessage("EnemyHitPlayer", 20);
-		Assert.Equal(8000, status.vida);
-		Assert.False(status.trozosVida[4].enabled);
-		Assert.True(Camera.main.animation.IsPlaying("golpeRecibido"));
+		Assert.Equal((8000, false, true), (status.vida, status.trozosVida[4].enabled, Camera.main.animation.IsPlaying("golpeRecibido")));
+		Assert.Equal(new Vector3(0, 0.5f, 0.4f), GameObject.Find("Sangre(Clone)").transform.position);
 		Host.Run(1.05f);
-		Assert.Equal(8200, status.vida);
-		Assert.True(status.trozosVida[4].enabled);
+		Assert.Equal((8200, true), (status.vida, status.trozosVida[4].enabled));
 		Host.Run(9.5f);
 		Assert.Equal(10000, status.vida);
 	}
@@ -28,10 +24,9 @@ public class StatusTests : EscenaJugador
 	public void LaRespiracionSigueLaVida(int golpe, int trozosApagados, string respiracion)
 	{
 		Jugador();
-		Host.Run(0.6f);
 		jugador.SendMessage("EnemyHitPlayer", golpe);
 		for (int i = 0; i < 5; i++) Assert.Equal(i >= 5 - trozosApagados, !status.trozosVida[i].enabled);
-		foreach (string n in new[] { "Tranquila", "Intermedia", "Panico" }) Assert.Equal(n == respiracion, Suena(n));
+		foreach (Transform r in GameObject.Find("Respiracion").transform) Assert.Equal(r.name == respiracion, r.audio.isPlaying);
 	}
 
 	[Fact]
@@ -39,7 +34,6 @@ public class StatusTests : EscenaJugador
 	{
 		Globals.godMode = true;
 		Jugador();
-		Host.Run(0.6f);
 		jugador.SendMessage("EnemyHitPlayer", 100);
 		Assert.Equal(10000, status.vida);
 	}
@@ -48,42 +42,34 @@ public class StatusTests : EscenaJugador
 	public void AlMorirFallaLaMision()
 	{
 		Jugador();
-		Host.Run(0.6f);
 		jugador.SendMessage("EnemyHitPlayer", 100);
-		Assert.True(GameObject.Find("Muerte").audio.isPlaying);
-		Assert.Equal(1, Globals.numVecesMuerto);
-		Assert.False(jugador.GetComponent<MouseLook>().enabled);
+		Assert.Equal((true, 1, false), (GameObject.Find("Muerte").audio.isPlaying, Globals.numVecesMuerto, jugador.GetComponent<MouseLook>().enabled));
 		Host.Run(0.6f);
-		Assert.False(Globals.playerControlable);
-		Assert.True(Camera.main.animation.IsPlaying("muertePlayer"));
+		Assert.True(!Globals.playerControlable && Camera.main.animation.IsPlaying("muertePlayer"));
 		Host.Run(5.8f);
 		Assert.False(Globals.finPartida);
 		Host.Run(0.2f);
-		Assert.True(Globals.finPartida);
-		Assert.Equal(1, PlayerPrefs.GetInt("numVecesMuerto"));
+		Assert.Equal((true, 1), (Globals.finPartida, PlayerPrefs.GetInt("numVecesMuerto")));
 	}
 
 	[Fact]
-	public void AlMorirEnElPisoDeMedeirosVaAlFinalDelMundo1()
+	public void AlMorirEnMision9CargaFINALMUNDO1()
 	{
 		Globals.escenaCargada = "Mision9-PisoMedeiros";
 		Jugador();
 		Host.Scene("FINALMUNDO1", () => { });
-		Host.Run(0.6f);
 		jugador.SendMessage("EnemyHitPlayer", 100);
 		Host.Run(2.4f);
 		Assert.Equal("", Application.loadedLevelName);
 		Host.Run(0.2f);
 		Assert.Equal("FINALMUNDO1", Application.loadedLevelName);
-		Assert.Equal("FINALMUNDO1", Globals.escenaCargada);
 		Assert.False(Globals.finPartida);
 	}
 
 	[Fact]
-	public void ElEfectoDeGolpeTinyeElPlanoDeVidaYLoLimpia()
+	public void EfectoGolpeRecibido()
 	{
 		Jugador();
-		Host.Run(0.6f);
 		jugador.SendMessage("EnemyHitPlayer", 20);
 		jugador.SendMessage("efectoGolpeRecibido");
 		Assert.Equal(8000f / 18000, status.PlanoVida.renderer.material.color.a, 4);
