@@ -207,6 +207,7 @@ public class FirstPersonControlTests : EscenaJugador
 		Pulsar(1.5f, ctrl);
 		Assert.Equal((control, salud - 100 * golpes), (!z, z ? z.health : salud));
 		Assert.Equal(control, fin.zombiesMuertos[0]);
+		Assert.DoesNotContain(Host.Log, l => l.StartsWith("Exception"));
 	}
 
 	[Fact]
