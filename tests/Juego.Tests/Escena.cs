@@ -1,6 +1,7 @@
 // Test helper: a fresh world for each test and small builders for the objects a scene file would hold.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -14,21 +15,14 @@ public abstract class Escena : IDisposable
 		Host.Reset();
 		// The game's static state starts again as a new run would (a type initializer runs only once,
 		// so the values it gave are kept from the first test and put back).
-		foreach (var f in inicial) f.Key.SetValue(null, f.Value);
+		foreach (var (f, v) in inicial) f.SetValue(null, v);
 		Host.DataPath(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "juego-tests-" + Guid.NewGuid().ToString("N")));
 		System.IO.Directory.CreateDirectory(Application.persistentDataPath);
 	}
 
-	static readonly List<KeyValuePair<FieldInfo, object>> inicial = Inicial();
-	static List<KeyValuePair<FieldInfo, object>> Inicial()
-	{
-		var r = new List<KeyValuePair<FieldInfo, object>>();
-		foreach (Type t in typeof(Globals).Assembly.GetTypes())
-			if (!t.IsGenericTypeDefinition)
-				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (!f.IsLiteral && !f.IsInitOnly) r.Add(new KeyValuePair<FieldInfo, object>(f, f.GetValue(null)));
-		return r;
-	}
+	static readonly List<(FieldInfo, object)> inicial = typeof(Globals).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition)
+		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+		.Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, f.GetValue(null))).ToList();
 
 	public void Dispose()
 	{

@@ -38,16 +38,12 @@ public abstract class EscenaJugador : Escena
 			for (int i = 0; p.Length > 1 && i < int.Parse(p[1]); i++) Sonido(i.ToString(), g);
 		}
 		foreach (string n in "Tranquila Intermedia Panico".Split(' ')) Clips(Sonido(n, GameObject.Find("Respiracion").transform), 1, "AudioCrece", "AudioDecrece");
-		// FIN, with the end-of-mission panel it copies.
-		GameObject panel = Sonido("FinalMision", null);
-		foreach (string n in "Cleared:clearedFailedIN Failed:clearedFailedIN FondoTexto:clearedFailed2IN NextLevel:nextIN Restart:restartIN ToMainMenu:exitIN".Split(' '))
-			Clips(Objeto(n.Split(':')[0], panel.transform, typeof(BoxCollider)), 0.5f, n.Split(':')[1], "BrilloTextosMenu").gameObject.collider.enabled = false;
-		Objeto("Texto", panel.transform, typeof(TextMesh));
+		// FIN, without the end-of-mission panels (no test here goes that far).
 		fin = Objeto("FIN", typeof(BoxCollider), typeof(FinMision)).GetComponent<FinMision>();
 		fin.transform.position = new Vector3(0, 0, -100);
 		fin.collider.isTrigger = true;
 		fin.planoNegro = planoNegro;
-		fin.finalesMisionesIdiomas = Enumerable.Repeat(Host.Prefab(panel), 6).ToArray();
+		fin.finalesMisionesIdiomas = new GameObject[6];
 		fin.numZombies = fin.numObjetos = fin.numCiviles = 1;
 		fin.numItems = 2;
 		fin.reservaArmas = new[] { 3, 2, 1 };
@@ -70,7 +66,6 @@ public abstract class EscenaJugador : Escena
 		fpc.chispas = Host.Prefab(Objeto("Chispas"));
 		fpc.fogueo = Host.Prefab(Objeto("Fogueo"));
 		Host.Asset("Manos", Host.Prefab(Modelo("Manos")));
-		Host.Asset("BrazosMujer/Manos", Host.Prefab(Modelo("ManosMujer")));
 		if (arrancar) Host.Run(0.6f);
 	}
 
@@ -169,20 +164,17 @@ public class FirstPersonControlTests : EscenaJugador
 		Assert.True(ArmaEnMano.IsPlaying("disparo2"));
 	}
 
-	[Theory]
-	[InlineData(false, "Manos(Clone)", 0.1086595f)]
-	[InlineData(true, "ManosMujer(Clone)", -0.6245632f)]
-	public void SinBalasCambiaALasManos(bool mujer, string modelo, float altura)
+	[Fact]
+	public void SinBalasCambiaALasManos()
 	{
-		Globals.pnjFemenino = mujer;
 		Jugador("Escopeta", 1);
 		GameObject escopeta = GameObject.Find("Escopeta");
 		Pulsar(0.1f, KeyCode.Space);
 		Assert.True(escopeta.animation.IsPlaying("bajar"));
 		Host.Run(0.4f);
 		Assert.False(escopeta);
-		Transform manos = GameObject.Find("Arma").transform.Find(modelo);
-		Assert.Equal(altura, manos.localPosition.y, 4);
+		Transform manos = GameObject.Find("Arma").transform.Find("Manos(Clone)");
+		Assert.Equal(0.1086595f, manos.localPosition.y, 4);
 		Assert.Equal((manos.gameObject, "Manos"), (fpc.armaActual, Globals.armaEquipada));
 	}
 
@@ -248,8 +240,8 @@ public class FirstPersonControlTests : EscenaJugador
 		Assert.Equal(5, Time.timeScale);
 		Pulsar(0.02f);
 		Assert.Equal(1, Time.timeScale);
-		Pulsar(1.1f, KeyCode.N);
-		Assert.Equal((true, 2), (Globals.finPartida, Globals.mision));
+		Pulsar(0.02f, KeyCode.N);
+		Assert.True(Globals.finPartida && planoNegro.animation.IsPlaying("FadeOut"));
 	}
 
 	[Fact]

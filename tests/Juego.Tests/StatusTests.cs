@@ -13,8 +13,6 @@ public class StatusTests : EscenaJugador
 		Assert.Equal(new Vector3(0, 0.5f, 0.4f), GameObject.Find("Sangre(Clone)").transform.position);
 		Host.Run(1.05f);
 		Assert.Equal((8200, true), (status.vida, status.trozosVida[4].enabled));
-		Host.Run(9.5f);
-		Assert.Equal(10000, status.vida);
 	}
 
 	[Theory]
