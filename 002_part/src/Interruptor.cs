@@ -12,8 +12,14 @@ public class Interruptor : MonoBehaviour {
 		ActIndex = indice;
 	}
 
-	//Tras un frame, el objeto nuevo sube la llave a su etapa si está por debajo
+	//Tras un frame, el objeto nuevo sube la llave a su etapa si está por debajo.
+	//La espera corre en la llave: el objeto que la pide se destruye al recogerse.
 	public IEnumerator RevisarNewItem (int indice) {
+		StartCoroutine(SubirLlave(indice));
+		yield break;
+	}
+
+	IEnumerator SubirLlave (int indice) {
 		yield return null;
 		if (ActIndex < indice)
 			CambiaLlave(indice);

@@ -32,6 +32,7 @@ public class ObjetoInteractuableTests : EscenaJugador
 		o.numFrase = 2;
 		Host.Run(2.6f);
 		Assert.True(fin.itemsRecogidos[1] && !o);
+		Assert.Equal(2, llave.ActIndex);
 		Assert.True(GameObject.Find("One shot audio").audio.isPlaying);
 		Host.Run(3);
 		Assert.StartsWith("Este casco puede ser útil", hud.transform.Find("panelInfo/TextoInfo").GetComponent<TextMesh>().text);
