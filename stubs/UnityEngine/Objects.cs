@@ -73,7 +73,6 @@ namespace UnityEngine
 		internal bool activo = true;
 		internal bool esPrefab;
 		internal bool conservar;
-		internal bool despierto;
 		public string tag = "Untagged";
 		public int layer;
 

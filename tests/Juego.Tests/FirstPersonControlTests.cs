@@ -18,7 +18,7 @@ public abstract class EscenaJugador : Escena
 		Transform cam = CamaraPrincipal(jugador.transform).transform;
 		cam.localPosition = new Vector3(0, 0.78f, 0);
 		Clips(cam.gameObject, 1, "golpeRecibido", "muertePlayer");
-		Modelo(arma).transform.parent = Objeto("Arma", cam).transform;
+		ModeloArma(arma).transform.parent = Objeto("Arma", cam).transform;
 		Objeto("CameraDelHud", typeof(Camera));
 		Transform mandos = Objeto("Dual Joysticks").transform;
 		hud = Objeto("HUD");
@@ -65,12 +65,12 @@ public abstract class EscenaJugador : Escena
 		fpc.bullet = Host.Prefab(Objeto("Agujero"));
 		fpc.chispas = Host.Prefab(Objeto("Chispas"));
 		fpc.fogueo = Host.Prefab(Objeto("Fogueo"));
-		Host.Asset("Manos", Host.Prefab(Modelo("Manos")));
+		Host.Asset("Manos", Host.Prefab(ModeloArma("Manos")));
 		if (arrancar) Host.Run(0.6f);
 	}
 
 	// A weapon model with the clips FirstPersonControl plays.
-	protected static GameObject Modelo(string nombre) { return Clips(Objeto(nombre), 0.5f, "idle", "correr", "ataque", "bajar", "subir", "disparo", "disparo1", "disparo2").gameObject; }
+	protected static GameObject ModeloArma(string nombre) { return Clips(Objeto(nombre), 0.5f, "idle", "correr", "ataque", "bajar", "subir", "disparo", "disparo1", "disparo2").gameObject; }
 
 	protected static GameObject Sonido(string nombre, Transform padre)
 	{
