@@ -279,8 +279,8 @@ namespace UnityEngine
 	{
 		static System.Random rnd = new System.Random();
 		public static int seed { set { rnd = new System.Random(value); } }
-		public static float value { get { return (float)rnd.NextDouble(); } }
-		public static float Range(float min, float max) { return min + (float)rnd.NextDouble() * (max - min); }
+		public static float value { get { return Range(0f, 1f); } }
+		public static float Range(float min, float max) { return min + (float)(rnd.Next(0, int.MaxValue) / (double)(int.MaxValue - 1)) * (max - min); }
 		public static int Range(int min, int max) { return max <= min ? min : rnd.Next(min, max); }
 		public static Vector3 insideUnitSphere
 		{
