@@ -2,7 +2,7 @@
  * A small working replacement for outside code that can't be had here, written from its caller
  * (FinSuenyo): the camera image effects' settings, kept as data (nothing is drawn here).
  * HW_LerpParameters_Linear_C: a lerp that starts at time wait and lasts time seconds; Reset()
- * restarts it from now; Progreso is how far it has gone, 0..1.
+ * restarts it from now.
  * FocusParams: blurIteration, how many blur passes. ApplyMistScript: mistNoiseMe, turnItOff.
  */
 using UnityEngine;
@@ -14,14 +14,6 @@ public class HW_LerpParameters_Linear_C : MonoBehaviour {
 
 	public void Reset () {
 		wait = Time.time;
-	}
-
-	public float Progreso {
-		get {
-			if (time <= 0f)
-				return 1f;
-			return Mathf.Clamp01((Time.time - wait) / time);
-		}
 	}
 }
 
