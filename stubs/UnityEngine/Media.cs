@@ -17,7 +17,6 @@ namespace UnityEngine
 		internal float duracion;
 		public float length { get { return duracion; } }
 		public WrapMode wrapMode;
-		public AnimationClip() { }
 		public AnimationClip(string nombre, float duracion) { name = nombre; this.duracion = duracion; }
 	}
 
@@ -30,11 +29,6 @@ namespace UnityEngine
 		public bool enabled;
 		public WrapMode wrapMode;
 		public float length { get { return clip.length; } }
-		public float normalizedTime
-		{
-			get { return clip.length > 0 ? time / clip.length : 0; }
-			set { time = value * clip.length; }
-		}
 		public static implicit operator bool(AnimationState s) { return s != null; }
 	}
 
@@ -43,7 +37,6 @@ namespace UnityEngine
 		internal List<AnimationState> estados = new List<AnimationState>();
 		internal List<string> cola = new List<string>();
 		public AnimationClip clip;
-		public bool playAutomatically = true;
 		public WrapMode wrapMode;
 
 		// Host side: gives the animation a clip of that name and length, as the model would bring it.
@@ -70,7 +63,6 @@ namespace UnityEngine
 		public AnimationState this[string nombre] { get { return estados.Find(s => s.name == nombre); } }
 		public IEnumerator GetEnumerator() { return estados.ToArray().GetEnumerator(); }
 		public AnimationClip GetClip(string nombre) { AnimationState s = this[nombre]; return s != null ? s.clip : null; }
-		public int GetClipCount() { return estados.Count; }
 		public bool isPlaying { get { return estados.Exists(s => s.enabled); } }
 		public bool IsPlaying(string nombre) { AnimationState s = this[nombre]; return s != null && s.enabled; }
 
@@ -92,7 +84,6 @@ namespace UnityEngine
 			if (!s.enabled) Arrancar(s);
 			return true;
 		}
-		public bool Play(AnimationPlayMode m) { return Play(); }
 		public void CrossFade(string nombre) { Play(nombre); }
 		public void CrossFade(string nombre, float t) { Play(nombre); }
 		public void Blend(string nombre) { AnimationState s = Estado(nombre); if (s != null && !s.enabled) Arrancar(s); }
@@ -100,11 +91,7 @@ namespace UnityEngine
 		public void Blend(string nombre, float peso, float t) { Blend(nombre); }
 		public AnimationState PlayQueued(string nombre) { AnimationState s = Estado(nombre); if (s != null) { if (isPlaying) cola.Add(nombre); else Arrancar(s); } return s; }
 		public AnimationState CrossFadeQueued(string nombre) { return PlayQueued(nombre); }
-		public AnimationState CrossFadeQueued(string nombre, float t) { return PlayQueued(nombre); }
 		public void Stop() { foreach (AnimationState s in estados) { s.enabled = false; s.time = 0; } cola.Clear(); }
-		public void Stop(string nombre) { AnimationState s = this[nombre]; if (s != null) { s.enabled = false; s.time = 0; } }
-		public void Rewind(string nombre) { AnimationState s = this[nombre]; if (s != null) s.time = 0; }
-		public void Sample() { }
 		public void SyncLayer(int capa) { }
 
 		internal void Reloj(float dt)
@@ -128,20 +115,17 @@ namespace UnityEngine
 		}
 	}
 
-	public enum AnimationPlayMode { Stop, Queue, Mix }
-
 	public class AudioClip : Object
 	{
 		internal float duracion;
 		public float length { get { return duracion; } }
-		public bool isReadyToPlay { get { return true; } }
 	}
 
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool loop, playOnAwake = true, mute;
-		public float volume = 1, pitch = 1, time;
+		public bool loop;
+		public float volume = 1, time;
 		internal bool sonando, pausado;
 		internal List<float> disparos = new List<float>();
 		public bool isPlaying { get { return sonando || disparos.Count > 0; } }
@@ -151,7 +135,6 @@ namespace UnityEngine
 			time = 0;
 			sonando = clip != null;
 		}
-		public void Play(ulong retardo) { Play(); }
 		public void Stop() { sonando = false; pausado = false; time = 0; }
 		public void Pause() { if (sonando) { sonando = false; pausado = true; } }
 		public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1); }
@@ -177,12 +160,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class AudioListener : Behaviour
-	{
-		public static float volume = 1;
-		public static bool pause;
-	}
-
 	public class Texture : Object
 	{
 		public int width, height;
@@ -191,19 +168,13 @@ namespace UnityEngine
 	public class Texture2D : Texture
 	{
 		public Texture2D(int w, int h) { width = w; height = h; }
-		public bool LoadImage(byte[] datos) { return datos != null && datos.Length > 0; }
 	}
 
 	public class Material : Object
 	{
 		public Texture mainTexture;
 		public Color color = Color.white;
-		public Vector2 mainTextureOffset, mainTextureScale = new Vector2(1, 1);
 		public Material() { }
-		public Material(Material o) { mainTexture = o.mainTexture; color = o.color; name = o.name; }
-		public void SetColor(string p, Color c) { if (p == "_Color") color = c; }
-		public Color GetColor(string p) { return color; }
-		public void SetTexture(string p, Texture t) { if (p == "_MainTex") mainTexture = t; }
 	}
 
 	public class Renderer : Component
@@ -212,21 +183,15 @@ namespace UnityEngine
 		bool habilitado = true;
 		public bool enabled { get { return habilitado; } set { habilitado = value; } }
 		public Material material { get { return mat ?? (mat = new Material()); } set { mat = value; } }
-		public Material sharedMaterial { get { return material; } set { material = value; } }
-		public Material[] materials { get { return new Material[] { material }; } set { if (value.Length > 0) mat = value[0]; } }
 		public bool isVisible { get { return habilitado; } }
-		public bool castShadows, receiveShadows;
 	}
 
 	public class MeshRenderer : Renderer { }
-	public class SkinnedMeshRenderer : Renderer { }
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000, depth, orthographicSize = 5;
+		public float fieldOfView = 60;
 		float? aspecto;
-		public bool orthographic;
-		public int cullingMask = -1;
 		public Color backgroundColor;
 		public float aspect { get { return aspecto ?? (float)Screen.width / Screen.height; } set { aspecto = value; } }
 		public static Camera main
@@ -259,41 +224,26 @@ namespace UnityEngine
 		}
 	}
 
-	public class Light : Behaviour
-	{
-		public float intensity = 1, range = 10;
-		public Color color = Color.white;
-	}
-
 	public class GUIElement : Behaviour { }
 
 	public class GUITexture : GUIElement
 	{
-		public Texture texture;
 		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-		public Rect pixelInset;
-		public bool HitTest(Vector3 p) { return enabled && pixelInset.Contains(p); }
 	}
 
 	public class GUIText : GUIElement
 	{
 		public string text = "";
 		public Material material = new Material();
-		public int fontSize;
 	}
 
 	public class TextMesh : Component
 	{
 		public string text = "";
-		public Color color = Color.white;
-		public float characterSize = 1;
 	}
 
 	public class AssetBundle : Object
 	{
 		public byte[] bytes;
-		public Object mainAsset;
-		public Object Load(string nombre) { return null; }
-		public void Unload(bool todo) { }
 	}
 }

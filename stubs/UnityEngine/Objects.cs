@@ -49,11 +49,6 @@ namespace UnityEngine
 		}
 		public static Object Instantiate(Object original) { return World.Instanciar(original, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return World.Instanciar(original, position, rotation); }
-		public static Object FindObjectOfType(Type t)
-		{
-			Object[] todos = FindObjectsOfType(t);
-			return todos.Length > 0 ? todos[0] : null;
-		}
 		public static Object[] FindObjectsOfType(Type t)
 		{
 			List<Object> r = new List<Object>();
@@ -76,7 +71,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) { this.name = name; AddComponent(typeof(Transform)); World.Registrar(this); }
 		internal GameObject(string name, bool sinRegistrar) { this.name = name; AddComponent(typeof(Transform)); }
 
@@ -92,9 +86,6 @@ namespace UnityEngine
 				World.CambioActivo(this);
 			}
 		}
-		public bool activeSelf { get { return activo; } }
-		public bool activeInHierarchy { get { return activo; } }
-		public void SetActive(bool value) { active = value; }
 		public void SetActiveRecursively(bool value)
 		{
 			foreach (Transform t in transform.Arbol()) t.gameObject.active = value;
@@ -129,7 +120,6 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public T GetComponentInChildren<T>() where T : Component { return (T)GetComponentInChildren(typeof(T)); }
 		public Component[] GetComponentsInChildren(Type t) { return GetComponentsInChildren(t, false); }
 		public Component[] GetComponentsInChildren(Type t, bool includeInactive)
 		{
@@ -171,11 +161,9 @@ namespace UnityEngine
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
-		public Light light { get { return GetComponent<Light>(); } }
 
 		public void SendMessage(string metodo) { SendMessage(metodo, null, SendMessageOptions.RequireReceiver, false); }
 		public void SendMessage(string metodo, object valor) { SendMessage(metodo, valor, SendMessageOptions.RequireReceiver, true); }
-		public void SendMessage(string metodo, SendMessageOptions op) { SendMessage(metodo, null, op, false); }
 		public void SendMessage(string metodo, object valor, SendMessageOptions op) { SendMessage(metodo, valor, op, true); }
 		internal bool SendMessage(string metodo, object valor, SendMessageOptions op, bool conValor)
 		{
@@ -200,14 +188,6 @@ namespace UnityEngine
 		}
 		public void SendMessageUpwards(string metodo, object valor) { SendMessageUpwards(metodo, valor, SendMessageOptions.RequireReceiver); }
 		public void SendMessageUpwards(string metodo) { SendMessageUpwards(metodo, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string metodo, object valor, SendMessageOptions op)
-		{
-			bool recibido = false;
-			foreach (Transform t in transform.Arbol())
-				if (t.gameObject.activo && t.gameObject.SendMessage(metodo, valor, SendMessageOptions.DontRequireReceiver, true)) recibido = true;
-			if (!recibido && op == SendMessageOptions.RequireReceiver)
-				Debug.LogError("BroadcastMessage " + metodo + " has no receiver!");
-		}
 
 		public static GameObject Find(string nombre)
 		{
@@ -253,27 +233,16 @@ namespace UnityEngine
 		public Collider collider { get { return go.collider; } }
 		public Rigidbody rigidbody { get { return go.rigidbody; } }
 		public Renderer renderer { get { return go.renderer; } }
-		public GUITexture guiTexture { get { return go.guiTexture; } }
 		public GUIText guiText { get { return go.guiText; } }
-		public Light light { get { return go.light; } }
 		public Component GetComponent(Type t) { return go.GetComponent(t); }
 		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
 		public Component GetComponent(string t) { return go.GetComponent(t); }
-		public Component[] GetComponents(Type t) { return go.GetComponents(t); }
 		public Component GetComponentInChildren(Type t) { return go.GetComponentInChildren(t); }
-		public T GetComponentInChildren<T>() where T : Component { return go.GetComponentInChildren<T>(); }
-		public Component[] GetComponentsInChildren(Type t) { return go.GetComponentsInChildren(t); }
-		public Component[] GetComponentsInChildren(Type t, bool includeInactive) { return go.GetComponentsInChildren(t, includeInactive); }
-		public T[] GetComponentsInChildren<T>() where T : Component { return go.GetComponentsInChildren<T>(); }
 		public void SendMessage(string m) { go.SendMessage(m); }
 		public void SendMessage(string m, object v) { go.SendMessage(m, v); }
 		public void SendMessage(string m, SendMessageOptions op) { go.SendMessage(m, op); }
 		public void SendMessage(string m, object v, SendMessageOptions op) { go.SendMessage(m, v, op); }
 		public void SendMessageUpwards(string m) { go.SendMessageUpwards(m); }
-		public void SendMessageUpwards(string m, object v) { go.SendMessageUpwards(m, v); }
-		public void SendMessageUpwards(string m, object v, SendMessageOptions op) { go.SendMessageUpwards(m, v, op); }
-		public void BroadcastMessage(string m, object v, SendMessageOptions op) { go.BroadcastMessage(m, v, op); }
-		public bool CompareTag(string t) { return go.tag == t; }
 	}
 
 	public class Behaviour : Component
@@ -298,9 +267,6 @@ namespace UnityEngine
 		internal float segundos;
 		public WaitForSeconds(float seconds) { segundos = seconds; }
 	}
-
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
 
 	public sealed class Coroutine : YieldInstruction
 	{
@@ -328,16 +294,7 @@ namespace UnityEngine
 			if (e == null) { Debug.LogError("Coroutine '" + metodo + "' couldn't be started!"); return null; }
 			return World.IniciarCorrutina(this, e, metodo);
 		}
-		public void StopCoroutine(string metodo)
-		{
-			foreach (Coroutine c in corrutinas.ToArray()) if (c.metodo == metodo) c.terminada = true;
-		}
-		public void StopAllCoroutines() { foreach (Coroutine c in corrutinas.ToArray()) c.terminada = true; }
 		public void Invoke(string metodo, float tiempo) { World.Invocar(this, metodo, tiempo, -1); }
-		public void InvokeRepeating(string metodo, float tiempo, float repetir) { World.Invocar(this, metodo, tiempo, repetir); }
-		public void CancelInvoke() { World.CancelarInvocaciones(this, null); }
-		public void CancelInvoke(string metodo) { World.CancelarInvocaciones(this, metodo); }
-		public bool IsInvoking(string metodo) { return World.Invocando(this, metodo); }
 		public static void print(object mensaje) { Debug.Log(mensaje); }
 	}
 

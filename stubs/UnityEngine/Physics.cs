@@ -11,7 +11,6 @@ namespace UnityEngine
 		bool habilitado = true;
 		public bool enabled { get { return habilitado; } set { habilitado = value; } }
 		public bool isTrigger;
-		public Material material;
 		public Rigidbody attachedRigidbody
 		{
 			get { for (Transform t = transform; t != null; t = t.parent) { Rigidbody r = t.gameObject.rigidbody; if (r != null) return r; } return null; }
@@ -59,8 +58,6 @@ namespace UnityEngine
 		internal override Vector3 Centro() { return center; }
 	}
 
-	public class MeshCollider : Collider { }
-
 	[Flags]
 	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
 
@@ -84,23 +81,15 @@ namespace UnityEngine
 			vel = Time.deltaTime > 0 ? motion / Time.deltaTime : Vector3.zero;
 			return f;
 		}
-		public bool SimpleMove(Vector3 v) { Move(v * Time.deltaTime); return true; }
 	}
 
 	public class Rigidbody : Component
 	{
-		public float mass = 1, drag, angularDrag = 0.05f;
-		public Vector3 velocity, angularVelocity;
-		public bool useGravity = true, isKinematic, freezeRotation;
-		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
+		public float mass = 1;
+		public Vector3 velocity;
+		public bool useGravity = true;
 		public void AddForce(Vector3 f, ForceMode m) { velocity += m == ForceMode.VelocityChange || m == ForceMode.Acceleration ? f : f / mass; }
-		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
 		public void AddForce(float x, float y, float z, ForceMode m) { AddForce(new Vector3(x, y, z), m); }
-		public void AddTorque(Vector3 t) { }
-		public void AddExplosionForce(float f, Vector3 p, float r) { Vector3 d = (position - p).normalized; AddForce(d * f, ForceMode.Impulse); }
-		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-		public void MovePosition(Vector3 p) { transform.position = p; }
-		public void Sleep() { velocity = Vector3.zero; }
 	}
 
 	public struct RaycastHit
@@ -109,7 +98,6 @@ namespace UnityEngine
 		public float distance;
 		public Collider collider;
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
-		public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
 	}
 
 	public static class Physics
@@ -154,13 +142,7 @@ namespace UnityEngine
 		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray.origin, ray.direction, out hit, Mathf.Infinity, DefaultRaycastLayers); }
-		public static bool Raycast(Ray ray, out RaycastHit hit, float distancia) { return Raycast(ray.origin, ray.direction, out hit, distancia, DefaultRaycastLayers); }
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distancia, int mascara) { return Raycast(ray.origin, ray.direction, out hit, distancia, mascara); }
-		public static bool Raycast(Ray ray, float distancia) { RaycastHit h; return Raycast(ray.origin, ray.direction, out h, distancia, DefaultRaycastLayers); }
-		public static bool Raycast(Vector3 origen, Vector3 dir, float distancia) { RaycastHit h; return Raycast(origen, dir, out h, distancia, DefaultRaycastLayers); }
-		public static bool Raycast(Vector3 origen, Vector3 dir, float distancia, int mascara) { RaycastHit h; return Raycast(origen, dir, out h, distancia, mascara); }
-		public static bool Raycast(Vector3 origen, Vector3 dir, out RaycastHit hit) { return Raycast(origen, dir, out hit, Mathf.Infinity, DefaultRaycastLayers); }
-		public static bool Raycast(Vector3 origen, Vector3 dir, out RaycastHit hit, float distancia) { return Raycast(origen, dir, out hit, distancia, DefaultRaycastLayers); }
 		public static bool Raycast(Vector3 origen, Vector3 dir, out RaycastHit hit, float distancia, int mascara)
 		{
 			hit = new RaycastHit();
@@ -185,9 +167,6 @@ namespace UnityEngine
 			return hit.collider != null;
 		}
 
-		public static RaycastHit[] RaycastAll(Ray ray, float distancia) { return CapsuleCastAll(ray.origin, ray.origin, 0, ray.direction, distancia); }
-
-		public static RaycastHit[] CapsuleCastAll(Vector3 p1, Vector3 p2, float radio, Vector3 dir) { return CapsuleCastAll(p1, p2, radio, dir, Mathf.Infinity, DefaultRaycastLayers); }
 		public static RaycastHit[] CapsuleCastAll(Vector3 p1, Vector3 p2, float radio, Vector3 dir, float distancia) { return CapsuleCastAll(p1, p2, radio, dir, distancia, DefaultRaycastLayers); }
 		public static RaycastHit[] CapsuleCastAll(Vector3 p1, Vector3 p2, float radio, Vector3 dir, float distancia, int mascara)
 		{
@@ -214,7 +193,7 @@ namespace UnityEngine
 				if (go.activo)
 				{
 					Rigidbody r = go.rigidbody;
-					if (r != null && !r.isKinematic && r.velocity != Vector3.zero) go.transform.position += r.velocity * dt;
+					if (r != null && r.velocity != Vector3.zero) go.transform.position += r.velocity * dt;
 				}
 		}
 

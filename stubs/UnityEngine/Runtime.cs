@@ -15,7 +15,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime, time, timeSinceLevelLoad, realtimeSinceStartup;
-		public static float fixedDeltaTime = 0.02f;
 		public static float timeScale = 1;
 		public static int frameCount;
 		internal static void Avanzar(float dt)
@@ -38,7 +37,6 @@ namespace UnityEngine
 	{
 		public static int width = 1024, height = 768;
 		public static bool lockCursor;
-		public static bool showCursor = true;
 	}
 
 	public struct Touch
@@ -47,9 +45,7 @@ namespace UnityEngine
 		public Vector2 position;
 		public Vector2 deltaPosition;
 		public TouchPhase phase;
-		public int tapCount;
-		public float deltaTime;
-		public Touch(int fingerId, Vector2 position, TouchPhase phase) : this() { this.fingerId = fingerId; this.position = position; this.phase = phase; tapCount = 1; }
+		public Touch(int fingerId, Vector2 position, TouchPhase phase) : this() { this.fingerId = fingerId; this.position = position; this.phase = phase; }
 	}
 
 	public static class Input
@@ -77,32 +73,22 @@ namespace UnityEngine
 		static KeyCode Codigo(string nombre)
 		{
 			string n = nombre.Replace(" ", "");
-			if (n.Length == 1 && char.IsDigit(n[0])) return (KeyCode)((int)KeyCode.Alpha0 + (n[0] - '0'));
 			return (KeyCode)Enum.Parse(typeof(KeyCode), n, true);
 		}
 		public static bool GetKey(KeyCode k) { return teclas.Contains(k); }
 		public static bool GetKeyDown(KeyCode k) { return teclas.Contains(k) && !teclasAntes.Contains(k); }
 		public static bool GetKeyUp(KeyCode k) { return !teclas.Contains(k) && teclasAntes.Contains(k); }
-		public static bool GetKey(string k) { return GetKey(Codigo(k)); }
 		public static bool GetKeyDown(string k) { return GetKeyDown(Codigo(k)); }
-		public static bool GetKeyUp(string k) { return GetKeyUp(Codigo(k)); }
-		public static bool GetMouseButton(int b) { return botones.Contains(b); }
 		public static bool GetMouseButtonDown(int b) { return botones.Contains(b) && !botonesAntes.Contains(b); }
 		public static bool GetMouseButtonUp(int b) { return !botones.Contains(b) && botonesAntes.Contains(b); }
-		public static bool GetButton(string b) { return b == "Fire1" && (GetMouseButton(0) || GetKey(KeyCode.LeftControl)); }
-		public static bool GetButtonDown(string b) { return b == "Fire1" && (GetMouseButtonDown(0) || GetKeyDown(KeyCode.LeftControl)); }
 		public static Vector3 mousePosition { get { return raton; } }
 		public static Touch[] touches { get { return (Touch[])toques.Clone(); } }
 		public static int touchCount { get { return toques.Length; } }
-		public static Touch GetTouch(int i) { return toques[i]; }
-		public static bool anyKey { get { return teclas.Count > 0 || botones.Count > 0; } }
 		// The mouse axes follow the default input settings: a tenth of the pointer's move in pixels this frame.
 		public static float GetAxis(string eje)
 		{
 			if (eje == "Mouse X") return (raton.x - ratonAntes.x) * 0.1f;
 			if (eje == "Mouse Y") return (raton.y - ratonAntes.y) * 0.1f;
-			if (eje == "Horizontal") return (GetKey(KeyCode.D) || GetKey(KeyCode.RightArrow) ? 1 : 0) - (GetKey(KeyCode.A) || GetKey(KeyCode.LeftArrow) ? 1 : 0);
-			if (eje == "Vertical") return (GetKey(KeyCode.W) || GetKey(KeyCode.UpArrow) ? 1 : 0) - (GetKey(KeyCode.S) || GetKey(KeyCode.DownArrow) ? 1 : 0);
 			return 0;
 		}
 	}
@@ -113,14 +99,11 @@ namespace UnityEngine
 		public static string loadedLevelName = "";
 		public static int loadedLevel;
 		public static string persistentDataPath = Path.Combine(Path.GetTempPath(), "juego-datos");
-		public static bool isEditor { get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor; } }
 		public static void LoadLevel(string nombre) { World.nivelPendiente = nombre; }
 		public static void LoadLevel(int indice)
 		{
 			World.nivelPendiente = indice < World.ordenEscenas.Count ? World.ordenEscenas[indice] : indice.ToString();
 		}
-		public static void Quit() { Debug.Log("Application.Quit"); }
-		public static void OpenURL(string url) { Debug.Log("Application.OpenURL " + url); }
 	}
 
 	public static class Debug
@@ -133,28 +116,18 @@ namespace UnityEngine
 			if (eco) Console.WriteLine(linea);
 		}
 		public static void Log(object m) { Escribir(m == null ? "Null" : m.ToString()); }
-		public static void Log(object m, Object contexto) { Log(m); }
 		public static void LogWarning(object m) { Escribir("Warning: " + m); }
-		public static void LogWarning(object m, Object contexto) { LogWarning(m); }
 		public static void LogError(object m) { Escribir("Error: " + m); }
-		public static void LogError(object m, Object contexto) { LogError(m); }
 		public static void LogException(Exception e) { Escribir("Exception: " + e); }
-		public static void DrawLine(Vector3 a, Vector3 b) { }
 		public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
-		public static void DrawLine(Vector3 a, Vector3 b, Color c, float d) { }
-		public static void DrawRay(Vector3 a, Vector3 b) { }
 		public static void DrawRay(Vector3 a, Vector3 b, Color c) { }
-		public static void DrawRay(Vector3 a, Vector3 b, Color c, float d) { }
-		public static void Break() { }
 	}
 
 	public static class Gizmos
 	{
 		public static Color color;
 		public static void DrawWireSphere(Vector3 c, float r) { }
-		public static void DrawSphere(Vector3 c, float r) { }
 		public static void DrawIcon(Vector3 c, string nombre) { }
-		public static void DrawLine(Vector3 a, Vector3 b) { }
 	}
 
 	public static class PlayerPrefs
@@ -163,19 +136,12 @@ namespace UnityEngine
 		public static int GetInt(string k) { return GetInt(k, 0); }
 		public static int GetInt(string k, int def) { object v; return datos.TryGetValue(k, out v) && v is int ? (int)v : def; }
 		public static void SetInt(string k, int v) { datos[k] = v; }
-		public static float GetFloat(string k) { object v; return datos.TryGetValue(k, out v) && v is float ? (float)v : 0; }
-		public static void SetFloat(string k, float v) { datos[k] = v; }
-		public static string GetString(string k) { object v; return datos.TryGetValue(k, out v) && v is string ? (string)v : ""; }
-		public static void SetString(string k, string v) { datos[k] = v; }
 		public static bool HasKey(string k) { return datos.ContainsKey(k); }
-		public static void DeleteAll() { datos.Clear(); }
-		public static void Save() { }
 	}
 
 	public static class Resources
 	{
 		public static Object Load(string ruta) { Object o; return World.recursos.TryGetValue(ruta, out o) ? o : null; }
-		public static Object Load(string ruta, Type t) { Object o = Load(ruta); return o != null && t.IsInstanceOfType(o) ? o : null; }
 		public static void UnloadUnusedAssets() { }
 	}
 
@@ -183,15 +149,12 @@ namespace UnityEngine
 	{
 		public static Color ambientLight = new Color(0.2f, 0.2f, 0.2f, 1);
 		public static float fogDensity;
-		public static bool fog;
-		public static Color fogColor;
 	}
 
 	public static class LayerMask
 	{
 		static readonly string[] capas = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "HUD", "Puerta" };
 		public static int NameToLayer(string nombre) { return Array.IndexOf(capas, nombre); }
-		public static string LayerToName(int capa) { return capa >= 0 && capa < capas.Length ? capas[capa] : ""; }
 	}
 
 	// The host's side: what the engine does outside the scripts. Used by the example and the tests only.

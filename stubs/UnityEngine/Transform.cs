@@ -30,8 +30,6 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale { get { return padre == null ? escala : Vector3.Scale(padre.lossyScale, escala); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		public Transform parent
 		{
@@ -51,7 +49,6 @@ namespace UnityEngine
 		public int childCount { get { return hijos.Count; } }
 		public Transform GetChild(int i) { return hijos[i]; }
 		public IEnumerator GetEnumerator() { return hijos.ToArray().GetEnumerator(); }
-		public void DetachChildren() { foreach (Transform h in hijos.ToArray()) h.parent = null; }
 
 		// This transform and all below it, depth first.
 		internal List<Transform> Arbol()
@@ -75,7 +72,6 @@ namespace UnityEngine
 			return t;
 		}
 		public Transform FindChild(string nombre) { return Find(nombre); }
-		public bool IsChildOf(Transform t) { for (Transform x = this; x != null; x = x.padre) if (x == t) return true; return false; }
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 		public Vector3 InverseTransformPoint(Vector3 p)
@@ -87,18 +83,5 @@ namespace UnityEngine
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
-		public void Translate(Vector3 d) { position += rotation * d; }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-		public void Rotate(Vector3 e) { rotLocal = rotLocal * Quaternion.Euler(e); }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-		public void Rotate(Vector3 eje, float angulo) { rotLocal = rotLocal * Quaternion.AngleAxis(angulo, eje); }
-		public void RotateAround(Vector3 punto, Vector3 eje, float angulo)
-		{
-			Quaternion q = Quaternion.AngleAxis(angulo, eje);
-			position = punto + q * (position - punto);
-			rotation = q * rotation;
-		}
-		public void LookAt(Transform t) { LookAt(t.position); }
-		public void LookAt(Vector3 p) { if ((p - position).sqrMagnitude > 1e-10f) rotation = Quaternion.LookRotation(p - position); }
 	}
 }

@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class WWW : IDisposable
+	public class WWW
 	{
 		public readonly string url;
 		volatile bool hecho;
@@ -85,16 +85,14 @@ namespace UnityEngine
 		public string error { get { return hecho ? fallo : null; } }
 		public float progress { get { return hecho ? 1 : total > 0 ? (float)recibidos / total : 0; } }
 		public byte[] bytes { get { return hecho ? datos : null; } }
-		public string text { get { return datos == null ? "" : System.Text.Encoding.UTF8.GetString(datos); } }
 		public AudioClip audioClip
 		{
 			get { return datos == null ? null : new AudioClip { name = Path.GetFileNameWithoutExtension(url), duracion = datos.Length / 16000f }; }
 		}
 		public Texture2D texture
 		{
-			get { Texture2D t = new Texture2D(1, 1); t.name = Path.GetFileNameWithoutExtension(url); t.LoadImage(datos); return t; }
+			get { Texture2D t = new Texture2D(1, 1); t.name = Path.GetFileNameWithoutExtension(url); return t; }
 		}
 		public AssetBundle assetBundle { get { return datos == null ? null : new AssetBundle { bytes = datos, name = Path.GetFileNameWithoutExtension(url) }; } }
-		public void Dispose() { }
 	}
 }
