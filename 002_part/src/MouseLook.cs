@@ -27,7 +27,6 @@ public class MouseLook : MonoBehaviour {
 		}
 		rotacionX += Input.GetAxis("Mouse X") * sensitivityX;
 		rotacionY += Input.GetAxis("Mouse Y") * sensitivityY * sentido;
-		rotacionY = Mathf.Clamp(rotacionY, -60, 60);
 		transform.localEulerAngles = new Vector3(-rotacionY, rotacionX, 0);
 	}
 

@@ -5,7 +5,7 @@
  * CurrentWeapon.Get() answers the vp_FPWeapon found under this object (active ones only), or null;
  * CurrentWeaponInstance.Set(x) keeps x as the weapon instance in use (GestorEventos gives it the
  * weapon's DynamicObject) and CurrentWeaponInstance.Get() answers it; StopDeath() ends the player's
- * death state (muerto).
+ * death, of which this replacement keeps no state: there is nothing to stop.
  */
 using UnityEngine;
 
@@ -31,7 +31,6 @@ public class vp_FPPlayerEventHandler : MonoBehaviour {
 		}
 	}
 
-	public bool muerto = false;
 	object instanciaArma;
 
 	public Valor CurrentWeapon {
@@ -43,6 +42,5 @@ public class vp_FPPlayerEventHandler : MonoBehaviour {
 	}
 
 	public void StopDeath () {
-		muerto = false;
 	}
 }

@@ -16,7 +16,6 @@ namespace UnityEngine
 	{
 		internal float duracion;
 		public float length { get { return duracion; } }
-		public WrapMode wrapMode;
 		public AnimationClip(string nombre, float duracion) { name = nombre; this.duracion = duracion; }
 	}
 
@@ -24,7 +23,7 @@ namespace UnityEngine
 	{
 		public string name;
 		public AnimationClip clip;
-		public float speed = 1, time, weight = 1;
+		public float speed = 1, time;
 		public int layer;
 		public bool enabled;
 		public WrapMode wrapMode;
@@ -49,14 +48,14 @@ namespace UnityEngine
 		public void AddClip(AnimationClip c, string nombre)
 		{
 			estados.RemoveAll(s => s.name == nombre);
-			estados.Add(new AnimationState { name = nombre, clip = c, wrapMode = c.wrapMode });
+			estados.Add(new AnimationState { name = nombre, clip = c });
 			if (clip == null) clip = c;
 		}
 		internal void CopiarDe(Animation o)
 		{
 			estados = new List<AnimationState>();
 			foreach (AnimationState s in o.estados)
-				estados.Add(new AnimationState { name = s.name, clip = s.clip, speed = s.speed, wrapMode = s.wrapMode, layer = s.layer, weight = s.weight });
+				estados.Add(new AnimationState { name = s.name, clip = s.clip, speed = s.speed, wrapMode = s.wrapMode, layer = s.layer });
 			cola = new List<string>();
 		}
 

@@ -27,7 +27,6 @@ namespace UnityEngine
 		public override bool Equals(object o) { return this == (o as Object); }
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
-		public int GetInstanceID() { return base.GetHashCode(); }
 
 		public static void Destroy(Object o) { Destroy(o, 0); }
 		public static void Destroy(Object o, float t)
@@ -120,12 +119,11 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public Component[] GetComponentsInChildren(Type t) { return GetComponentsInChildren(t, false); }
-		public Component[] GetComponentsInChildren(Type t, bool includeInactive)
+		public Component[] GetComponentsInChildren(Type t)
 		{
 			List<Component> r = new List<Component>();
 			foreach (Transform x in transform.Arbol())
-				if (includeInactive || x.gameObject.activo) r.AddRange(x.gameObject.GetComponents(t));
+				if (x.gameObject.activo) r.AddRange(x.gameObject.GetComponents(t));
 			return r.ToArray();
 		}
 		public T[] GetComponentsInChildren<T>() where T : Component
@@ -164,6 +162,7 @@ namespace UnityEngine
 
 		public void SendMessage(string metodo) { SendMessage(metodo, null, SendMessageOptions.RequireReceiver, false); }
 		public void SendMessage(string metodo, object valor) { SendMessage(metodo, valor, SendMessageOptions.RequireReceiver, true); }
+		public void SendMessage(string metodo, SendMessageOptions op) { SendMessage(metodo, null, op, false); }
 		public void SendMessage(string metodo, object valor, SendMessageOptions op) { SendMessage(metodo, valor, op, true); }
 		internal bool SendMessage(string metodo, object valor, SendMessageOptions op, bool conValor)
 		{
@@ -171,7 +170,7 @@ namespace UnityEngine
 			foreach (Component c in componentes.ToArray())
 			{
 				MonoBehaviour mb = c as MonoBehaviour;
-				if (mb == null || mb.destruido) continue;
+				if (mb == null || mb.destruido || !activo) continue;
 				if (Mensajes.Llamar(mb, metodo, valor, conValor)) recibido = true;
 			}
 			if (!recibido && op == SendMessageOptions.RequireReceiver)
@@ -276,7 +275,6 @@ namespace UnityEngine
 		internal float hasta;
 		internal int frame;
 		internal bool terminada;
-		internal string metodo;
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -284,7 +282,7 @@ namespace UnityEngine
 		internal bool despierto, iniciado, habilitadoAviso;
 		internal List<Coroutine> corrutinas = new List<Coroutine>();
 
-		public Coroutine StartCoroutine(IEnumerator rutina) { return World.IniciarCorrutina(this, rutina, null); }
+		public Coroutine StartCoroutine(IEnumerator rutina) { return World.IniciarCorrutina(this, rutina); }
 		public Coroutine StartCoroutine_Auto(IEnumerator rutina) { return StartCoroutine(rutina); }
 		public Coroutine StartCoroutine(string metodo) { return StartCoroutine(metodo, null); }
 		public Coroutine StartCoroutine(string metodo, object valor)
@@ -292,9 +290,9 @@ namespace UnityEngine
 			object r = Mensajes.Invocar(this, metodo, valor, valor != null);
 			IEnumerator e = r as IEnumerator;
 			if (e == null) { Debug.LogError("Coroutine '" + metodo + "' couldn't be started!"); return null; }
-			return World.IniciarCorrutina(this, e, metodo);
+			return World.IniciarCorrutina(this, e);
 		}
-		public void Invoke(string metodo, float tiempo) { World.Invocar(this, metodo, tiempo, -1); }
+		public void Invoke(string metodo, float tiempo) { World.Invocar(this, metodo, tiempo); }
 		public static void print(object mensaje) { Debug.Log(mensaje); }
 	}
 
@@ -332,8 +330,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		internal static bool Existe(MonoBehaviour mb, string nombre) { return Metodos(mb.GetType(), nombre).Length > 0; }
-
 		// Calls the method; with a value it prefers the overload that takes one, else the one without.
 		internal static object Invocar(MonoBehaviour mb, string nombre, object valor, bool conValor)
 		{
@@ -358,9 +354,6 @@ namespace UnityEngine
 			if (elegido == null)
 				foreach (MethodInfo m in ms)
 					if (m.GetParameters().Length == 0) { elegido = m; args = new object[0]; break; }
-			if (elegido == null && !conValor)
-				foreach (MethodInfo m in ms)
-					if (m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType.IsClass) { elegido = m; args = new object[] { null }; break; }
 			if (elegido == null) return null;
 			llamado = true;
 			try { return elegido.Invoke(mb, args); }

@@ -36,14 +36,6 @@ namespace UnityEngine
 		internal override Vector3 Centro() { return center; }
 	}
 
-	public class SphereCollider : Collider
-	{
-		public Vector3 center = Vector3.zero;
-		public float radius = 0.5f;
-		internal override Vector3 Medida() { return Vector3.one * radius * 2; }
-		internal override Vector3 Centro() { return center; }
-	}
-
 	public class CapsuleCollider : Collider
 	{
 		public Vector3 center = Vector3.zero;
@@ -88,7 +80,7 @@ namespace UnityEngine
 		public float mass = 1;
 		public Vector3 velocity;
 		public bool useGravity = true;
-		public void AddForce(Vector3 f, ForceMode m) { velocity += m == ForceMode.VelocityChange || m == ForceMode.Acceleration ? f : f / mass; }
+		public void AddForce(Vector3 f, ForceMode m) { velocity += f / mass; }
 		public void AddForce(float x, float y, float z, ForceMode m) { AddForce(new Vector3(x, y, z), m); }
 	}
 
@@ -104,7 +96,6 @@ namespace UnityEngine
 	{
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		public const int DefaultRaycastLayers = ~(1 << 2);
-		public const int AllLayers = -1;
 
 		static List<Collider> Colisionadores()
 		{
@@ -203,44 +194,29 @@ namespace UnityEngine
 		}
 
 		// Trigger events: boxes that begin or stop overlapping, one a trigger and the other able to move.
-		internal static void Disparadores(HashSet<long> contactos)
+		internal static void Disparadores(List<Collider[]> contactos)
 		{
 			List<Collider> cs = Colisionadores();
-			HashSet<long> ahora = new HashSet<long>();
-			List<KeyValuePair<Collider, Collider>> entradas = new List<KeyValuePair<Collider, Collider>>();
+			List<Collider[]> ahora = new List<Collider[]>();
 			for (int i = 0; i < cs.Count; i++)
 				for (int j = i + 1; j < cs.Count; j++)
 				{
 					Collider a = cs[i], b = cs[j];
 					if (a.gameObject == b.gameObject) continue;
 					if (!((a.isTrigger && Movil(b)) || (b.isTrigger && Movil(a)))) continue;
-					if (!a.bounds.Intersects(b.bounds)) continue;
-					long k = Clave(a, b);
-					ahora.Add(k);
-					if (!contactos.Contains(k)) entradas.Add(new KeyValuePair<Collider, Collider>(a, b));
+					if (a.bounds.Intersects(b.bounds)) ahora.Add(new Collider[] { a, b });
 				}
-			List<KeyValuePair<Collider, Collider>> salidas = new List<KeyValuePair<Collider, Collider>>();
-			foreach (long k in contactos)
-				if (!ahora.Contains(k))
-				{
-					Collider a = Buscar((int)(k >> 32)), b = Buscar((int)k);
-					if (a != null && b != null) salidas.Add(new KeyValuePair<Collider, Collider>(a, b));
-				}
+			List<Collider[]> antes = new List<Collider[]>(contactos);
 			contactos.Clear();
-			contactos.UnionWith(ahora);
-			foreach (KeyValuePair<Collider, Collider> p in entradas) Avisar("OnTriggerEnter", p.Key, p.Value);
-			foreach (KeyValuePair<Collider, Collider> p in salidas) Avisar("OnTriggerExit", p.Key, p.Value);
+			contactos.AddRange(ahora);
+			foreach (Collider[] p in ahora) if (!Esta(antes, p)) Avisar("OnTriggerEnter", p[0], p[1]);
+			foreach (Collider[] p in antes) if (!Esta(ahora, p)) Avisar("OnTriggerExit", p[0], p[1]);
 		}
 
-		static Dictionary<int, Collider> porId = new Dictionary<int, Collider>();
-		static long Clave(Collider a, Collider b)
+		static bool Esta(List<Collider[]> pares, Collider[] p)
 		{
-			int ia = a.GetInstanceID(), ib = b.GetInstanceID();
-			porId[ia] = a;
-			porId[ib] = b;
-			return ((long)ia << 32) | (uint)ib;
+			return pares.Exists(x => ReferenceEquals(x[0], p[0]) && ReferenceEquals(x[1], p[1]));
 		}
-		static Collider Buscar(int id) { Collider c; return porId.TryGetValue(id, out c) && c.Vale() ? c : null; }
 
 		static void Avisar(string mensaje, Collider a, Collider b)
 		{

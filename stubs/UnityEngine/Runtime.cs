@@ -182,11 +182,11 @@ namespace UnityEngine
 			World.escenas[nombre] = constructor;
 			if (!World.ordenEscenas.Contains(nombre)) World.ordenEscenas.Add(nombre);
 		}
-		// Builds a scene now, as the first one the player starts.
+		// Builds a scene now, as the first one the player starts (no OnLevelWasLoaded for it).
 		public static void Load(string nombre)
 		{
 			World.nivelPendiente = nombre;
-			World.CargarNivel();
+			World.CargarNivel(false);
 		}
 		public static void Asset(string ruta, Object o) { World.recursos[ruta] = o; }
 		// Marks a tree as an asset: in no scene, its scripts never run; Instantiate makes live copies.

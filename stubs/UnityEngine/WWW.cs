@@ -53,7 +53,8 @@ namespace UnityEngine
 				string direccion = url.Contains("://") ? url : "http://" + url;
 				HttpClientHandler manejador = new HttpClientHandler();
 				string proxy = Environment.GetEnvironmentVariable("http_proxy") ?? Environment.GetEnvironmentVariable("HTTP_PROXY");
-				if (!string.IsNullOrEmpty(proxy)) { manejador.Proxy = new WebProxy(proxy, false); manejador.UseProxy = true; }
+				manejador.UseProxy = !string.IsNullOrEmpty(proxy) && direccion.StartsWith("http://");
+				if (manejador.UseProxy) manejador.Proxy = new WebProxy(proxy, false);
 				using (HttpClient cliente = new HttpClient(manejador))
 				{
 					cliente.Timeout = TimeSpan.FromSeconds(30);

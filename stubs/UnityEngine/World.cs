@@ -17,9 +17,9 @@ namespace UnityEngine
 		internal static string nivelPendiente;
 		static List<KeyValuePair<Object, float>> destrucciones = new List<KeyValuePair<Object, float>>();
 		static List<Coroutine> corrutinas = new List<Coroutine>();
-		class Invocacion { public MonoBehaviour mb; public string metodo; public float hora, repetir; }
+		class Invocacion { public MonoBehaviour mb; public string metodo; public float hora; }
 		static List<Invocacion> invocaciones = new List<Invocacion>();
-		static HashSet<long> contactos = new HashSet<long>();
+		static List<Collider[]> contactos = new List<Collider[]>();
 
 		internal static void Reiniciar()
 		{
@@ -135,28 +135,25 @@ namespace UnityEngine
 				Physics.Disparadores(contactos);
 				foreach (MonoBehaviour mb in Activos())
 					if (mb.iniciado && Corre(mb)) Mensajes.Llamar(mb, "Update", null, false);
-				foreach (MonoBehaviour mb in Activos())
-					if (mb.iniciado && Corre(mb)) Mensajes.Llamar(mb, "LateUpdate", null, false);
 				Corrutinas();
 				Invocaciones();
 				foreach (GameObject go in Vivos())
 					foreach (Component c in go.componentes.ToArray())
 					{
 						if (c is Animation) ((Animation)c).Reloj(Time.deltaTime);
-						else if (c is AudioSource) ((AudioSource)c).Reloj(Time.deltaTime);
+						else if (c is AudioSource) ((AudioSource)c).Reloj(dt);
 					}
 				Destrucciones();
-				if (nivelPendiente != null) CargarNivel();
+				if (nivelPendiente != null) CargarNivel(true);
 			}
 			finally { enFrame = false; }
 		}
 
 		// ---- coroutines
-		internal static Coroutine IniciarCorrutina(MonoBehaviour mb, IEnumerator rutina, string metodo)
+		internal static Coroutine IniciarCorrutina(MonoBehaviour mb, IEnumerator rutina)
 		{
 			Coroutine c = new Coroutine();
 			c.duenyo = mb;
-			c.metodo = metodo;
 			c.pila.Push(rutina);
 			mb.corrutinas.Add(c);
 			corrutinas.Add(c);
@@ -213,17 +210,9 @@ namespace UnityEngine
 		}
 
 		// ---- Invoke
-		internal static void Invocar(MonoBehaviour mb, string metodo, float t, float repetir)
+		internal static void Invocar(MonoBehaviour mb, string metodo, float t)
 		{
-			invocaciones.Add(new Invocacion { mb = mb, metodo = metodo, hora = Time.time + t, repetir = repetir });
-		}
-		internal static void CancelarInvocaciones(MonoBehaviour mb, string metodo)
-		{
-			invocaciones.RemoveAll(i => i.mb == (object)mb && (metodo == null || i.metodo == metodo));
-		}
-		internal static bool Invocando(MonoBehaviour mb, string metodo)
-		{
-			return invocaciones.Exists(i => i.mb == (object)mb && i.metodo == metodo);
+			invocaciones.Add(new Invocacion { mb = mb, metodo = metodo, hora = Time.time + t });
 		}
 		static void Invocaciones()
 		{
@@ -231,7 +220,7 @@ namespace UnityEngine
 			{
 				if (i.mb.destruido) { invocaciones.Remove(i); continue; }
 				if (Time.time < i.hora - 1e-4f) continue;
-				if (i.repetir >= 0) i.hora += i.repetir; else invocaciones.Remove(i);
+				invocaciones.Remove(i);
 				Mensajes.Llamar(i.mb, i.metodo, null, false);
 			}
 		}
@@ -285,13 +274,12 @@ namespace UnityEngine
 			{
 				foreach (Coroutine co in mb.corrutinas) co.terminada = true;
 				if (mb.habilitadoAviso) { mb.habilitadoAviso = false; Mensajes.Llamar(mb, "OnDisable", null, false); }
-				if (mb.despierto) Mensajes.Llamar(mb, "OnDestroy", null, false);
 			}
 			c.destruido = true;
 		}
 
 		// ---- levels
-		internal static void CargarNivel()
+		internal static void CargarNivel(bool avisar)
 		{
 			string nivel = nivelPendiente;
 			nivelPendiente = null;
@@ -307,8 +295,11 @@ namespace UnityEngine
 			if (escenas.TryGetValue(nivel, out constructor)) constructor();
 			enFrame = true;
 			DespertarPendientes();
-			foreach (MonoBehaviour mb in Activos())
-				if (Corre(mb)) Mensajes.Llamar(mb, "OnLevelWasLoaded", Application.loadedLevel, true);
+			if (avisar)
+				foreach (GameObject go in Vivos())
+					if (go.activo)
+						foreach (Component c in go.componentes.ToArray())
+							if (c is MonoBehaviour && !c.destruido) Mensajes.Llamar((MonoBehaviour)c, "OnLevelWasLoaded", Application.loadedLevel, true);
 			enFrame = antes;
 		}
 
@@ -374,6 +365,13 @@ namespace UnityEngine
 					f.SetValue(a, Valor(f.GetValue(de), mapa));
 				}
 			if (de is Animation) ((Animation)a).CopiarDe((Animation)de);
+			// The copy's renderer gets a material of its own, as the engine makes one on first use.
+			if (de is Renderer && ((Renderer)de).mat != null) ((Renderer)a).mat = (Material)Clonar(((Renderer)de).mat);
+		}
+
+		static object Clonar(object o)
+		{
+			return typeof(object).GetMethod("MemberwiseClone", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(o, null);
 		}
 
 		static object Valor(object v, Dictionary<Object, Object> mapa)
@@ -393,6 +391,13 @@ namespace UnityEngine
 			{
 				IList n = (IList)Activator.CreateInstance(v.GetType());
 				foreach (object x in lista) n.Add(Valor(x, mapa));
+				return n;
+			}
+			// A serializable plain class is copied with its fields, as the engine copies what the scene holds.
+			if (v != null && !(v is string) && v.GetType().IsClass && Attribute.IsDefined(v.GetType(), typeof(SerializableAttribute)) && !(v is IEnumerable))
+			{
+				object n = Clonar(v);
+				foreach (System.Reflection.FieldInfo f in v.GetType().GetFields(Campos)) f.SetValue(n, Valor(f.GetValue(v), mapa));
 				return n;
 			}
 			return v;

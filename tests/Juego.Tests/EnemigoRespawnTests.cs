@@ -85,17 +85,21 @@ public class EnemigoRespawnTests : Escena
 		Hasta(() => zona.health < 4, 3);
 	}
 
-	[Theory]
-	[InlineData(14)]
-	[InlineData(15)]
-	public void EnLasMisiones14Y15SinJugadorSeQuedaApagado(int mision)
+	// Without a player (hidden by PreStage) it switches itself off; a load of mission 15 turns it on 20 s later.
+	[Fact]
+	public void EnLaMision15SinJugadorSeApagaYTrasLaCargaVuelve()
 	{
-		Globals.mision = mision;
-		SonidosZombi();
-		Fin();
-		EnemigoRespawn r = Punto("3", Vector3.zero);
+		Globals.mision = 15;
+		EnemigoRespawn r = null;
+		Host.Scene("Mision15-Barrio", () => { SonidosZombi(); fin = Fin(); r = Punto("3", Vector3.zero); });
+		Application.LoadLevel("Mision15-Barrio");
 		Host.Run(0.1f);
 		Assert.False(r.enabled);
-		Assert.DoesNotContain(Host.Log, l => l.StartsWith("Exception"));
+		Transform jugador = Jugador(new Vector3(0, 0, 30)).transform;
+		Host.Run(19.8f);
+		Assert.False(r.enabled);
+		Host.Run(0.2f);
+		Assert.True(r.enabled);
+		Assert.Equal(jugador, r.player);
 	}
 }

@@ -268,7 +268,8 @@ public class FirstPersonControlTests : EscenaJugador
 		Globals.mision = mision;
 		Globals.escenaCargada = escena;
 		Host.Scene(escena, () => { Jugador(arrancar: false); Camera.main.transform.localPosition = new Vector3(0, 2, 0); });
-		Host.Load(escena);
+		Application.LoadLevel(escena);
+		Host.Step(0.02f);
 		CharacterController cc = jugador.GetComponent<CharacterController>();
 		Assert.Equal(new Vector2(escalon, pendiente), new Vector2(cc.stepOffset, cc.slopeLimit));
 		Assert.Equal(escena == "01-Menu" ? 2 : 0.78f, Camera.main.transform.localPosition.y);

@@ -8,8 +8,8 @@ public class GoToMenuTests : Escena
 	{
 		Globals.idioma = "ITA";
 		Host.Scene("EscenaTransicionAMenu", () => Objeto("GoToMenu", typeof(GoToMenu)));
-		Host.Load("EscenaTransicionAMenu");
-		Host.Step(0.02f);
+		Application.LoadLevel("EscenaTransicionAMenu");
+		Host.Run(0.04f);
 		Assert.Equal("01-Menu-ITA", Application.loadedLevelName);
 		Assert.Equal("01-Menu-ITA", Globals.escenaCargada);
 	}

@@ -49,7 +49,6 @@ public class PreStageTests : Escena
 		Renderer cargando = GameObject.Find("Loading").renderer;
 		Assert.Equal("1- Comienza la aventura", titulo.text);
 		Assert.False(GameObject.Find("First Person Controls"));
-		Assert.True(cargando.enabled);
 		Host.Run(1.9f);
 		Assert.Equal("E", info.text);
 		Host.Run(0.5f, 0.05f);

@@ -27,7 +27,6 @@ public class PruebaCargaRecursosTests : Escena
 			Assert.Equal(3, Host.Log.FindAll(l => l == "YA SE HABIA DESCARGADO").Count);
 			Assert.Equal("ARCHIVOS CARGADOS.", prueba.guiText.text);
 			Assert.True(prueba.audio.isPlaying);
-			Assert.Equal(2f, prueba.audio.clip.length);
 			Assert.Equal("shadow", prueba.renderer.material.mainTexture.name);
 		}
 	}

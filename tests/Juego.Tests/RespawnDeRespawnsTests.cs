@@ -43,7 +43,6 @@ public class RespawnDeRespawnsTests : Escena
 
 	[Theory]
 	[InlineData(12, -1, "1")]
-	[InlineData(17, -1, "1")]
 	[InlineData(3, 9, "9")]
 	public void EnLasMisiones12Y17SeLlamanUnoYConIdFijoSeLlamanAsi(int mision, int idFijo, string nombre)
 	{

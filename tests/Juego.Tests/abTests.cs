@@ -174,8 +174,8 @@ public class abTests : Escena
 		foreach (string n in new[] { "First Person Controls", "FIN", "Dual Joysticks", "Player" })
 			Object.DontDestroyOnLoad(Objeto(n));
 		Host.Scene("01-Menu-ESP", () => Menu());
-		Host.Load("01-Menu-ESP");
-		Host.Step(0.02f);
+		Application.LoadLevel("01-Menu-ESP");
+		Host.Run(0.04f);
 		Assert.Null(GameObject.Find("First Person Controls"));
 		Assert.Null(GameObject.Find("FIN"));
 		Assert.Null(GameObject.Find("Dual Joysticks"));
