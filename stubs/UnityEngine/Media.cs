@@ -125,28 +125,24 @@ namespace UnityEngine
 		public AudioClip clip;
 		public bool loop;
 		public float volume = 1, time;
-		internal bool sonando, pausado;
+		internal bool sonando;
 		internal List<float> disparos = new List<float>();
 		public bool isPlaying { get { return sonando || disparos.Count > 0; } }
 		public void Play()
 		{
-			pausado = false;
 			time = 0;
 			sonando = clip != null;
 		}
-		public void Stop() { sonando = false; pausado = false; time = 0; }
-		public void Pause() { if (sonando) { sonando = false; pausado = true; } }
-		public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1); }
-		public void PlayOneShot(AudioClip c, float v) { if (c != null) disparos.Add(c.length); }
-		public static void PlayClipAtPoint(AudioClip c, Vector3 p) { PlayClipAtPoint(c, p, 1); }
-		public static void PlayClipAtPoint(AudioClip c, Vector3 p, float v)
+		public void Stop() { sonando = false; time = 0; }
+		public void Pause() { sonando = false; }
+		public void PlayOneShot(AudioClip c) { if (c != null) disparos.Add(c.length); }
+		public static void PlayClipAtPoint(AudioClip c, Vector3 p)
 		{
 			if (c == null) return;
 			GameObject go = new GameObject("One shot audio");
 			go.transform.position = p;
 			AudioSource a = go.AddComponent<AudioSource>();
 			a.clip = c;
-			a.volume = v;
 			a.Play();
 			Object.Destroy(go, c.length);
 		}
