@@ -398,9 +398,9 @@ public class Intro : MonoBehaviour {
 		nuevaArma.transform.localEulerAngles = new Vector3 (0, 0, 0);
 		nuevaArma.transform.localScale = new Vector3(1,1,1);
 		//Ajustamos velocidad del arma
-		(GameObject.Find ("Player").GetComponent(typeof(FirstPersonControl)) as FirstPersonControl).ajustarVelocidadAnimacionesArma(nuevaArma);
+		ajustarVelocidadAnimacionesArma(nuevaArma);
 		//Asignamos arma actual
-		(GameObject.Find ("Player").GetComponent(typeof(FirstPersonControl)) as FirstPersonControl).armaActual = nuevaArma;
+		armaActual = nuevaArma;
 		//Ponemos la animación de subir
 		(GameObject.Find ("Arma").GetComponentInChildren(typeof(Animation)) as Animation).Play("subir");
 		yield return new WaitForSeconds(1);

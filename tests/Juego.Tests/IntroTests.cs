@@ -84,6 +84,29 @@ public class IntroTests : Escena
 		Assert.Equal(5.49f, GameObject.Find("Sangre(Clone)").transform.position.z, 3);
 	}
 
+	// The last bullet swaps the pistol for the default weapon, which becomes the intro's own weapon,
+	// and firing is allowed again.
+	[Fact]
+	public void SinBalasCambiaAlArmaPorDefecto()
+	{
+		Montar();
+		Globals.armaEquipada = "Pistola1";
+		intro.numBalas = 2;
+		intro.armaPorDefecto = "Manos";
+		Host.Asset("Manos", Host.Prefab(Clips(Objeto("Manos"), 0.5f, "idle", "correr", "ataque", "bajar", "subir").gameObject));
+		Host.Run(0.1f);
+		PulsarFuego();
+		Host.Run(0.5f);
+		PulsarFuego();
+		Assert.True(Globals.cambiandoArma);
+		Host.Run(1.5f);
+		Assert.False(Globals.cambiandoArma);
+		Assert.Equal("Manos", Globals.armaEquipada);
+		Assert.Equal("Manos(Clone)", intro.armaActual.name);
+		Assert.Equal(0.6f, intro.armaActual.animation["idle"].speed);
+		SinExcepciones();
+	}
+
 	// At an open door a fire press fades out and loads the transition scene, keeping the player,
 	// and the transition then goes on to the door's scene.
 	[Fact]
