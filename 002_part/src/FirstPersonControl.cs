@@ -745,7 +745,10 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                     }
                 }
                 else
+                {
+                    Globals.autoApunte = 1;
                     objInteract.SendMessage("EjecutaInteraccion");
+                }
                 // Runs for any equipped weapon other than bare hands once the count is exactly 0;
                 // the swap flag then keeps it from starting twice.
                 if (this.numBalas == 0 && "Manos" != Globals.armaEquipada && !Globals.cambiandoArma)

@@ -91,6 +91,17 @@ public abstract class EscenaJugador : Escena
 		return e.GetComponent<ZombieStatus>();
 	}
 
+	// The workshop switch 1.5 in front of the player, with its shutter and the shutter's sound.
+	protected static InterruptorTaller Interruptor()
+	{
+		InterruptorTaller it = Objeto("Interruptor", typeof(BoxCollider), typeof(InterruptorTaller)).GetComponent<InterruptorTaller>();
+		it.tag = "Interactuable";
+		it.transform.position = new Vector3(0, 0.78f, 1.5f);
+		it.cierre = Clips(Objeto("Cierre"), 2, "levantarCierre", "bajarCierre");
+		Sonido("Roller_Door04", it.cierre.transform);
+		return it;
+	}
+
 	// Keys held for that long, then released for a frame.
 	protected static void Pulsar(float segundos, params KeyCode[] teclas)
 	{
@@ -200,6 +211,26 @@ public class FirstPersonControlTests : EscenaJugador
 		Assert.Equal((control, salud - 100 * golpes), (!z, z ? z.health : salud));
 		Assert.Equal(control, fin.zombiesMuertos[0]);
 		Assert.DoesNotContain(Host.Log, l => l.StartsWith("Exception"));
+	}
+
+	// A press on an interactable asks for a new sweep too, so once it is out of reach the hands swing again.
+	[Fact]
+	public void TrasUnInteractuableVuelveAGolpear()
+	{
+		Jugador("Manos");
+		InterruptorTaller it = Interruptor();
+		Pulsar(0.02f, KeyCode.Space);
+		Host.Run(1);
+		Pulsar(0.02f, KeyCode.Space);
+		Assert.True(it.levantado);
+		it.transform.position = new Vector3(0, 0.78f, -3.6f);
+		ZombieStatus z = Zombie(1.5f);
+		float salud = z.health;
+		Host.Run(1);
+		Pulsar(0.02f, KeyCode.Space);
+		Host.Run(1);
+		Pulsar(1.5f, KeyCode.Space);
+		Assert.True(z.health < salud);
 	}
 
 	[Fact]

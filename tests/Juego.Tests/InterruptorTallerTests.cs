@@ -8,11 +8,9 @@ public class InterruptorTallerTests : EscenaJugador
 	public void LaPersianaSubeYBajaSinCortarSuClip()
 	{
 		Jugador("Manos");
-		InterruptorTaller it = Objeto("Interruptor", typeof(BoxCollider), typeof(InterruptorTaller)).GetComponent<InterruptorTaller>();
-		it.tag = "Interactuable";
-		it.transform.position = new Vector3(0, 0.78f, 1.5f);
-		Animation cierre = it.cierre = Clips(Objeto("Cierre"), 2, "levantarCierre", "bajarCierre");
-		AudioSource ruido = Sonido("Roller_Door04", cierre.transform).audio;
+		InterruptorTaller it = Interruptor();
+		Animation cierre = it.cierre;
+		AudioSource ruido = cierre.transform.Find("Roller_Door04").audio;
 		Pulsar(0.02f, KeyCode.Space);
 		Host.Run(1);
 		Assert.False(cierre.isPlaying);
