@@ -144,7 +144,8 @@ namespace UnityEngine
 						else if (c is AudioSource) ((AudioSource)c).Reloj(dt);
 					}
 				Destrucciones();
-				if (nivelPendiente != null) CargarNivel(true);
+				// What OnLevelWasLoaded destroys goes at the end of the frame in which the level loaded.
+				if (nivelPendiente != null) { CargarNivel(true); Destrucciones(); }
 			}
 			finally { enFrame = false; }
 		}

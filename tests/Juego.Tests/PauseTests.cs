@@ -64,6 +64,21 @@ public class PauseTests : EscenaJugador
 		Assert.Equal(jugadorSigue, (bool)GameObject.Find("First Person Controls"));
 	}
 
+	// Restart from a mission: the empty scene keeps its own player, not the one the old Pause removes.
+	[Fact]
+	public void RestartDejaUnSoloJugador()
+	{
+		Escena();
+		Object.DontDestroyOnLoad(jugador);
+		GameObject nuevo = null;
+		Host.Scene("EscenaVacia", () => nuevo = PreStageTests.EscenaVacia(1, "Rellano").player);
+		Pulsar(0.02f, KeyCode.Escape);
+		Boton("Restart");
+		Host.Run(1.1f);
+		Assert.Equal("Mision1-Rellano", Application.loadedLevelName);
+		Assert.True(nuevo && !jugador);
+	}
+
 	[Fact]
 	public void MuertoNoPausa()
 	{
