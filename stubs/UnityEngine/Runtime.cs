@@ -98,7 +98,8 @@ namespace UnityEngine
 		public static RuntimePlatform platform = RuntimePlatform.WindowsPlayer;
 		public static string loadedLevelName = "";
 		public static int loadedLevel;
-		public static string persistentDataPath = Path.Combine(Path.GetTempPath(), "juego-datos");
+		// The engine guarantees that this folder exists.
+		public static string persistentDataPath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "juego-datos")).FullName;
 		public static void LoadLevel(string nombre) { World.nivelPendiente = nombre; }
 		public static void LoadLevel(int indice)
 		{
@@ -198,7 +199,7 @@ namespace UnityEngine
 		}
 		public static void Platform(RuntimePlatform p) { Application.platform = p; }
 		public static void ScreenSize(int w, int h) { Screen.width = w; Screen.height = h; }
-		public static void DataPath(string ruta) { Application.persistentDataPath = ruta; }
+		public static void DataPath(string ruta) { Application.persistentDataPath = Directory.CreateDirectory(ruta).FullName; }
 		// Input for the next frame on: keys held, mouse position and buttons held, touches.
 		public static void Keys(params KeyCode[] teclas) { Input.teclasProximas = new HashSet<KeyCode>(teclas); }
 		public static void Mouse(Vector3 posicion, params int[] botones)

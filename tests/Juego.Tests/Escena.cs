@@ -35,7 +35,6 @@ public abstract class Escena : IDisposable
 			d.Invoke(null, null);
 		}
 		Host.DataPath(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "juego-tests-" + Guid.NewGuid().ToString("N")));
-		System.IO.Directory.CreateDirectory(Application.persistentDataPath);
 	}
 
 	public void Dispose()

@@ -31,19 +31,20 @@ public class PruebaCargaRecursosTests : Escena
 		}
 	}
 
+	// In a new data folder the three files are fetched and saved, then used.
 	[Fact]
-	public void UnArchivoQueFaltaSeBajaYSeGuarda()
+	public void LosQueFaltanSeBajanYSeGuardan()
 	{
-		File.WriteAllBytes(Ruta("ESP2.jpg"), new byte[10]);
-		File.WriteAllBytes(Ruta("audio.mp3"), new byte[16000]);
 		byte[] imagen = { 137, 80, 78, 71, 1, 2, 3 };
-		using (Servidor web = new Servidor(url => imagen))
+		using (Servidor web = new Servidor(url => url.EndsWith(".png") ? imagen : new byte[16000]))
 		{
 			GameObject prueba = Prueba();
 			Assert.True(Hasta(() => prueba.renderer.material.mainTexture != null));
-			Assert.Equal(new[] { "http://img156.imageshack.us/img156/5710/shadowproblem.png" }, web.Pedidos);
+			Assert.Equal(3, web.Pedidos.Count);
+			Assert.Contains("http://img156.imageshack.us/img156/5710/shadowproblem.png", web.Pedidos);
 			Assert.Equal(imagen, File.ReadAllBytes(Ruta("shadow.png")));
-			Assert.True(prueba.audio.isPlaying);
+			Assert.Equal(16000, File.ReadAllBytes(Ruta("audio.mp3")).Length);
+			Assert.True(File.Exists(Ruta("ESP2.jpg")) && prueba.audio.isPlaying);
 		}
 	}
 }
