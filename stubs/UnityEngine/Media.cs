@@ -155,14 +155,11 @@ namespace UnityEngine
 		}
 	}
 
-	public class Texture : Object
-	{
-		public int width, height;
-	}
+	public class Texture : Object { }
 
 	public class Texture2D : Texture
 	{
-		public Texture2D(int w, int h) { width = w; height = h; }
+		public Texture2D(int w, int h) { }
 	}
 
 	public class Material : Object
@@ -177,7 +174,7 @@ namespace UnityEngine
 		internal Material mat;
 		bool habilitado = true;
 		public bool enabled { get { return habilitado; } set { habilitado = value; } }
-		public Material material { get { return mat ?? (mat = new Material()); } set { mat = value; } }
+		public Material material { get { return mat ?? (mat = new Material()); } }
 		public bool isVisible { get { return habilitado; } }
 	}
 
@@ -221,15 +218,11 @@ namespace UnityEngine
 
 	public class GUIElement : Behaviour { }
 
-	public class GUITexture : GUIElement
-	{
-		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-	}
+	public class GUITexture : GUIElement { }
 
 	public class GUIText : GUIElement
 	{
 		public string text = "";
-		public Material material = new Material();
 	}
 
 	public class TextMesh : Component

@@ -137,7 +137,6 @@ namespace UnityEngine
 		{
 			Component c = (Component)Activator.CreateInstance(t, true);
 			c.gameObject = this;
-			c.name = name;
 			componentes.Add(c);
 			World.Agregado(this, c);
 			return c;
@@ -185,23 +184,10 @@ namespace UnityEngine
 			if (!recibido && op == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + metodo + " has no receiver!");
 		}
-		public void SendMessageUpwards(string metodo, object valor) { SendMessageUpwards(metodo, valor, SendMessageOptions.RequireReceiver); }
 		public void SendMessageUpwards(string metodo) { SendMessageUpwards(metodo, null, SendMessageOptions.RequireReceiver); }
 
 		public static GameObject Find(string nombre)
 		{
-			if (nombre.Contains("/"))
-			{
-				string[] partes = nombre.TrimStart('/').Split('/');
-				foreach (GameObject go in World.Vivos())
-				{
-					if (!go.activo || go.transform.parent != null || go.name != partes[0]) continue;
-					Transform t = go.transform;
-					for (int i = 1; i < partes.Length && t != null; i++) t = t.Find(partes[i]);
-					if (t != null && t.gameObject.activo) return t.gameObject;
-				}
-				return null;
-			}
 			foreach (GameObject go in World.Vivos()) if (go.activo && go.name == nombre) return go;
 			return null;
 		}

@@ -1,6 +1,6 @@
 // Stand-in for the game engine (not the engine itself): plain physics. Colliders are axis-aligned boxes
 // from their transform's position and scale; rays, capsule casts, triggers, rigidbody velocity and the
-// character controller's moves follow the plain rules of ../shared/engine.md. No physics engine.
+// character controller's moves follow plain rules. No physics engine.
 using System;
 using System.Collections.Generic;
 
@@ -50,9 +50,6 @@ namespace UnityEngine
 		internal override Vector3 Centro() { return center; }
 	}
 
-	[Flags]
-	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
-
 	public class CharacterController : Collider
 	{
 		public Vector3 center = Vector3.zero;
@@ -64,14 +61,12 @@ namespace UnityEngine
 		internal override Vector3 Medida() { return new Vector3(radius * 2, Math.Max(height, radius * 2), radius * 2); }
 		internal override Vector3 Centro() { return center; }
 		// The ground stops a downward move: the controller keeps its height.
-		public CollisionFlags Move(Vector3 motion)
+		public void Move(Vector3 motion)
 		{
-			CollisionFlags f = CollisionFlags.None;
-			if (motion.y < 0) { motion.y = 0; f = CollisionFlags.Below; }
+			if (motion.y < 0) motion.y = 0;
 			transform.position += motion;
 			suelo = motion.y <= 0;
 			vel = Time.deltaTime > 0 ? motion / Time.deltaTime : Vector3.zero;
-			return f;
 		}
 	}
 

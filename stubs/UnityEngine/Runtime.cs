@@ -217,7 +217,7 @@ namespace UnityEngine
 		}
 		public static List<string> Log { get { return Debug.log; } }
 		// Prints each log line as it is written.
-		public static bool Echo { get { return Debug.eco; } set { Debug.eco = value; } }
+		public static bool Echo { set { Debug.eco = value; } }
 		// Blank placeholders for missing art and sound.
 		public static AudioClip Clip(string nombre, float duracion) { return new AudioClip { name = nombre, duracion = duracion }; }
 		public static Texture2D Texture(string nombre) { Texture2D t = new Texture2D(1, 1); t.name = nombre; return t; }

@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public class WWW
 	{
-		public readonly string url;
+		readonly string url;
 		volatile bool hecho;
 		volatile string fallo;
 		byte[] datos;

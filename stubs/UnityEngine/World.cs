@@ -1,6 +1,6 @@
 // Stand-in for the game engine (not the engine itself): the one world of live objects and the frame loop
 // that runs the scripts' life cycle (Awake, OnEnable, Start, FixedUpdate, Update, coroutines, Invoke,
-// clocks, destroys, level loads), as ../shared/engine.md describes.
+// clocks, destroys, level loads).
 using System;
 using System.Collections;
 using System.Collections.Generic;
