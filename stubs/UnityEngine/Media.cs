@@ -157,10 +157,7 @@ namespace UnityEngine
 
 	public class Texture : Object { }
 
-	public class Texture2D : Texture
-	{
-		public Texture2D(int w, int h) { }
-	}
+	public class Texture2D : Texture { }
 
 	public class Material : Object
 	{

@@ -220,7 +220,7 @@ namespace UnityEngine
 		public static bool Echo { set { Debug.eco = value; } }
 		// Blank placeholders for missing art and sound.
 		public static AudioClip Clip(string nombre, float duracion) { return new AudioClip { name = nombre, duracion = duracion }; }
-		public static Texture2D Texture(string nombre) { Texture2D t = new Texture2D(1, 1); t.name = nombre; return t; }
+		public static Texture2D Texture(string nombre) { return new Texture2D { name = nombre }; }
 		public static void Seed(int semilla) { Random.seed = semilla; }
 	}
 }

@@ -92,7 +92,7 @@ namespace UnityEngine
 		}
 		public Texture2D texture
 		{
-			get { Texture2D t = new Texture2D(1, 1); t.name = Path.GetFileNameWithoutExtension(url); return t; }
+			get { return new Texture2D { name = Path.GetFileNameWithoutExtension(url) }; }
 		}
 		public AssetBundle assetBundle { get { return datos == null ? null : new AssetBundle { bytes = datos, name = Path.GetFileNameWithoutExtension(url) }; } }
 	}
