@@ -54,9 +54,8 @@ public class InstaladorAndroid : MonoBehaviour
 		{
 			AssetBundle bundle= download.assetBundle;
 			Debug.Log("TERMINA DE CARGAR");
-			
-			descargando = false;
 		}
+		descargando = false;
 	}	
 
 	void Update () 

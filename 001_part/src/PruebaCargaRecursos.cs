@@ -21,7 +21,7 @@ public class PruebaCargaRecursos : MonoBehaviour {
 		numDownloads = 3;
 		StartCoroutine( GetFile("http://s5.as.com/recorte/20111010dasdaiftb_3/C280/Ies/Espana_pasa_Madrid_Barcelona.jpg","ESP2.jpg") );
 		StartCoroutine( GetFile("http://img156.imageshack.us/img156/5710/shadowproblem.png","shadow.png") );
-		StartCoroutine( GetFile("www.estudio.example/seco1.mp3","audio.mp3") );
+		StartCoroutine( GetFile("http://www.estudio.example/seco1.mp3","audio.mp3") );
 		
 
 		while(numDownloads>0){
@@ -64,11 +64,16 @@ public class PruebaCargaRecursos : MonoBehaviour {
 		Debug.Log(path + "/" + name);
 		WWW www = new WWW(path);
         yield return www;
-		Debug.Log("GUARDANDO::: " + Application.persistentDataPath + "/" + name);
-		// File.Create replaces any existing file of that name.
-		FileStream file = File.Create(Application.persistentDataPath + "/" + name);
-		file.Write(www.bytes, 0, www.bytes.Length);
-		file.Close();
+		// A failed download saves nothing, so the file is fetched again next time.
+		if(www.error != null)
+			Debug.LogError(www.error);
+		else{
+			Debug.Log("GUARDANDO::: " + Application.persistentDataPath + "/" + name);
+			// File.Create replaces any existing file of that name.
+			FileStream file = File.Create(Application.persistentDataPath + "/" + name);
+			file.Write(www.bytes, 0, www.bytes.Length);
+			file.Close();
+		}
 		numDownloads--;
 	}
 	

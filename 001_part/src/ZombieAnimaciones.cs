@@ -284,7 +284,9 @@ void Update () {
 			
 			yield return new WaitForSeconds(0.5f);
 		
-			player.SendMessage("EnemyHitPlayer", damage);		
+			// A hit or death during the wait stops the blow.
+			if(!hitPlaying && !isDead)
+				player.SendMessage("EnemyHitPlayer", damage);		
 		}
 	}	
 	

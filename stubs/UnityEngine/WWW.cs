@@ -50,15 +50,14 @@ namespace UnityEngine
 					datos = File.ReadAllBytes(ruta);
 					return;
 				}
-				string direccion = url.Contains("://") ? url : "http://" + url;
 				HttpClientHandler manejador = new HttpClientHandler();
 				string proxy = Environment.GetEnvironmentVariable("http_proxy") ?? Environment.GetEnvironmentVariable("HTTP_PROXY");
-				manejador.UseProxy = !string.IsNullOrEmpty(proxy) && direccion.StartsWith("http://");
+				manejador.UseProxy = !string.IsNullOrEmpty(proxy) && url.StartsWith("http://");
 				if (manejador.UseProxy) manejador.Proxy = new WebProxy(proxy, false);
 				using (HttpClient cliente = new HttpClient(manejador))
 				{
 					cliente.Timeout = TimeSpan.FromSeconds(30);
-					using (HttpResponseMessage r = cliente.GetAsync(direccion, HttpCompletionOption.ResponseHeadersRead).Result)
+					using (HttpResponseMessage r = cliente.GetAsync(url, HttpCompletionOption.ResponseHeadersRead).Result)
 					{
 						if (!r.IsSuccessStatusCode) { fallo = (int)r.StatusCode + " " + r.ReasonPhrase; return; }
 						total = r.Content.Headers.ContentLength ?? 0;

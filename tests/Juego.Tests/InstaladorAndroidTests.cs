@@ -29,16 +29,16 @@ public class InstaladorAndroidTests : Escena
 		}
 	}
 
+	// A failed bundle is logged and the installer goes on to the next one and to the languages.
 	[Fact]
-	public void UnaDescargaFallidaSeAnotaYNoCargaNada()
+	public void UnaDescargaFallidaSeAnotaYSigue()
 	{
-		using (Servidor web = new Servidor(url => null))
+		using (Servidor web = new Servidor(url => url.EndsWith("1.unity3d") ? null : new byte[1000]))
 		{
 			Instalador();
-			Assert.True(Hasta(() => Registrado("Error: 404 Not Found")));
-			Host.Run(1);
-			Assert.Equal("", Application.loadedLevelName);
-			Assert.Single(web.Pedidos);
+			Assert.True(Hasta(() => Application.loadedLevelName == "00-Idiomas"));
+			Assert.True(Registrado("Error: 404 Not Found"));
+			Assert.Equal(new[] { Paquetes + "1.unity3d", Paquetes + "2.unity3d" }, web.Pedidos);
 		}
 	}
 }

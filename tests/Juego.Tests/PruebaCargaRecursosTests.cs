@@ -47,4 +47,18 @@ public class PruebaCargaRecursosTests : Escena
 			Assert.True(File.Exists(Ruta("ESP2.jpg")) && prueba.audio.isPlaying);
 		}
 	}
+
+	// A failed download is logged and saves nothing; the test goes on with the other files.
+	[Fact]
+	public void UnaDescargaFallidaNoGuardaNada()
+	{
+		using (Servidor web = new Servidor(url => url.EndsWith(".png") ? null : new byte[16000]))
+		{
+			GameObject prueba = Prueba();
+			Assert.True(Hasta(() => prueba.guiText.text == "ARCHIVOS CARGADOS."));
+			Assert.True(Registrado("Error: 404 Not Found"));
+			Assert.False(File.Exists(Ruta("shadow.png")));
+			Assert.True(File.Exists(Ruta("ESP2.jpg")) && File.Exists(Ruta("audio.mp3")));
+		}
+	}
 }
