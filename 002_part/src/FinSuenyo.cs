@@ -108,7 +108,7 @@ public class FinSuenyo : MonoBehaviour {
   {
     Debug.Log("end");
 
-    Player.transform.position.Set(Player.transform.position.x, 1f, Player.transform.position.z);
+    Player.transform.position = new Vector3(Player.transform.position.x, 1f, Player.transform.position.z);
 
     CharacterController ch = (CharacterController)(Player.GetComponent("CharacterController"));
     ch.enabled = true;
@@ -204,7 +204,7 @@ public class FinSuenyo : MonoBehaviour {
 
 
         Enemigo.SetActiveRecursively(true);
-        Player.transform.position.Set(-40.5F, 0f, 272.5F);
+        Player.transform.position = new Vector3(-40.5F, 0f, 272.5F);
         enemyAI.cuchillero = 1;
         
     }

@@ -335,7 +335,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                         // Blood spawns 0.5 units out along the surface normal and is turned to
                         // face along it.
                         this.auxParticulaSangre = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.sangre, this.hit.point + this.hit.normal * 0.5f, global::UnityEngine.Quaternion.FromToRotation(global::UnityEngine.Vector3.up, this.hit.normal));
-                        global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxParticulaSangre.transform.parent, 2);
+                        global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxParticulaSangre, 2);
                     }
                     this.enemigoGolpeado = true;
                 }
@@ -355,7 +355,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                     if (Globals.sangreActivada != 0)
                     {
                         this.auxParticulaSangre = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.sangre, this.hit.point + this.hit.normal * 0.5f, global::UnityEngine.Quaternion.FromToRotation(global::UnityEngine.Vector3.up, this.hit.normal));
-                        global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxParticulaSangre.transform.parent, 2);
+                        global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxParticulaSangre, 2);
                     }
                 }
                 global::UnityEngine.GameObject.Find("GolpeAlAire").audio.Play();
@@ -410,9 +410,10 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                 // controller radius * rangoAutoAIM swept 50 units along the camera forward.
                 aimTargets = global::UnityEngine.Physics.CapsuleCastAll(p0, p1, character.radius * this.rangoAutoAIM, global::UnityEngine.GameObject.Find("Main Camera").transform.forward, 50);
                 this.objInteract = null;
+                this.targetAutoAIM = global::UnityEngine.Vector3.zero;
                 int i = 0;
-                // Every hit is visited and the last matching one wins; a non-enemy hit clears
-                // targetAutoAIM, so the outcome depends on the order of the array.
+                // Every hit is visited and the last matching one wins; with no enemy hit
+                // targetAutoAIM stays zero.
                 for (int len = aimTargets.Length; i < len; i++)
                 {
                     if ((aimTargets[i].transform).tag == "Interactuable" && !(global::UnityEngine.Vector3.Distance(aimTargets[i].transform.position, ((global::UnityEngine.Component)this).transform.position) >= 2))
@@ -442,8 +443,6 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                         }
                         global::UnityEngine.Debug.DrawLine(p1, aimTargets[i].point, global::UnityEngine.Color.yellow);
                     }
-                    else
-                        this.targetAutoAIM = global::UnityEngine.Vector3.zero;
                 }
                 Globals.autoApunte = 0;
             }
@@ -599,7 +598,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                                         if (Globals.sangreActivada != 0)
                                         {
                                             this.auxParticulaSangre = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.sangre, this.hit.point + this.hit.normal * 0.01f, global::UnityEngine.Quaternion.FromToRotation(global::UnityEngine.Vector3.up, this.hit.normal));
-                                            global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxParticulaSangre.transform.parent, 2);
+                                            global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxParticulaSangre, 2);
                                         }
                                     }
                                     else if ((this.hit.transform).tag != "Interactuable")
@@ -665,7 +664,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                                         if (Globals.sangreActivada != 0)
                                         {
                                             this.auxParticulaSangre = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.sangre, this.hit.point + this.hit.normal * 0.01f, global::UnityEngine.Quaternion.FromToRotation(global::UnityEngine.Vector3.up, this.hit.normal));
-                                            global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxParticulaSangre.transform.parent, 2);
+                                            global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxParticulaSangre, 2);
                                         }
                                     }
                                     else
@@ -729,7 +728,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                                         if (Globals.sangreActivada != 0)
                                         {
                                             this.auxParticulaSangre = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.sangre, this.hit.point + this.hit.normal * 0.01f, global::UnityEngine.Quaternion.FromToRotation(global::UnityEngine.Vector3.up, this.hit.normal));
-                                            global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxParticulaSangre.transform.parent, 2);
+                                            global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxParticulaSangre, 2);
                                         }
                                     }
                                     else
@@ -828,7 +827,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
         if (Globals.sangreActivada != 0)
         {
             this.auxParticulaSangre = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.sangre, ((global::UnityEngine.Component)this).transform.TransformPoint(new global::UnityEngine.Vector3(0, 0.5f, 0.4f)), global::UnityEngine.Quaternion.FromToRotation(global::UnityEngine.Vector3.up, global::UnityEngine.Vector3.up));
-            global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxParticulaSangre.transform.parent, 2);
+            global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxParticulaSangre, 2);
         }
     }
     /// <summary>

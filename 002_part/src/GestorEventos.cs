@@ -85,6 +85,9 @@ public class GestorEventos : MonoBehaviour {
 				(soundTrig.GetComponent(typeof(SoundTrigger)) as SoundTrigger).numZombies=0;
 				(soundTrig.GetComponent(typeof(SoundTrigger)) as SoundTrigger).zombiesEnEscena=0;
 				
+				// The trigger outlives the load, so that the shared tail runs in the Evento01 scene.
+				transform.parent=null;
+				DontDestroyOnLoad(gameObject);
 				Application.LoadLevel("Evento01");
 				break;
 			case "Evento02":
@@ -514,10 +517,14 @@ public class GestorEventos : MonoBehaviour {
 				(GameObject.Find("FIN").GetComponent(typeof(FinMision)) as FinMision).eventosLanzados[id]=true;
 				break;
 		}
-		// Shared tail: one second after any case, Evento01 also sets the fog density to zero.
+		// Shared tail: one second after any case, Evento01 also sets the fog density to zero and
+		// removes its kept trigger.
 		yield return new WaitForSeconds(1);
 
 		if(nombre=="Evento01")
+		{
 			RenderSettings.fogDensity=0;
+			Destroy(gameObject);
+		}
 	}
 }

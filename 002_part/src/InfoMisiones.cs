@@ -2428,6 +2428,7 @@ public class InfoMisiones : MonoBehaviour
 				salto = i;  //Guardamos que hemos saltado de línea en el valor de i en aquel instante
 			}
 		}
+		aux += aux1.Substring(i);	//La última palabra, si la frase no acaba en espacio
 		return aux;
 	}
 }

@@ -134,6 +134,7 @@ public class Intro : MonoBehaviour {
 		//Actualizamos solamente si podemos controlar al personaje
 		if(Globals.playerControlable){	
 			//AUTOAIM
+			targetAutoAIM = Vector3.zero;
 			if(Globals.autoApunte != 0){
 				RaycastHit[] hit_raycast=null;
 				CharacterController controller = GetComponent(typeof(CharacterController)) as CharacterController;
@@ -159,8 +160,6 @@ public class Intro : MonoBehaviour {
 						}
 						Debug.DrawLine(pt2, hit_raycast[i].point, Color.yellow); // show example ray cast in scene view
 					}
-					else
-						targetAutoAIM = Vector3.zero;
 				}
 			}
 			// Movement and speed
@@ -335,6 +334,7 @@ public class Intro : MonoBehaviour {
 									print(hit.transform.name);
 									//DisparoEnemigo
 									if(hit.transform.tag == "Enemigo"){
+										hit.transform.SendMessage("PlayerHitEnemy", zonaImpacto);
 										auxParticulaSangre = Instantiate(sangre, hit.point + hit.normal * 0.01f, Quaternion.FromToRotation(Vector3.up,  hit.normal)) as GameObject;
 									}else{
 										auxBullet = Instantiate(bullet, hit.point + hit.normal * 0.01f, Quaternion.FromToRotation(Vector3.up,  hit.normal)) as GameObject;

@@ -52,15 +52,15 @@ public class ObjetoInteractuable : MonoBehaviour
 			  (nuevaArma as GameObject).name = (GameObject.Find("FIN") as GameObject).GetComponent<FinMision>().nombreArmas[numObjeto];
 			  Globals.nombreObjetoRecogido = nuevaArma.name;
 			  nuevaArma.gameObject.tag = "ArmaRecogida";
-			  
-			  //si hay que destruirse, destruirse
-			  if (gameObject.GetComponent<DestruyeAlEntrar>()) {
-				  (GameObject.Find("FIN") as GameObject).GetComponent<FinMision>().numEnemigosRestantes -= 1;
-				  if (GameObject.Find("FIN").GetComponent<FinMision>().misionActiva==1) StartCoroutine(GameObject.Find("FIN").GetComponent<FinMision>().CheckCompleted());
-				  Destroy(gameObject);
-			  }
 		  }
 		  GameObject.Find("FIN").GetComponent<FinMision>().itemsRecogidos[id] = true;
+		  
+		  //si hay que destruirse, destruirse
+		  if (gameObject.GetComponent<DestruyeAlEntrar>()) {
+			  (GameObject.Find("FIN") as GameObject).GetComponent<FinMision>().numEnemigosRestantes -= 1;
+			  if (GameObject.Find("FIN").GetComponent<FinMision>().misionActiva==1) StartCoroutine(GameObject.Find("FIN").GetComponent<FinMision>().CheckCompleted());
+			  Destroy(gameObject);
+		  }
 		  
 		  if (numFrase > 0) {
 			  if (GameObject.Find("FIN").GetComponent<FinMision>().reservaArmas[numObjeto] < 2) {

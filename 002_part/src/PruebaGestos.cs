@@ -39,7 +39,6 @@ public class PruebaGestos : MonoBehaviour
 					rotacion = Quaternion.Euler(destinoX, destinoY, 0);
 					transform.rotation = Quaternion.Slerp(transform.rotation, rotacion, Time.deltaTime * smooth); 
 				} else destino = transform.localEulerAngles;
-				transform.rotation = Quaternion.Slerp(transform.rotation, rotacion, Time.deltaTime * smooth); 
 			}
 		}	
 	}

@@ -78,6 +78,7 @@ public class FinSuenyoTests : Escena
 		Assert.True(Anim("Lanza").IsPlaying("atacar"));
 		Assert.True(enemigo.active && enemigo.transform.Find("Brazo").gameObject.active);
 		Assert.Equal(1, ia.cuchillero);
+		Assert.Equal(new Vector3(-40.5f, 0, 272.5f), Player().transform.position);
 	}
 
 	[Theory]
@@ -94,6 +95,7 @@ public class FinSuenyoTests : Escena
 		Assert.False(Player().GetComponent<CharacterController>().enabled);
 		Host.Run(0.06f);
 		Assert.True(Player().GetComponent<CharacterController>().enabled);
+		Assert.Equal(1, Player().transform.position.y);
 		Assert.True(Anim("HeliceInformatica1").IsPlaying("helicesInformatica1"));
 		Assert.Null(GameObject.Find("pruebaSuenyoEnemy"));
 		Assert.Null(GameObject.Find("Humo"));

@@ -154,6 +154,33 @@ public class FirstPersonControlTests : EscenaJugador
 	}
 
 	[Fact]
+	public void LaSangreDeUnImpactoSeQuitaALosDosSegundos()
+	{
+		Jugador();
+		Globals.sangreActivada = 1;
+		Zombie(5);
+		Pulsar(0.1f, KeyCode.Space);
+		Assert.NotNull(GameObject.Find("Sangre(Clone)"));
+		Host.Run(2);
+		Assert.Null(GameObject.Find("Sangre(Clone)"));
+	}
+
+	// A wall behind the enemy that the sweep passes does not take its aim away.
+	[Fact]
+	public void ElAutoApunteNoLoBorraLaParedDeDetras()
+	{
+		Jugador();
+		ZombieStatus z = Zombie(5);
+		z.transform.position = new Vector3(0.8f, -1, 5);
+		Objeto("Pared", typeof(BoxCollider)).transform.position = new Vector3(0, 0.78f, 8);
+		float salud = z.health;
+		Pulsar(0.9f, KeyCode.Space);
+		Assert.Equal(salud, z.health);
+		Pulsar(0.3f, KeyCode.Space);
+		Assert.Equal(salud - 100, z.health);
+	}
+
+	[Fact]
 	public void EscopetaMarcaLaPared()
 	{
 		Jugador();

@@ -111,9 +111,13 @@ public class GestorEventosTests : Escena
 	{
 		SoundTrigger st = Objeto("SoundTrigger", typeof(SoundTrigger)).GetComponent<SoundTrigger>();
 		st.numZombies = st.zombiesEnEscena = 4;
+		RenderSettings.fogDensity = 0.05f;
 		Entra(Evento("Evento01"));
 		Assert.Equal(0, st.numZombies + st.zombiesEnEscena);
 		Assert.Equal("Evento01", Application.loadedLevelName);
+		Host.Run(1);
+		Assert.Equal(0, RenderSettings.fogDensity);
+		Assert.Null(GameObject.Find("Evento01"));
 	}
 
 	[Fact]

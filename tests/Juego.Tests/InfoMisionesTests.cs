@@ -40,4 +40,11 @@ public class InfoMisionesTests : Escena
 		Host.Run(0.04f);
 		Assert.Single(GameObject.Find("HablaRadio").GetComponentsInChildren<AudioSource>(), s => s.isPlaying);
 	}
+
+	[Fact]
+	public void UnaFraseSinEspacioFinalConservaSuUltimaPalabra()
+	{
+		Globals.idioma = "ESP";
+		Assert.Equal("¡Intenta escapar!", Info().seleccionaFrase(84));
+	}
 }

@@ -65,13 +65,26 @@ public class IntroTests : Escena
 		SinExcepciones();
 	}
 
-	// A fire press with the pistol shoots as FirstPersonControl does: the shot clip, one bullet less,
-	// the muzzle flash, and a ray from the camera that hits the enemy in front with PlayerHitEnemy.
+	// The move stick (W on desktop) walks the player forward.
 	[Fact]
-	public void DisparoConPistolaDaAlEnemigo()
+	public void ElJoystickMueveAlJugador()
 	{
 		Montar();
-		Globals.armaEquipada = "Pistola1";
+		Host.Run(0.1f);
+		Host.Keys(KeyCode.W);
+		Host.Run(0.5f);
+		Assert.InRange(intro.transform.position.z, 0.4f, 0.6f);  // forwardSpeed 4 by inAirMultiplier 0.25
+	}
+
+	// A fire press with the pistol or the shotgun shoots as FirstPersonControl does: the shot clip, one
+	// bullet less, the muzzle flash, and a ray from the camera that hits the enemy in front with PlayerHitEnemy.
+	[Theory]
+	[InlineData("Pistola1")]
+	[InlineData("Escopeta")]
+	public void DisparoDaAlEnemigo(string arma)
+	{
+		Montar();
+		Globals.armaEquipada = arma;
 		GameObject enemigo = Objeto("Zombie", typeof(BoxCollider));
 		enemigo.tag = "Enemigo";
 		enemigo.transform.position = new Vector3(0, 1, 6);
@@ -82,6 +95,23 @@ public class IntroTests : Escena
 		Assert.True(GameObject.Find("One shot audio"));
 		Assert.True(Registrado("SendMessage PlayerHitEnemy has no receiver"));
 		Assert.Equal(5.49f, GameObject.Find("Sangre(Clone)").transform.position.z, 3);
+	}
+
+	// With auto-aim on, the shot goes to the enemy that the sweep found, past the wall behind it.
+	[Fact]
+	public void ElAutoApunteNoLoBorraLaParedDeDetras()
+	{
+		Montar();
+		Globals.armaEquipada = "Pistola1";
+		Globals.autoApunte = 1;
+		intro.rangoAutoAIM = 1;
+		GameObject enemigo = Objeto("Zombie", typeof(BoxCollider));
+		enemigo.tag = "Enemigo";
+		enemigo.transform.position = new Vector3(0.8f, 0, 6);
+		Objeto("Pared", typeof(BoxCollider)).transform.position = new Vector3(0, 0.78f, 9);
+		Host.Run(0.1f);
+		PulsarFuego();
+		Assert.True(Registrado("SendMessage PlayerHitEnemy has no receiver"));
 	}
 
 	// The last bullet swaps the pistol for the default weapon, which becomes the intro's own weapon,

@@ -44,7 +44,9 @@ public class ObjetoInteractuableTests : EscenaJugador
 		ObjetoInteractuable o = Recogible("Escopeta", "Arma");
 		o.numObjeto = 1;
 		o.gameObject.AddComponent<DestruyeAlEntrar>();
+		fin.numEnemigosRestantes = 5;
 		Host.Step(0.02f);
+		Assert.Equal(4, fin.numEnemigosRestantes);
 		GameObject[] copias = GameObject.FindGameObjectsWithTag("ArmaRecogida");
 		Assert.Equal(new[] { "ArmaEscopeta", "ArmaEscopeta" }, System.Array.ConvertAll(copias, c => c.name));
 		Assert.Equal("ArmaEscopeta", Globals.nombreObjetoRecogido);
