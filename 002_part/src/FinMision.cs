@@ -204,7 +204,7 @@ public class FinMision : MonoBehaviour {
 					case 12: frase = "Gute Arbeit! Mach weiter so, dann hast du die Aufgabe schnell erledigt. "; break;
 					case 13: frase = "In Wand ist ein Loch, das zum Parkhaus führt. "; break;
 					case 14: frase = "Die Infizierten haben fast den Schutzkreis durchdrungen. Halt die Augen offen! "; break;
-					case 15: frase = "Los niños estan seguros, pero recuerda, no te pienses dos veces disparar a cualquiera que te parezca infectado. "; break;
+					case 15: frase = "Die Kinder sind in Sicherheit, aber denk daran: Zögere nicht, auf jeden zu schießen, der infiziert aussieht. "; break;
 					case 16: frase = "Wir wissen, dass es schwer ist, aber du musst die Ruhe bewahren und die Aufgabe abschließen. !"; break;
 					case 17: frase = "Gute Arbeit! Du hast diese Kinder gerettet. Bleib in der Nähe, das Gebäude ist noch nicht sicher. "; break;
 					case 18: frase = "Hallo? Ist da jemand? Scheiße! Wir aber anscheinend schon wieder den Kontakt verloren. "; break;

@@ -326,9 +326,10 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                     else
                         ((global::UnityEngine.Component)this.hit.transform).SendMessage("PlayerKillEnemy", global::UnityEngine.SendMessageOptions.DontRequireReceiver);
                     // Every Enemigo-tagged object hit here must carry a ZombieStatus component; a
-                    // living enemy not named "GORDA" gets a 2-unit impulse from its rigidbody.
+                    // living enemy not named "GORDA" gets a 2-unit impulse backwards along its own
+                    // facing.
                     if (((ZombieStatus)((global::UnityEngine.Component)this.hit.transform).gameObject.GetComponent("ZombieStatus")).health > 0 && ((global::UnityEngine.Object)this.hit.transform).name != "GORDA")
-                        ((global::UnityEngine.Component)this.hit.transform).rigidbody.AddForce(this.hit.transform.InverseTransformDirection(global::UnityEngine.Vector3.back) * 2, global::UnityEngine.ForceMode.Impulse);
+                        ((global::UnityEngine.Component)this.hit.transform).rigidbody.AddForce(this.hit.transform.TransformDirection(global::UnityEngine.Vector3.back) * 2, global::UnityEngine.ForceMode.Impulse);
                     global::UnityEngine.Debug.Log("____EMPUJE____");
                     if (Globals.sangreActivada != 0)
                     {
@@ -530,13 +531,12 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                     if (touches[id].phase == global::UnityEngine.TouchPhase.Moved)
                     {
                         global::UnityEngine.Vector2 dpos = touches[id].deltaPosition;
-                        // A nonzero Globals.invertirEjeY flips the sign of both the pitch and the
-                        // yaw deltas.
+                        // A nonzero Globals.invertirEjeY flips the sign of the pitch delta.
                         int coefInv = Globals.invertirEjeY != 0 ? -1 : 1;
                         // Screen pixels map one to one onto degrees: dragging up by dy pixels
                         // lowers localEulerAngles.x by dy before the slerp.
                         this.destinoX = this.transform.localEulerAngles.x - coefInv * dpos.y;
-                        this.destinoY = this.transform.localEulerAngles.y + coefInv * dpos.x;
+                        this.destinoY = this.transform.localEulerAngles.y + dpos.x;
                         global::UnityEngine.Quaternion rotation = global::UnityEngine.Quaternion.Euler(this.destinoX, this.destinoY, 0);
                         this.transform.localRotation = global::UnityEngine.Quaternion.Slerp(this.transform.localRotation, rotation, global::UnityEngine.Time.deltaTime * this.smooth);
                     }

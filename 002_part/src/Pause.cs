@@ -46,7 +46,7 @@ public class Pause : UnityEngine.MonoBehaviour
             if (UnityEngine.Input.GetMouseButtonUp(0))
             {
                 ray = UnityEngine.Camera.main.ScreenPointToRay(UnityEngine.Input.mousePosition);
-                UnityEngine.Debug.DrawLine(ray.origin, ray.direction, UnityEngine.Color.yellow);
+                UnityEngine.Debug.DrawRay(ray.origin, ray.direction, UnityEngine.Color.yellow);
                 if (UnityEngine.Input.mousePosition.x < UnityEngine.Screen.width * 0.1f && UnityEngine.Input.mousePosition.y > UnityEngine.Screen.height * 0.88f)
                 {
                     if (!pausado && !Globals.finPartida) pausar();

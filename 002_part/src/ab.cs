@@ -225,6 +225,7 @@ public class ab : MonoBehaviour
 				{
 					if (!Globals.modoDemo)
 					{
+						menuSeleccionable = false;
 						AudioSource.PlayClipAtPoint(shot, Camera.main.transform.position);
 						Component[] getAnim7 = botones.transform.Find(menuActual.ToString()).gameObject.GetComponentsInChildren(typeof(Animation));
 						for (int i = 0; i < getAnim7.Length; i = checked(i + 1))
