@@ -271,7 +271,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
         armaActual.animation["ataque"].speed = 1.2f;
         armaActual.animation["bajar"].speed = 0.4f;
         armaActual.animation["subir"].speed = 0.5f;
-        if ((bool)armaActual.animation["disparo"])
+        if (armaActual.animation["disparo"])
             armaActual.animation["disparo"].speed = 1.2f;
     }
     /// <summary>
@@ -281,7 +281,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
     public virtual void OnEndGame()
     {
         this.moveTouchPad.Disable();
-        if ((bool)(global::UnityEngine.Object)this.rotateTouchPad)
+        if (this.rotateTouchPad)
             this.rotateTouchPad.Disable();
         ((global::UnityEngine.Behaviour)this).enabled = false;
     }
@@ -492,7 +492,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
             // Standing still makes the bob slow and small and plays "idle"; moving makes it faster
             // and larger and plays "correr". Neither clip is forced while a weapon swap or any
             // attack or shot clip is playing, or with bare hands.
-            if (movement == global::UnityEngine.Vector3.zero && (bool)(global::UnityEngine.Object)this.armaActual && !this.disparando)
+            if (movement == global::UnityEngine.Vector3.zero && this.armaActual && !this.disparando)
             {
                 this.factor = 350;
                 this.oscilacion = 0.07f;
@@ -500,7 +500,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                     this.armaActual.animation.Play("idle");
             }
             else
-            if ((bool)(global::UnityEngine.Object)this.armaActual && !this.disparando)
+            if (this.armaActual && !this.disparando)
             {
                 this.factor = 70;
                 this.oscilacion = 0.2f;
@@ -594,7 +594,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                                     {
                                         ((global::UnityEngine.Component)this.hit.transform).SendMessage("PlayerHitEnemy", this.zonaImpacto, global::UnityEngine.SendMessageOptions.DontRequireReceiver);
                                         if (this.zonaImpacto == 0)
-                                            Globals.numDisparosCabeza = checked(Globals.numDisparosCabeza + 1);
+                                            Globals.numDisparosCabeza = Globals.numDisparosCabeza + 1;
                                         if (Globals.sangreActivada != 0)
                                         {
                                             this.auxParticulaSangre = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.sangre, this.hit.point + this.hit.normal * 0.01f, global::UnityEngine.Quaternion.FromToRotation(global::UnityEngine.Vector3.up, this.hit.normal));
@@ -619,7 +619,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                                     this.nextFire = global::UnityEngine.Time.time + this.fireRate * 2;
                                     this.armaActual.animation.Play("disparo");
                                     global::UnityEngine.AudioSource.PlayClipAtPoint(this.shot, ((global::UnityEngine.Component)global::UnityEngine.Camera.main).transform.position);
-                                    this.numBalas = checked(this.numBalas - 1);
+                                    this.numBalas = this.numBalas - 1;
                                     this.auxFogueo = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.fogueo, ((global::UnityEngine.Component)this).transform.position, ((global::UnityEngine.Component)this).transform.rotation);
                                     this.auxFogueo.transform.parent = this.armaActual.transform;
                                     // The flash is placed at a fixed offset in the weapon's local
@@ -643,7 +643,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                                 this.turno = this.turno != 1 ? 1 : 2;
                                 this.armaActual.animation.Play("disparo" + this.turno);
                                 global::UnityEngine.AudioSource.PlayClipAtPoint(this.shot, ((global::UnityEngine.Component)global::UnityEngine.Camera.main).transform.position);
-                                this.numBalas = checked(this.numBalas - 1);
+                                this.numBalas = this.numBalas - 1;
                                 this.auxFogueo = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.fogueo, ((global::UnityEngine.Component)this).transform.position, ((global::UnityEngine.Component)this).transform.rotation);
                                 this.auxFogueo.transform.parent = this.armaActual.transform;
                                 this.auxFogueo.transform.localPosition = this.turno != 1 ? new global::UnityEngine.Vector3(-0.3108508f, 0.752955f, 0.9878309f) : new global::UnityEngine.Vector3(0.3108508f, 0.752955f, 0.9878309f);
@@ -659,7 +659,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                                     if ((this.hit.transform).tag == "Enemigo")
                                     {
                                         if (this.zonaImpacto == 0)
-                                            Globals.numDisparosCabeza = checked(Globals.numDisparosCabeza + 1);
+                                            Globals.numDisparosCabeza = Globals.numDisparosCabeza + 1;
                                         ((global::UnityEngine.Component)this.hit.transform).SendMessage("PlayerHitEnemy", this.zonaImpacto);
                                         if (Globals.sangreActivada != 0)
                                         {
@@ -704,7 +704,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                                 this.nextFire = global::UnityEngine.Time.time + this.fireRate * 4;
                                 this.armaActual.animation.Play("disparo");
                                 global::UnityEngine.AudioSource.PlayClipAtPoint(this.shot, ((global::UnityEngine.Component)global::UnityEngine.Camera.main).transform.position);
-                                this.numBalas = checked(this.numBalas - 1);
+                                this.numBalas = this.numBalas - 1;
                                 this.auxFogueo = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.fogueo, ((global::UnityEngine.Component)this).transform.position, ((global::UnityEngine.Component)this).transform.rotation);
                                 this.auxFogueo.transform.parent = this.armaActual.transform;
                                 this.auxFogueo.transform.localPosition = new global::UnityEngine.Vector3(0, 0.7678334f, 0.9805429f);
@@ -724,7 +724,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                                         else
                                             ((global::UnityEngine.Component)this.hit.transform).SendMessage("PlayerKillEnemy", global::UnityEngine.SendMessageOptions.DontRequireReceiver);
                                         if (this.zonaImpacto == 0)
-                                            Globals.numDisparosCabeza = checked(Globals.numDisparosCabeza + 1);
+                                            Globals.numDisparosCabeza = Globals.numDisparosCabeza + 1;
                                         if (Globals.sangreActivada != 0)
                                         {
                                             this.auxParticulaSangre = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.sangre, this.hit.point + this.hit.normal * 0.01f, global::UnityEngine.Quaternion.FromToRotation(global::UnityEngine.Vector3.up, this.hit.normal));

@@ -1,7 +1,6 @@
 #pragma warning disable 109
 
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 
@@ -110,12 +109,12 @@ public class ab : MonoBehaviour
 		}
 		stats[0].text = Globals.dificultadDesbloqueada.ToString();
 		int tiempoH = Globals.tiempoTotal / 3600;
-		int tiempoM = checked(Globals.tiempoTotal / 60 - tiempoH * 60);
-		int tiempoS = checked(Globals.tiempoTotal - (tiempoH * 3600 + tiempoM * 60));
+		int tiempoM = Globals.tiempoTotal / 60 - tiempoH * 60;
+		int tiempoS = Globals.tiempoTotal - (tiempoH * 3600 + tiempoM * 60);
 		string stringH = (tiempoH >= 10) ? string.Empty : "0";
 		string stringM = (tiempoM >= 10) ? string.Empty : "0";
 		string stringS = (tiempoS >= 10) ? string.Empty : "0";
-		stats[1].text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(stringH, tiempoH.ToString()), "   "), stringM), tiempoM.ToString()), "   "), stringS), tiempoS.ToString());
+		stats[1].text = stringH + tiempoH + "   " + stringM + tiempoM + "   " + stringS + tiempoS;
 		stats[2].text = Globals.numZombies.ToString();
 		stats[3].text = Globals.numDisparosCabeza.ToString();
 		stats[4].text = Globals.numVecesMuerto.ToString();
@@ -137,10 +136,10 @@ public class ab : MonoBehaviour
 				if (objetoTocado == "History")
 				{
 					AudioSource.PlayClipAtPoint(shot, Camera.main.transform.position);
-					Component[] getAnim1 = botones.transform.Find(menuActual.ToString()).gameObject.GetComponentsInChildren(typeof(Animation));
-					for (int i = 0; i < getAnim1.Length; i = checked(i + 1))
+					Component[] getAnim = botones.transform.Find(menuActual.ToString()).gameObject.GetComponentsInChildren(typeof(Animation));
+					for (int i = 0; i < getAnim.Length; i++)
 					{
-						((Animation)getAnim1[i]).Play("transparenteON");
+						((Animation)getAnim[i]).Play("transparenteON");
 					}
 					hit.transform.gameObject.animation.Play("seleccionado");
 					StartCoroutine(reproducirTravelling(menuActual));
@@ -154,10 +153,10 @@ public class ab : MonoBehaviour
 						Globals.mision = 7;
 					}
 					AudioSource.PlayClipAtPoint(shot, Camera.main.transform.position);
-					Component[] getAnim3 = botones.transform.Find(menuActual.ToString()).gameObject.GetComponentsInChildren(typeof(Animation));
-					for (int i = 0; i < getAnim3.Length; i = checked(i + 1))
+					Component[] getAnim = botones.transform.Find(menuActual.ToString()).gameObject.GetComponentsInChildren(typeof(Animation));
+					for (int i = 0; i < getAnim.Length; i++)
 					{
-						((Animation)getAnim3[i]).Play("transparenteON");
+						((Animation)getAnim[i]).Play("transparenteON");
 					}
 					hit.transform.gameObject.animation.Play("seleccionado");
 					StartCoroutine(reproducirTravelling(menuActual));
@@ -172,10 +171,10 @@ public class ab : MonoBehaviour
 					}
 					menuSeleccionable = false;
 					AudioSource.PlayClipAtPoint(shot, Camera.main.transform.position);
-					Component[] getAnim5 = botones.transform.Find(menuActual.ToString()).gameObject.GetComponentsInChildren(typeof(Animation));
-					for (int i = 0; i < getAnim5.Length; i = checked(i + 1))
+					Component[] getAnim = botones.transform.Find(menuActual.ToString()).gameObject.GetComponentsInChildren(typeof(Animation));
+					for (int i = 0; i < getAnim.Length; i++)
 					{
-						((Animation)getAnim5[i]).Play("transparenteON");
+						((Animation)getAnim[i]).Play("transparenteON");
 					}
 					hit.transform.gameObject.animation.Play("seleccionado");
 					menuActual = 0;
@@ -227,10 +226,10 @@ public class ab : MonoBehaviour
 					{
 						menuSeleccionable = false;
 						AudioSource.PlayClipAtPoint(shot, Camera.main.transform.position);
-						Component[] getAnim7 = botones.transform.Find(menuActual.ToString()).gameObject.GetComponentsInChildren(typeof(Animation));
-						for (int i = 0; i < getAnim7.Length; i = checked(i + 1))
+						Component[] getAnim = botones.transform.Find(menuActual.ToString()).gameObject.GetComponentsInChildren(typeof(Animation));
+						for (int i = 0; i < getAnim.Length; i++)
 						{
-							((Animation)getAnim7[i]).Play("transparenteON");
+							((Animation)getAnim[i]).Play("transparenteON");
 						}
 						hit.transform.gameObject.animation.Play("seleccionado");
 						StartCoroutine(lanzarJuego(-2));
@@ -239,10 +238,10 @@ public class ab : MonoBehaviour
 				else if (objetoTocado == "Options")
 				{
 					AudioSource.PlayClipAtPoint(shot, Camera.main.transform.position);
-					Component[] getAnim9 = botones.transform.Find(menuActual.ToString()).gameObject.GetComponentsInChildren(typeof(Animation));
-					for (int i = 0; i < getAnim9.Length; i = checked(i + 1))
+					Component[] getAnim = botones.transform.Find(menuActual.ToString()).gameObject.GetComponentsInChildren(typeof(Animation));
+					for (int i = 0; i < getAnim.Length; i++)
 					{
-						((Animation)getAnim9[i]).Play("transparenteON");
+						((Animation)getAnim[i]).Play("transparenteON");
 					}
 					hit.transform.gameObject.animation.Play("seleccionado");
 					StartCoroutine(reproducirTravelling(menuActual));
@@ -320,10 +319,10 @@ public class ab : MonoBehaviour
 				else if (objetoTocado == "Records")
 				{
 					AudioSource.PlayClipAtPoint(shot, Camera.main.transform.position);
-					Component[] getAnim11 = botones.transform.Find(menuActual.ToString()).gameObject.GetComponentsInChildren(typeof(Animation));
-					for (int i = 0; i < getAnim11.Length; i = checked(i + 1))
+					Component[] getAnim = botones.transform.Find(menuActual.ToString()).gameObject.GetComponentsInChildren(typeof(Animation));
+					for (int i = 0; i < getAnim.Length; i++)
 					{
-						((Animation)getAnim11[i]).Play("transparenteON");
+						((Animation)getAnim[i]).Play("transparenteON");
 					}
 					hit.transform.gameObject.animation.Play("seleccionado");
 					StartCoroutine(reproducirTravelling(menuActual));
@@ -355,10 +354,10 @@ public class ab : MonoBehaviour
 		UnityEngine.Object.Destroy(go, travellingCam.length);
 		yield return new WaitForSeconds(2f);
 		Component[] getAnim = GameObject.Find(menu.ToString()).gameObject.GetComponentsInChildren(typeof(Animation));
-		for (int i = 0; i < getAnim.Length; i = checked(i + 1))
+		for (int i = 0; i < getAnim.Length; i++)
 		{
 			Animation anim = (Animation)getAnim[i];
-			if ((bool)anim["BrilloTextosMenu"] && anim.gameObject.name != "ZombieKiller" && anim.gameObject.name != "GodOfSlaughter")
+			if (anim["BrilloTextosMenu"] && anim.gameObject.name != "ZombieKiller" && anim.gameObject.name != "GodOfSlaughter")
 			{
 				anim.Play("BrilloTextosMenu");
 			}
@@ -381,8 +380,8 @@ public class ab : MonoBehaviour
 			UnityEngine.Object.DestroyImmediate(GameObject.Find("Botones"));
 			Resources.UnloadUnusedAssets();
 			GC.Collect();
-			Globals.escenaCargada = RuntimeServices.op_Addition("EscenaVacia", Globals.mision);
-			Application.LoadLevel(RuntimeServices.op_Addition("EscenaVacia", Globals.mision));
+			Globals.escenaCargada = "EscenaVacia" + Globals.mision;
+			Application.LoadLevel("EscenaVacia" + Globals.mision);
 			break;
 		case 0:
 			if (!Globals.modoDemo)
@@ -407,8 +406,8 @@ public class ab : MonoBehaviour
 			}
 			else
 			{
-				Globals.escenaCargada = RuntimeServices.op_Addition("EscenaVacia", Globals.mision);
-				Application.LoadLevel(RuntimeServices.op_Addition("EscenaVacia", Globals.mision));
+				Globals.escenaCargada = "EscenaVacia" + Globals.mision;
+				Application.LoadLevel("EscenaVacia" + Globals.mision);
 			}
 			break;
 		case 1:
@@ -434,8 +433,8 @@ public class ab : MonoBehaviour
 			}
 			else
 			{
-				Globals.escenaCargada = RuntimeServices.op_Addition("EscenaVacia", Globals.mision);
-				Application.LoadLevel(RuntimeServices.op_Addition("EscenaVacia", Globals.mision));
+				Globals.escenaCargada = "EscenaVacia" + Globals.mision;
+				Application.LoadLevel("EscenaVacia" + Globals.mision);
 			}
 			break;
 		case 2:
@@ -461,8 +460,8 @@ public class ab : MonoBehaviour
 			}
 			else
 			{
-				Globals.escenaCargada = RuntimeServices.op_Addition("EscenaVacia", Globals.mision);
-				Application.LoadLevel(RuntimeServices.op_Addition("EscenaVacia", Globals.mision));
+				Globals.escenaCargada = "EscenaVacia" + Globals.mision;
+				Application.LoadLevel("EscenaVacia" + Globals.mision);
 			}
 			break;
 		}
@@ -470,15 +469,15 @@ public class ab : MonoBehaviour
 
 	public virtual void OnLevelWasLoaded()
 	{
-		if ((bool)GameObject.Find("First Person Controls"))
+		if (GameObject.Find("First Person Controls"))
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("First Person Controls"));
 		}
-		if ((bool)GameObject.Find("FIN"))
+		if (GameObject.Find("FIN"))
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("FIN"));
 		}
-		if ((bool)GameObject.Find("Dual Joysticks"))
+		if (GameObject.Find("Dual Joysticks"))
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("Dual Joysticks"));
 		}
