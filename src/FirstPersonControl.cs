@@ -1,3 +1,6 @@
+using System.Collections;
+using UnityEngine;
+
 /// <summary>
 /// Drives a touch-controlled first-person player: each Update reads the left stick for movement,
 /// right-side touch drags for looking, and a fire button or Space for the equipped weapon's attack,
@@ -11,8 +14,8 @@
 /// the current weapon.
 /// </summary>
 [System.Serializable]
-[UnityEngine.RequireComponent(typeof(UnityEngine.CharacterController))]
-public class FirstPersonControl : UnityEngine.MonoBehaviour
+[RequireComponent(typeof(CharacterController))]
+public class FirstPersonControl : MonoBehaviour
 {
     /// <summary>
     /// Left on-screen stick; its position (each axis roughly -1..1) is the movement input read
@@ -24,7 +27,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
     /// touches in Update.
     /// </summary>
     public Joystick rotateTouchPad;
-    public UnityEngine.Transform cameraPivot;
+    public Transform cameraPivot;
     /// <summary>
     /// The three speed fields below are replaced by 16 in Start, so inspector values for them have
     /// no effect at runtime.
@@ -38,43 +41,43 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
     /// applied.
     /// </summary>
     public float inAirMultiplier;
-    public UnityEngine.Vector2 rotationSpeed;
+    public Vector2 rotationSpeed;
     public float tiltPositiveYAxis;
     public float tiltNegativeYAxis;
     public float tiltXAxisMinimum;
     /// <summary>
     /// Cached in Start; Update reads it to turn the stick input into world space.
     /// </summary>
-    private UnityEngine.Transform thisTransform;
-    private UnityEngine.CharacterController character;
-    private UnityEngine.Vector3 cameraVelocity;
+    private Transform thisTransform;
+    private CharacterController character;
+    private Vector3 cameraVelocity;
     /// <summary>
     /// Vertical velocity carried between frames: gravity accumulates into it until the controller
     /// reports grounded, then it resets to zero.
     /// </summary>
-    private UnityEngine.Vector3 velocity;
+    private Vector3 velocity;
     public bool canJump;
-    private UnityEngine.Vector3 origen;
-    private UnityEngine.Vector3 destino;
+    private Vector3 origen;
+    private Vector3 destino;
     /// <summary>
     /// Shared by the gun branches and AtacarCuerpoACuerpo; the melee second hit reuses whatever the
     /// first raycast left here.
     /// </summary>
-    private UnityEngine.RaycastHit hit;
-    private UnityEngine.GameObject auxArma;
-    private UnityEngine.GameObject auxBullet;
-    private UnityEngine.GameObject auxParticula;
-    private UnityEngine.GameObject auxFogueo;
-    private UnityEngine.GameObject auxParticulaSangre;
+    private RaycastHit hit;
+    private GameObject auxArma;
+    private GameObject auxBullet;
+    private GameObject auxParticula;
+    private GameObject auxFogueo;
+    private GameObject auxParticulaSangre;
     /// <summary>
     /// Last frame's horizontal movement; LanzarPisada checks it after its delay to decide whether a
     /// footstep still sounds.
     /// </summary>
-    private UnityEngine.Vector3 movementSinGravedad;
-    public UnityEngine.GameObject sangre;
-    public UnityEngine.GameObject bullet;
-    public UnityEngine.GameObject chispas;
-    public UnityEngine.GameObject fogueo;
+    private Vector3 movementSinGravedad;
+    public GameObject sangre;
+    public GameObject bullet;
+    public GameObject chispas;
+    public GameObject fogueo;
     /// <summary>
     /// Base cooldown in seconds; Pistola1 waits twice this, Pistola2 once and Escopeta four times
     /// between shots.
@@ -89,15 +92,15 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
     /// layers 2 and 8.
     /// </summary>
     private int layerMask;
-    public UnityEngine.GameObject arma;
+    public GameObject arma;
     /// <summary>
     /// Alternates between 1 and 2 for Pistola2 so shots take turns between the "disparo1" and
     /// "disparo2" clips and the two flash offsets.
     /// </summary>
     public int turno;
-    public UnityEngine.AudioClip shot;
+    public AudioClip shot;
     public float speed;
-    public UnityEngine.GameObject armaActual;
+    public GameObject armaActual;
     /// <summary>
     /// Gun shots subtract one each; when it reaches exactly 0 with anything but bare hands
     /// equipped, Update starts cambiarArma.
@@ -126,7 +129,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
     /// Direction from the camera to the chosen aim point on an enemy; Vector3.zero means no target,
     /// and shots then go along the camera forward.
     /// </summary>
-    private UnityEngine.Vector3 targetAutoAIM;
+    private Vector3 targetAutoAIM;
     /// <summary>
     /// True on frames where the fire branch runs; while set, Update leaves the weapon's idle or run
     /// animation alone so the attack clip is not cut off.
@@ -142,13 +145,13 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
     /// </summary>
     public float destinoX;
     public float destinoY;
-    public UnityEngine.Vector3 destinoRot;
+    public Vector3 destinoRot;
     /// <summary>
     /// Look slerp rate; the rotation moves Time.deltaTime * smooth of the remaining way each frame,
     /// so 2 at 60 fps covers about 3% per frame.
     /// </summary>
     public float smooth;
-    public UnityEngine.GameObject PlanoNegro;
+    public GameObject PlanoNegro;
     /// <summary>
     /// Multiplied into Globals.damageToEnemy once in Awake.
     /// </summary>
@@ -176,15 +179,15 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
     /// Interactuable object within 2 units found by the last auto-aim sweep; while it is set, a
     /// fire press sends EjecutaInteraccion to it instead of attacking.
     /// </summary>
-    private UnityEngine.GameObject objInteract;
+    private GameObject objInteract;
     /// <summary>
     /// Resources prefab name loaded by cambiarArma, and the value written to Globals.armaEquipada
     /// after the swap.
     /// </summary>
     public string armaPorDefecto;
     public string armaEquipada;
-    private UnityEngine.GameObject nuevaArma;
-    public UnityEngine.Transform posPlayer;
+    private GameObject nuevaArma;
+    public Transform posPlayer;
     /// <summary>
     /// True while the bare hands are lowered by BajarManos during movement.
     /// </summary>
@@ -200,7 +203,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
         this.sidestepSpeed = 1;
         this.jumpSpeed = 8;
         this.inAirMultiplier = 0.25f;
-        this.rotationSpeed = new UnityEngine.Vector2(50, 25);
+        this.rotationSpeed = new Vector2(50, 25);
         this.tiltPositiveYAxis = 0.6f;
         this.tiltNegativeYAxis = 0.4f;
         this.tiltXAxisMinimum = 0.1f;
@@ -208,7 +211,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
         this.layerMask = 256;
         this.turno = 2;
         this.speed = 0.1f;
-        this.targetAutoAIM = UnityEngine.Vector3.zero;
+        this.targetAutoAIM = Vector3.zero;
         this.smooth = 2.0f;
         this.damage = 1;
         this.armaEquipada = "Escopeta";
@@ -223,9 +226,9 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
     public virtual void Start()
     {
         // On Android and iOS the "Point light" child of Main Camera is destroyed, if present.
-        if (global::UnityEngine.Application.platform == global::UnityEngine.RuntimePlatform.Android || global::UnityEngine.Application.platform == global::UnityEngine.RuntimePlatform.IPhonePlayer)
-            if ((global::UnityEngine.Object)global::UnityEngine.GameObject.Find("Main Camera").transform.Find("Point light"))
-                global::UnityEngine.Object.Destroy((global::UnityEngine.Object)((global::UnityEngine.Component)global::UnityEngine.GameObject.Find("Main Camera").transform.Find("Point light")).gameObject);
+        if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
+            if (GameObject.Find("Main Camera").transform.Find("Point light"))
+                Destroy(GameObject.Find("Main Camera").transform.Find("Point light").gameObject);
         this.forwardSpeed = 16;
         this.backwardSpeed = 16;
         this.sidestepSpeed = 16;
@@ -235,8 +238,8 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
             Globals.pnjFemenino = false;
         Globals.desfaseZombie = -2.5f;
         Globals.jugadorMuerto = false;
-        if ((global::UnityEngine.Object)global::UnityEngine.GameObject.Find("PauseButton"))
-            global::UnityEngine.GameObject.Find("PauseButton").layer = global::UnityEngine.LayerMask.NameToLayer("HUD");
+        if (GameObject.Find("PauseButton"))
+            GameObject.Find("PauseButton").layer = LayerMask.NameToLayer("HUD");
         Globals.armaEquipada = this.armaEquipada;
         // 0x4 is bit 2 and 256 is bit 8; OR-ing them and inverting gives a mask in which every
         // raycast here hits all layers except 2 and 8.
@@ -246,17 +249,17 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
         this.layerMask = ~this.layerMask;
         // The first Animation under "Arma" is taken as the equipped weapon, so exactly one weapon
         // model is expected under that object at start.
-        this.posInicialCamara = ((global::UnityEngine.Component)global::UnityEngine.Camera.main).transform.localPosition.y;
-        this.armaActual = ((global::UnityEngine.Animation)global::UnityEngine.GameObject.Find("Arma").GetComponentInChildren(typeof(global::UnityEngine.Animation))).gameObject;
+        this.posInicialCamara = Camera.main.transform.localPosition.y;
+        this.armaActual = ((Animation)GameObject.Find("Arma").GetComponentInChildren(typeof(Animation))).gameObject;
         this.ajustarVelocidadAnimacionesArma(this.armaActual);
         this.armaActual.animation.Play("idle");
-        this.thisTransform = (global::UnityEngine.Transform)((global::UnityEngine.Component)this).GetComponent(typeof(global::UnityEngine.Transform));
-        this.character = (global::UnityEngine.CharacterController)((global::UnityEngine.Component)this).GetComponent(typeof(global::UnityEngine.CharacterController));
+        this.thisTransform = (Transform)this.GetComponent(typeof(Transform));
+        this.character = (CharacterController)this.GetComponent(typeof(CharacterController));
         // If no "PlayerSpawn" object exists, the player keeps its scene position.
-        global::UnityEngine.GameObject g = global::UnityEngine.GameObject.Find("PlayerSpawn");
-        if ((global::UnityEngine.Object)g)
+        GameObject g = GameObject.Find("PlayerSpawn");
+        if (g)
             this.thisTransform.position = g.transform.position;
-        if ((global::UnityEngine.Object)((global::UnityEngine.Component)this).GetComponent("ModoTorreta"))
+        if (this.GetComponent("ModoTorreta"))
             this.modoTorreta = true;
         this.factor = 350;
     }
@@ -264,7 +267,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
     /// Sets playback speeds on the weapon's clips; "idle", "correr", "ataque", "bajar" and "subir"
     /// must exist on every weapon passed in, while "disparo" is optional and only set when present.
     /// </summary>
-    public virtual void ajustarVelocidadAnimacionesArma(global::UnityEngine.GameObject armaActual)
+    public virtual void ajustarVelocidadAnimacionesArma(GameObject armaActual)
     {
         armaActual.animation["idle"].speed = 0.6f;
         armaActual.animation["correr"].speed = 1.4f;
@@ -283,18 +286,18 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
         this.moveTouchPad.Disable();
         if (this.rotateTouchPad)
             this.rotateTouchPad.Disable();
-        ((global::UnityEngine.Behaviour)this).enabled = false;
+        this.enabled = false;
     }
     /// <summary>
     /// Melee swing: t is the wind-up in seconds before the hit test, and segundoAtaque adds a
     /// follow-up blow 0.5 s later that reuses the first raycast's hit. The whole call does nothing
     /// while "ataque" is already playing, so holding fire does not stack swings.
     /// </summary>
-    public virtual global::System.Collections.IEnumerator AtacarCuerpoACuerpo(float t, bool segundoAtaque)
+    public virtual IEnumerator AtacarCuerpoACuerpo(float t, bool segundoAtaque)
     {
         if (!this.armaActual.animation.IsPlaying("ataque"))
         {
-            global::UnityEngine.GameObject.Find("GolpeAlAire").audio.Play();
+            GameObject.Find("GolpeAlAire").audio.Play();
             // From rest or from the lowered-hands pose, the weapon is raised first and the attack
             // blended over it; otherwise the attack cross-fades from the current clip.
             if (!this.armaActual.animation.isPlaying || this.armaActual.animation.IsPlaying("bajar"))
@@ -307,36 +310,36 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
             this.armaActual.animation.CrossFadeQueued("idle");
             // Wind-up; the hit is tested only after it, and not at all if control was taken away
             // during the wait.
-            yield return new global::UnityEngine.WaitForSeconds(t);
+            yield return new WaitForSeconds(t);
             if (Globals.playerControlable)
             {
                 this.enemigoGolpeado = false;
-                this.origen = ((global::UnityEngine.Component)global::UnityEngine.Camera.main).transform.position;
-                this.destino = ((global::UnityEngine.Component)global::UnityEngine.Camera.main).transform.TransformDirection(global::UnityEngine.Vector3.forward);
+                this.origen = Camera.main.transform.position;
+                this.destino = Camera.main.transform.TransformDirection(Vector3.forward);
                 // Melee reach is a 2-unit ray through the screen centre using the Start mask.
-                global::UnityEngine.Ray ray = global::UnityEngine.Camera.main.ScreenPointToRay(new global::UnityEngine.Vector3(global::UnityEngine.Screen.width * 0.5f, global::UnityEngine.Screen.height * 0.5f, 0));
-                if (global::UnityEngine.Physics.Raycast(ray, out this.hit, 2, this.layerMask) && ((global::UnityEngine.Component)this.hit.transform).tag == "Enemigo")
+                Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0));
+                if (Physics.Raycast(ray, out this.hit, 2, this.layerMask) && this.hit.transform.tag == "Enemigo")
                 {
-                    global::UnityEngine.Debug.LogWarning("Gancho!!");
-                    ((global::UnityEngine.Component)global::UnityEngine.GameObject.Find("Golpes").transform.Find(global::UnityEngine.Random.Range(0, 3).ToString())).audio.Play();
+                    Debug.LogWarning("Gancho!!");
+                    GameObject.Find("Golpes").transform.Find(Random.Range(0, 3).ToString()).audio.Play();
                     // With LeftControl held, the enemy receives PlayerKillEnemy instead of a
                     // 1-point PlayerHitEnemy.
-                    if (!global::UnityEngine.Input.GetKey(global::UnityEngine.KeyCode.LeftControl))
-                        ((global::UnityEngine.Component)this.hit.transform).SendMessage("PlayerHitEnemy", 1, global::UnityEngine.SendMessageOptions.DontRequireReceiver);
+                    if (!Input.GetKey(KeyCode.LeftControl))
+                        this.hit.transform.SendMessage("PlayerHitEnemy", 1, SendMessageOptions.DontRequireReceiver);
                     else
-                        ((global::UnityEngine.Component)this.hit.transform).SendMessage("PlayerKillEnemy", global::UnityEngine.SendMessageOptions.DontRequireReceiver);
+                        (this.hit.transform).SendMessage("PlayerKillEnemy", SendMessageOptions.DontRequireReceiver);
                     // Every Enemigo-tagged object hit here must carry a ZombieStatus component; a
                     // living enemy not named "GORDA" gets a 2-unit impulse backwards along its own
                     // facing.
-                    if (((ZombieStatus)((global::UnityEngine.Component)this.hit.transform).gameObject.GetComponent("ZombieStatus")).health > 0 && ((global::UnityEngine.Object)this.hit.transform).name != "GORDA")
-                        ((global::UnityEngine.Component)this.hit.transform).rigidbody.AddForce(this.hit.transform.TransformDirection(global::UnityEngine.Vector3.back) * 2, global::UnityEngine.ForceMode.Impulse);
-                    global::UnityEngine.Debug.Log("____EMPUJE____");
+                    if (((ZombieStatus)this.hit.transform.gameObject.GetComponent("ZombieStatus")).health > 0 && this.hit.transform.name != "GORDA")
+                        this.hit.transform.rigidbody.AddForce(this.hit.transform.TransformDirection(Vector3.back) * 2, ForceMode.Impulse);
+                    Debug.Log("____EMPUJE____");
                     if (Globals.sangreActivada != 0)
                     {
                         // Blood spawns 0.5 units out along the surface normal and is turned to
                         // face along it.
-                        this.auxParticulaSangre = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.sangre, this.hit.point + this.hit.normal * 0.5f, global::UnityEngine.Quaternion.FromToRotation(global::UnityEngine.Vector3.up, this.hit.normal));
-                        global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxParticulaSangre, 2);
+                        this.auxParticulaSangre = (GameObject)Instantiate(this.sangre, this.hit.point + this.hit.normal * 0.5f, Quaternion.FromToRotation(Vector3.up, this.hit.normal));
+                        Destroy(this.auxParticulaSangre, 2);
                     }
                     this.enemigoGolpeado = true;
                 }
@@ -345,21 +348,21 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
             // the first blow connected; the swing sound plays either way.
             if (segundoAtaque)
             {
-                yield return new global::UnityEngine.WaitForSeconds(0.5f);
+                yield return new WaitForSeconds(0.5f);
                 if (this.enemigoGolpeado)
                 {
-                    ((global::UnityEngine.Component)global::UnityEngine.GameObject.Find("Golpes").transform.Find(global::UnityEngine.Random.Range(0, 3).ToString())).audio.Play();
-                    if (!global::UnityEngine.Input.GetKey(global::UnityEngine.KeyCode.LeftControl))
-                        ((global::UnityEngine.Component)this.hit.transform).SendMessage("PlayerHitEnemy", 1, global::UnityEngine.SendMessageOptions.DontRequireReceiver);
+                    GameObject.Find("Golpes").transform.Find(Random.Range(0, 3).ToString()).audio.Play();
+                    if (!Input.GetKey(KeyCode.LeftControl))
+                        this.hit.transform.SendMessage("PlayerHitEnemy", 1, SendMessageOptions.DontRequireReceiver);
                     else
-                        ((global::UnityEngine.Component)this.hit.transform).SendMessage("PlayerKillEnemy", global::UnityEngine.SendMessageOptions.DontRequireReceiver);
+                        (this.hit.transform).SendMessage("PlayerKillEnemy", SendMessageOptions.DontRequireReceiver);
                     if (Globals.sangreActivada != 0)
                     {
-                        this.auxParticulaSangre = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.sangre, this.hit.point + this.hit.normal * 0.5f, global::UnityEngine.Quaternion.FromToRotation(global::UnityEngine.Vector3.up, this.hit.normal));
-                        global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxParticulaSangre, 2);
+                        this.auxParticulaSangre = (GameObject)Instantiate(this.sangre, this.hit.point + this.hit.normal * 0.5f, Quaternion.FromToRotation(Vector3.up, this.hit.normal));
+                        Destroy(this.auxParticulaSangre, 2);
                     }
                 }
-                global::UnityEngine.GameObject.Find("GolpeAlAire").audio.Play();
+                GameObject.Find("GolpeAlAire").audio.Play();
             }
         }
     }
@@ -369,14 +372,14 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Trucos()
     {
-        if (global::UnityEngine.Input.GetKeyDown(global::UnityEngine.KeyCode.T))
-            global::UnityEngine.Time.timeScale = 5;
-        if (global::UnityEngine.Input.GetKeyUp(global::UnityEngine.KeyCode.T))
-            global::UnityEngine.Time.timeScale = 1;
-        if (global::UnityEngine.Input.GetKeyDown(global::UnityEngine.KeyCode.N))
+        if (Input.GetKeyDown(KeyCode.T))
+            Time.timeScale = 5;
+        if (Input.GetKeyUp(KeyCode.T))
+            Time.timeScale = 1;
+        if (Input.GetKeyDown(KeyCode.N))
         {
-            global::UnityEngine.Debug.LogWarning("MENSAJE DE SIGUIENTE NIVEL");
-            global::UnityEngine.GameObject.Find("FIN").SendMessage("StageClear");
+            Debug.LogWarning("MENSAJE DE SIGUIENTE NIVEL");
+            GameObject.Find("FIN").SendMessage("StageClear");
         }
     }
     /// <summary>
@@ -384,12 +387,12 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
     /// player is still moving then; the flag blocks a second coroutine until this one ends, which
     /// gives one step every half second.
     /// </summary>
-    public virtual global::System.Collections.IEnumerator LanzarPisada()
+    public virtual IEnumerator LanzarPisada()
     {
         this.lanzandoPisada = true;
-        yield return new global::UnityEngine.WaitForSeconds(0.5f);
-        if (this.movementSinGravedad != global::UnityEngine.Vector3.zero)
-            ((global::UnityEngine.Component)global::UnityEngine.GameObject.Find("Pasos").transform.FindChild(global::UnityEngine.Random.Range(0, 4).ToString())).audio.Play();
+        yield return new WaitForSeconds(0.5f);
+        if (this.movementSinGravedad != Vector3.zero)
+            GameObject.Find("Pasos").transform.FindChild(Random.Range(0, 4).ToString()).audio.Play();
         this.lanzandoPisada = false;
     }
     public virtual void Update()
@@ -403,23 +406,23 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
             // it, so the aim used by a shot comes from the sweep on an earlier frame.
             if (Globals.autoApunte != 0)
             {
-                global::UnityEngine.RaycastHit[] aimTargets = null;
-                global::UnityEngine.CharacterController character = (global::UnityEngine.CharacterController)((global::UnityEngine.Component)this).GetComponent(typeof(global::UnityEngine.CharacterController));
-                global::UnityEngine.Vector3 p0 = global::UnityEngine.GameObject.Find("Main Camera").transform.position;
-                global::UnityEngine.Vector3 p1 = global::UnityEngine.GameObject.Find("Main Camera").transform.position;
+                RaycastHit[] aimTargets = null;
+                CharacterController character = (CharacterController)this.GetComponent(typeof(CharacterController));
+                Vector3 p0 = GameObject.Find("Main Camera").transform.position;
+                Vector3 p1 = GameObject.Find("Main Camera").transform.position;
                 // Both capsule ends are the camera position, so this is a sphere of radius
                 // controller radius * rangoAutoAIM swept 50 units along the camera forward.
-                aimTargets = global::UnityEngine.Physics.CapsuleCastAll(p0, p1, character.radius * this.rangoAutoAIM, global::UnityEngine.GameObject.Find("Main Camera").transform.forward, 50);
+                aimTargets = Physics.CapsuleCastAll(p0, p1, character.radius * this.rangoAutoAIM, GameObject.Find("Main Camera").transform.forward, 50);
                 this.objInteract = null;
-                this.targetAutoAIM = global::UnityEngine.Vector3.zero;
+                this.targetAutoAIM = Vector3.zero;
                 int i = 0;
                 // Every hit is visited and the last matching one wins; with no enemy hit
                 // targetAutoAIM stays zero.
                 for (int len = aimTargets.Length; i < len; i++)
                 {
-                    if ((aimTargets[i].transform).tag == "Interactuable" && !(global::UnityEngine.Vector3.Distance(aimTargets[i].transform.position, ((global::UnityEngine.Component)this).transform.position) >= 2))
-                        this.objInteract = ((global::UnityEngine.Component)aimTargets[i].transform).gameObject;
-                    if ((aimTargets[i].transform).tag == "Enemigo")
+                    if (aimTargets[i].transform.tag == "Interactuable" && !(Vector3.Distance(aimTargets[i].transform.position, this.transform.position) >= 2))
+                        this.objInteract = aimTargets[i].transform.gameObject;
+                    if (aimTargets[i].transform.tag == "Enemigo")
                     {
                         // Height of the hit point above the enemy's pivot decides the band: 2 or
                         // more gives zone 0 and aims 2.25 up, 1 to 2 gives zone 1 and aims 1.25
@@ -429,30 +432,30 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                         if (!(distance < 2))
                         {
                             this.zonaImpacto = 0;
-                            this.targetAutoAIM = (aimTargets[i].transform).position + new global::UnityEngine.Vector3(0, 2.25f, 0) - ((global::UnityEngine.Component)global::UnityEngine.Camera.main).transform.position;
+                            this.targetAutoAIM = (aimTargets[i].transform).position + new Vector3(0, 2.25f, 0) - Camera.main.transform.position;
                         }
                         else
                         if (!(distance >= 2) && !(distance < 1))
                         {
                             this.zonaImpacto = 1;
-                            this.targetAutoAIM = (aimTargets[i].transform).position + new global::UnityEngine.Vector3(0, 1.25f, 0) - ((global::UnityEngine.Component)global::UnityEngine.Camera.main).transform.position;
+                            this.targetAutoAIM = (aimTargets[i].transform).position + new Vector3(0, 1.25f, 0) - Camera.main.transform.position;
                         }
                         else
                         {
                             this.zonaImpacto = 2;
-                            this.targetAutoAIM = (aimTargets[i].transform).position + new global::UnityEngine.Vector3(0, 0.25f, 0) - ((global::UnityEngine.Component)global::UnityEngine.Camera.main).transform.position;
+                            this.targetAutoAIM = (aimTargets[i].transform).position + new Vector3(0, 0.25f, 0) - Camera.main.transform.position;
                         }
-                        global::UnityEngine.Debug.DrawLine(p1, aimTargets[i].point, global::UnityEngine.Color.yellow);
+                        Debug.DrawLine(p1, aimTargets[i].point, Color.yellow);
                     }
                 }
                 Globals.autoApunte = 0;
             }
             // The stick is rotated into world space by the player's facing, flattened and
             // normalised, then scaled by the dominant stick axis below.
-            global::UnityEngine.Vector3 movement = this.thisTransform.TransformDirection(new global::UnityEngine.Vector3(this.moveTouchPad.position.x, 0, this.moveTouchPad.position.y));
+            Vector3 movement = this.thisTransform.TransformDirection(new Vector3(this.moveTouchPad.position.x, 0, this.moveTouchPad.position.y));
             movement.y = 0;
             movement.Normalize();
-            global::UnityEngine.Vector2 absJoyPos = new global::UnityEngine.Vector2(global::UnityEngine.Mathf.Abs(this.moveTouchPad.position.x), global::UnityEngine.Mathf.Abs(this.moveTouchPad.position.y));
+            Vector2 absJoyPos = new Vector2(Mathf.Abs(this.moveTouchPad.position.x), Mathf.Abs(this.moveTouchPad.position.y));
             // Only the larger axis sets the speed: a stick at (0.3, 0.8) moves at forwardSpeed *
             // 0.8 = 12.8 with Start's 16, before inAirMultiplier.
             if (absJoyPos.y > absJoyPos.x)
@@ -466,11 +469,11 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                 movement *= this.sidestepSpeed * absJoyPos.x;
             // Bare hands are lowered while moving and raised again when still; an attack during
             // movement clears the flag so the hands are lowered again afterwards.
-            if (movement == global::UnityEngine.Vector3.zero)
+            if (movement == Vector3.zero)
             {
                 if (this.manosBajadas)
                 {
-                    UnityEngine.Debug.Log("HAY QUE SUBIR LAS MANOS");
+                    Debug.Log("HAY QUE SUBIR LAS MANOS");
                     this.SubirManos();
                 }
             }
@@ -478,21 +481,21 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
             {
                 if (!this.manosBajadas)
                 {
-                    UnityEngine.Debug.Log("HAY QUE BAJAR LAS MANOS");
+                    Debug.Log("HAY QUE BAJAR LAS MANOS");
                     this.BajarManos();
                 }
                 else
-                if (((global::UnityEngine.Animation)global::UnityEngine.GameObject.Find("Arma").GetComponentInChildren(typeof(global::UnityEngine.Animation))).IsPlaying("ataque"))
+                if (((Animation)GameObject.Find("Arma").GetComponentInChildren(typeof(Animation))).IsPlaying("ataque"))
                     this.manosBajadas = false;
             }
-            if (global::UnityEngine.Input.GetKey(global::UnityEngine.KeyCode.Space))
+            if (Input.GetKey(KeyCode.Space))
                 this.modoDisparo = true;
             else
                 this.modoDisparo = false;
             // Standing still makes the bob slow and small and plays "idle"; moving makes it faster
             // and larger and plays "correr". Neither clip is forced while a weapon swap or any
             // attack or shot clip is playing, or with bare hands.
-            if (movement == global::UnityEngine.Vector3.zero && this.armaActual && !this.disparando)
+            if (movement == Vector3.zero && this.armaActual && !this.disparando)
             {
                 this.factor = 350;
                 this.oscilacion = 0.07f;
@@ -510,35 +513,35 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
             // Touch handling: a touch that begins in the bottom-right quarter fires, and any touch
             // ending stops firing.
             int id = 0;
-            global::UnityEngine.Touch[] touches = global::UnityEngine.Input.touches;
+            Touch[] touches = Input.touches;
             for (int len = touches.Length; id < len; id++)
             {
-                if (touches[id].phase == global::UnityEngine.TouchPhase.Began)
+                if (touches[id].phase == TouchPhase.Began)
                 {
-                    if (touches[id].position.x > UnityEngine.Screen.width - UnityEngine.Screen.width / 4)
-                        if (touches[id].position.y < UnityEngine.Screen.height / 4)
+                    if (touches[id].position.x > Screen.width - Screen.width / 4)
+                        if (touches[id].position.y < Screen.height / 4)
                             this.modoDisparo = true;
                 }
                 else
-                if (touches[id].phase == global::UnityEngine.TouchPhase.Ended)
+                if (touches[id].phase == TouchPhase.Ended)
                     this.modoDisparo = false;
                 // Touches in the left quarter at or below mid-height are left to the move stick;
                 // every other dragging touch turns the view.
-                if (touches[id].position.x <= UnityEngine.Screen.width / 4 && !(touches[id].position.y > UnityEngine.Screen.height / 2))
+                if (touches[id].position.x <= Screen.width / 4 && !(touches[id].position.y > Screen.height / 2))
                     continue;
-                if (UnityEngine.Input.touchCount > 0)
+                if (Input.touchCount > 0)
                 {
-                    if (touches[id].phase == global::UnityEngine.TouchPhase.Moved)
+                    if (touches[id].phase == TouchPhase.Moved)
                     {
-                        global::UnityEngine.Vector2 dpos = touches[id].deltaPosition;
+                        Vector2 dpos = touches[id].deltaPosition;
                         // A nonzero Globals.invertirEjeY flips the sign of the pitch delta.
                         int coefInv = Globals.invertirEjeY != 0 ? -1 : 1;
                         // Screen pixels map one to one onto degrees: dragging up by dy pixels
                         // lowers localEulerAngles.x by dy before the slerp.
                         this.destinoX = this.transform.localEulerAngles.x - coefInv * dpos.y;
                         this.destinoY = this.transform.localEulerAngles.y + dpos.x;
-                        global::UnityEngine.Quaternion rotation = global::UnityEngine.Quaternion.Euler(this.destinoX, this.destinoY, 0);
-                        this.transform.localRotation = global::UnityEngine.Quaternion.Slerp(this.transform.localRotation, rotation, global::UnityEngine.Time.deltaTime * this.smooth);
+                        Quaternion rotation = Quaternion.Euler(this.destinoX, this.destinoY, 0);
+                        this.transform.localRotation = Quaternion.Slerp(this.transform.localRotation, rotation, Time.deltaTime * this.smooth);
                     }
                 }
             }
@@ -551,21 +554,21 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                 // gives its spoken warning only once, and an open one starts the scene change.
                 if (Globals.puerta != string.Empty)
                 {
-                    UnityEngine.Debug.Log("Entramos porque ya hay un destino");
+                    Debug.Log("Entramos porque ya hay un destino");
                     if (!Globals.puertaAbierta)
                     {
                         if (!Globals.avisadoDePuertaCerrada)
                         {
-                            UnityEngine.Debug.Log("AVISANDO DE PUERTA CERRADA");
-                            global::UnityEngine.GameObject.Find("PuertaCerrada").audio.Play();
-                            ((InfoMisiones)global::UnityEngine.GameObject.Find("Info").GetComponent(typeof(InfoMisiones))).pintarFrase((global::UnityEngine.GameObject)null, Globals.puertaNumFrase, false);
+                            Debug.Log("AVISANDO DE PUERTA CERRADA");
+                            GameObject.Find("PuertaCerrada").audio.Play();
+                            ((InfoMisiones)GameObject.Find("Info").GetComponent(typeof(InfoMisiones))).pintarFrase(null, Globals.puertaNumFrase, false);
                             Globals.avisadoDePuertaCerrada = true;
                         }
                     }
                     else
                         this.StartCoroutine(this.cargarNivel());
                 }
-                else if ((global::UnityEngine.Object)this.objInteract == (global::UnityEngine.Object)null)
+                else if (this.objInteract == null)
                 {
                     // Requests a new auto-aim sweep on the next frame.
                     Globals.autoApunte = 1;
@@ -580,33 +583,33 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                             if (Globals.ataqueACuerpo)
                                 this.StartCoroutine(this.AtacarCuerpoACuerpo(0.15f, false));
                             else
-                            if (!this.armaActual.animation.IsPlaying("ataque") && !(global::UnityEngine.Time.time <= this.nextFire))
+                            if (!this.armaActual.animation.IsPlaying("ataque") && !(Time.time <= this.nextFire))
                             {
                                 bool impactarEnGancho = false;
-                                this.origen = ((global::UnityEngine.Component)global::UnityEngine.Camera.main).transform.position;
+                                this.origen = Camera.main.transform.position;
                                 // The shot follows the auto-aim direction when one exists,
                                 // otherwise the camera forward, over up to 100 units.
-                                this.destino = this.targetAutoAIM != global::UnityEngine.Vector3.zero ? this.targetAutoAIM : ((global::UnityEngine.Component)global::UnityEngine.Camera.main).transform.TransformDirection(global::UnityEngine.Vector3.forward);
-                                if (global::UnityEngine.Physics.Raycast(this.origen, this.destino, out this.hit, 100, this.layerMask))
+                                this.destino = this.targetAutoAIM != Vector3.zero ? this.targetAutoAIM : Camera.main.transform.TransformDirection(Vector3.forward);
+                                if (Physics.Raycast(this.origen, this.destino, out this.hit, 100, this.layerMask))
                                 {
-                                    global::UnityEngine.MonoBehaviour.print(this.hit.transform.name);
+                                    print(this.hit.transform.name);
                                     if ((this.hit.transform).tag == "Enemigo")
                                     {
-                                        ((global::UnityEngine.Component)this.hit.transform).SendMessage("PlayerHitEnemy", this.zonaImpacto, global::UnityEngine.SendMessageOptions.DontRequireReceiver);
+                                        this.hit.transform.SendMessage("PlayerHitEnemy", this.zonaImpacto, SendMessageOptions.DontRequireReceiver);
                                         if (this.zonaImpacto == 0)
                                             Globals.numDisparosCabeza = Globals.numDisparosCabeza + 1;
                                         if (Globals.sangreActivada != 0)
                                         {
-                                            this.auxParticulaSangre = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.sangre, this.hit.point + this.hit.normal * 0.01f, global::UnityEngine.Quaternion.FromToRotation(global::UnityEngine.Vector3.up, this.hit.normal));
-                                            global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxParticulaSangre, 2);
+                                            this.auxParticulaSangre = (GameObject)Instantiate(this.sangre, this.hit.point + this.hit.normal * 0.01f, Quaternion.FromToRotation(Vector3.up, this.hit.normal));
+                                            Destroy(this.auxParticulaSangre, 2);
                                         }
                                     }
                                     else if ((this.hit.transform).tag != "Interactuable")
                                     {
-                                        this.auxBullet = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.bullet, this.hit.point + this.hit.normal * 0.01f, global::UnityEngine.Quaternion.FromToRotation(global::UnityEngine.Vector3.up, this.hit.normal));
-                                        this.auxParticula = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.chispas, this.hit.point, this.chispas.transform.rotation);
+                                        this.auxBullet = (GameObject)Instantiate(this.bullet, this.hit.point + this.hit.normal * 0.01f, Quaternion.FromToRotation(Vector3.up, this.hit.normal));
+                                        this.auxParticula = (GameObject)Instantiate(this.chispas, this.hit.point, this.chispas.transform.rotation);
                                         this.auxBullet.transform.parent = this.hit.transform;
-                                        global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxBullet, 6 + 4);
+                                        Destroy(this.auxBullet, 6 + 4);
                                     }
                                     else
                                         impactarEnGancho = true;
@@ -616,17 +619,17 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                                     // Cooldown, animation, sound, ammo use and muzzle flash happen
                                     // only after the raycast, so a shot into empty space still
                                     // fires.
-                                    this.nextFire = global::UnityEngine.Time.time + this.fireRate * 2;
+                                    this.nextFire = Time.time + this.fireRate * 2;
                                     this.armaActual.animation.Play("disparo");
-                                    global::UnityEngine.AudioSource.PlayClipAtPoint(this.shot, ((global::UnityEngine.Component)global::UnityEngine.Camera.main).transform.position);
+                                    AudioSource.PlayClipAtPoint(this.shot, Camera.main.transform.position);
                                     this.numBalas = this.numBalas - 1;
-                                    this.auxFogueo = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.fogueo, ((global::UnityEngine.Component)this).transform.position, ((global::UnityEngine.Component)this).transform.rotation);
+                                    this.auxFogueo = (GameObject)Instantiate(this.fogueo, this.transform.position, this.transform.rotation);
                                     this.auxFogueo.transform.parent = this.armaActual.transform;
                                     // The flash is placed at a fixed offset in the weapon's local
                                     // space, flipped 180 degrees on z, and destroyed after 0.03 s.
-                                    this.auxFogueo.transform.localPosition = new global::UnityEngine.Vector3(0, 0.7678334f, 0.9805429f);
-                                    this.auxFogueo.transform.localEulerAngles = new global::UnityEngine.Vector3(0, 0, 180);
-                                    global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxFogueo, 0.03f);
+                                    this.auxFogueo.transform.localPosition = new Vector3(0, 0.7678334f, 0.9805429f);
+                                    this.auxFogueo.transform.localEulerAngles = new Vector3(0, 0, 180);
+                                    Destroy(this.auxFogueo, 0.03f);
                                 }
                             }
                             break;
@@ -635,44 +638,44 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                             // follows.
                             if (Globals.ataqueACuerpo)
                                 this.armaActual.animation.Play("ataque");
-                            else if (!this.armaActual.animation.IsPlaying("ataque") && !(global::UnityEngine.Time.time <= this.nextFire))
+                            else if (!this.armaActual.animation.IsPlaying("ataque") && !(Time.time <= this.nextFire))
                             {
-                                this.nextFire = global::UnityEngine.Time.time + this.fireRate;
+                                this.nextFire = Time.time + this.fireRate;
                                 // turno starts at 2, so the first shot uses "disparo1" with the
                                 // flash at +x, the second "disparo2" at -x, and so on.
                                 this.turno = this.turno != 1 ? 1 : 2;
                                 this.armaActual.animation.Play("disparo" + this.turno);
-                                global::UnityEngine.AudioSource.PlayClipAtPoint(this.shot, ((global::UnityEngine.Component)global::UnityEngine.Camera.main).transform.position);
+                                AudioSource.PlayClipAtPoint(this.shot, Camera.main.transform.position);
                                 this.numBalas = this.numBalas - 1;
-                                this.auxFogueo = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.fogueo, ((global::UnityEngine.Component)this).transform.position, ((global::UnityEngine.Component)this).transform.rotation);
+                                this.auxFogueo = (GameObject)Instantiate(this.fogueo, this.transform.position, this.transform.rotation);
                                 this.auxFogueo.transform.parent = this.armaActual.transform;
-                                this.auxFogueo.transform.localPosition = this.turno != 1 ? new global::UnityEngine.Vector3(-0.3108508f, 0.752955f, 0.9878309f) : new global::UnityEngine.Vector3(0.3108508f, 0.752955f, 0.9878309f);
-                                this.auxFogueo.transform.localEulerAngles = new global::UnityEngine.Vector3(0, 0, 180);
-                                global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxFogueo, 0.03f);
-                                this.origen = ((global::UnityEngine.Component)global::UnityEngine.Camera.main).transform.position;
+                                this.auxFogueo.transform.localPosition = this.turno != 1 ? new Vector3(-0.3108508f, 0.752955f, 0.9878309f) : new Vector3(0.3108508f, 0.752955f, 0.9878309f);
+                                this.auxFogueo.transform.localEulerAngles = new Vector3(0, 0, 180);
+                                Destroy(this.auxFogueo, 0.03f);
+                                this.origen = Camera.main.transform.position;
                                 // This gun always shoots along the camera forward, yet still sends
                                 // the zone of the last auto-aim sweep.
-                                this.destino = ((global::UnityEngine.Component)global::UnityEngine.Camera.main).transform.TransformDirection(global::UnityEngine.Vector3.forward);
-                                if (global::UnityEngine.Physics.Raycast(this.origen, this.destino, out this.hit, 100, this.layerMask))
+                                this.destino = Camera.main.transform.TransformDirection(Vector3.forward);
+                                if (Physics.Raycast(this.origen, this.destino, out this.hit, 100, this.layerMask))
                                 {
-                                    global::UnityEngine.MonoBehaviour.print(this.hit.transform.name);
+                                    print(this.hit.transform.name);
                                     if ((this.hit.transform).tag == "Enemigo")
                                     {
                                         if (this.zonaImpacto == 0)
                                             Globals.numDisparosCabeza = Globals.numDisparosCabeza + 1;
-                                        ((global::UnityEngine.Component)this.hit.transform).SendMessage("PlayerHitEnemy", this.zonaImpacto);
+                                        this.hit.transform.SendMessage("PlayerHitEnemy", this.zonaImpacto);
                                         if (Globals.sangreActivada != 0)
                                         {
-                                            this.auxParticulaSangre = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.sangre, this.hit.point + this.hit.normal * 0.01f, global::UnityEngine.Quaternion.FromToRotation(global::UnityEngine.Vector3.up, this.hit.normal));
-                                            global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxParticulaSangre, 2);
+                                            this.auxParticulaSangre = (GameObject)Instantiate(this.sangre, this.hit.point + this.hit.normal * 0.01f, Quaternion.FromToRotation(Vector3.up, this.hit.normal));
+                                            Destroy(this.auxParticulaSangre, 2);
                                         }
                                     }
                                     else
                                     {
-                                        this.auxBullet = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.bullet, this.hit.point + this.hit.normal * 0.01f, global::UnityEngine.Quaternion.FromToRotation(global::UnityEngine.Vector3.up, this.hit.normal));
+                                        this.auxBullet = (GameObject)Instantiate(this.bullet, this.hit.point + this.hit.normal * 0.01f, Quaternion.FromToRotation(Vector3.up, this.hit.normal));
                                         this.auxBullet.transform.parent = this.hit.transform;
-                                        this.auxParticula = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.chispas, this.hit.point, this.chispas.transform.rotation);
-                                        global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxBullet, 6 + 4);
+                                        this.auxParticula = (GameObject)Instantiate(this.chispas, this.hit.point, this.chispas.transform.rotation);
+                                        Destroy(this.auxBullet, 6 + 4);
                                     }
                                 }
                             }
@@ -698,45 +701,45 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                             if (Globals.ataqueACuerpo)
                                 this.StartCoroutine(this.AtacarCuerpoACuerpo(0.2f, false));
                             else
-                            if (!this.armaActual.animation.IsPlaying("ataque") && !(global::UnityEngine.Time.time <= this.nextFire))
+                            if (!this.armaActual.animation.IsPlaying("ataque") && !(Time.time <= this.nextFire))
                             {
                                 // The longest cooldown: four times fireRate.
-                                this.nextFire = global::UnityEngine.Time.time + this.fireRate * 4;
+                                this.nextFire = Time.time + this.fireRate * 4;
                                 this.armaActual.animation.Play("disparo");
-                                global::UnityEngine.AudioSource.PlayClipAtPoint(this.shot, ((global::UnityEngine.Component)global::UnityEngine.Camera.main).transform.position);
+                                AudioSource.PlayClipAtPoint(this.shot, Camera.main.transform.position);
                                 this.numBalas = this.numBalas - 1;
-                                this.auxFogueo = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.fogueo, ((global::UnityEngine.Component)this).transform.position, ((global::UnityEngine.Component)this).transform.rotation);
+                                this.auxFogueo = (GameObject)Instantiate(this.fogueo, this.transform.position, this.transform.rotation);
                                 this.auxFogueo.transform.parent = this.armaActual.transform;
-                                this.auxFogueo.transform.localPosition = new global::UnityEngine.Vector3(0, 0.7678334f, 0.9805429f);
-                                this.auxFogueo.transform.localEulerAngles = new global::UnityEngine.Vector3(0, 0, 180);
-                                global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxFogueo, 0.03f);
-                                this.origen = ((global::UnityEngine.Component)global::UnityEngine.Camera.main).transform.position;
-                                this.destino = this.targetAutoAIM != global::UnityEngine.Vector3.zero ? this.targetAutoAIM : ((global::UnityEngine.Component)global::UnityEngine.Camera.main).transform.TransformDirection(global::UnityEngine.Vector3.forward);
-                                if (global::UnityEngine.Physics.Raycast(this.origen, this.destino, out this.hit, 100, this.layerMask))
+                                this.auxFogueo.transform.localPosition = new Vector3(0, 0.7678334f, 0.9805429f);
+                                this.auxFogueo.transform.localEulerAngles = new Vector3(0, 0, 180);
+                                Destroy(this.auxFogueo, 0.03f);
+                                this.origen = Camera.main.transform.position;
+                                this.destino = this.targetAutoAIM != Vector3.zero ? this.targetAutoAIM : Camera.main.transform.TransformDirection(Vector3.forward);
+                                if (Physics.Raycast(this.origen, this.destino, out this.hit, 100, this.layerMask))
                                 {
-                                    global::UnityEngine.MonoBehaviour.print(this.hit.transform.name);
+                                    print(this.hit.transform.name);
                                     if ((this.hit.transform).tag == "Enemigo")
                                     {
                                         // As in melee, holding LeftControl sends PlayerKillEnemy
                                         // instead of a hit.
-                                        if (!global::UnityEngine.Input.GetKey(global::UnityEngine.KeyCode.LeftControl))
-                                            ((global::UnityEngine.Component)this.hit.transform).SendMessage("PlayerHitEnemy", this.zonaImpacto, global::UnityEngine.SendMessageOptions.DontRequireReceiver);
+                                        if (!Input.GetKey(KeyCode.LeftControl))
+                                            this.hit.transform.SendMessage("PlayerHitEnemy", this.zonaImpacto, SendMessageOptions.DontRequireReceiver);
                                         else
-                                            ((global::UnityEngine.Component)this.hit.transform).SendMessage("PlayerKillEnemy", global::UnityEngine.SendMessageOptions.DontRequireReceiver);
+                                            (this.hit.transform).SendMessage("PlayerKillEnemy", SendMessageOptions.DontRequireReceiver);
                                         if (this.zonaImpacto == 0)
                                             Globals.numDisparosCabeza = Globals.numDisparosCabeza + 1;
                                         if (Globals.sangreActivada != 0)
                                         {
-                                            this.auxParticulaSangre = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.sangre, this.hit.point + this.hit.normal * 0.01f, global::UnityEngine.Quaternion.FromToRotation(global::UnityEngine.Vector3.up, this.hit.normal));
-                                            global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxParticulaSangre, 2);
+                                            this.auxParticulaSangre = (GameObject)Instantiate(this.sangre, this.hit.point + this.hit.normal * 0.01f, Quaternion.FromToRotation(Vector3.up, this.hit.normal));
+                                            Destroy(this.auxParticulaSangre, 2);
                                         }
                                     }
                                     else
                                     {
-                                        this.auxBullet = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.bullet, this.hit.point + this.hit.normal * 0.01f, global::UnityEngine.Quaternion.FromToRotation(global::UnityEngine.Vector3.up, this.hit.normal));
+                                        this.auxBullet = (GameObject)Instantiate(this.bullet, this.hit.point + this.hit.normal * 0.01f, Quaternion.FromToRotation(Vector3.up, this.hit.normal));
                                         this.auxBullet.transform.parent = this.hit.transform;
-                                        this.auxParticula = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.chispas, this.hit.point, this.chispas.transform.rotation);
-                                        global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxBullet, 6 + 4);
+                                        this.auxParticula = (GameObject)Instantiate(this.chispas, this.hit.point, this.chispas.transform.rotation);
+                                        Destroy(this.auxBullet, 6 + 4);
                                     }
                                 }
                             }
@@ -764,7 +767,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
             {
                 // Gravity builds up in velocity every frame the player is not in turret mode.
                 if (!this.modoTorreta)
-                    this.velocity.y = this.velocity.y + global::UnityEngine.Physics.gravity.y * global::UnityEngine.Time.deltaTime;
+                    this.velocity.y = this.velocity.y + Physics.gravity.y * Time.deltaTime;
                 // The default 0.25 cuts the stick speed to a quarter, for example 16 to 4 units
                 // per second at full forward.
                 movement.x *= this.inAirMultiplier;
@@ -773,20 +776,20 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
             // Stored before velocity and gravity are added, so the footstep check sees only the
             // stick-driven movement.
             this.movementSinGravedad = movement;
-            if (movement != global::UnityEngine.Vector3.zero && !this.lanzandoPisada)
+            if (movement != Vector3.zero && !this.lanzandoPisada)
                 this.StartCoroutine(this.LanzarPisada());
             // The sum includes the accumulated vertical velocity plus one more Physics.gravity
             // term, and the whole vector is then scaled by deltaTime.
             movement += this.velocity;
             if (!this.modoTorreta)
-                movement += global::UnityEngine.Physics.gravity;
-            movement *= global::UnityEngine.Time.deltaTime;
+                movement += Physics.gravity;
+            movement *= Time.deltaTime;
             if (!this.modoTorreta)
                 this.character.Move(movement);
             // Landing clears all stored velocity, so falling speed never carries over once the
             // controller is grounded.
             if (this.character.isGrounded)
-                this.velocity = global::UnityEngine.Vector3.zero;
+                this.velocity = Vector3.zero;
         }
     }
     /// <summary>
@@ -798,24 +801,24 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
     {
         if (!Globals.finPartida)
         {
-            float cameraY = global::UnityEngine.GameObject.Find("Main Camera").transform.localPosition.y + (global::UnityEngine.Mathf.Cos(this.angulo) / this.factor) * (global::UnityEngine.Time.deltaTime * 90);
-            global::UnityEngine.Vector3 cameraYVec = global::UnityEngine.GameObject.Find("Main Camera").transform.localPosition;
+            float cameraY = GameObject.Find("Main Camera").transform.localPosition.y + (Mathf.Cos(this.angulo) / this.factor) * (Time.deltaTime * 90);
+            Vector3 cameraYVec = GameObject.Find("Main Camera").transform.localPosition;
             cameraYVec.y = cameraY;
-            global::UnityEngine.GameObject.Find("Main Camera").transform.localPosition = cameraYVec;
+            GameObject.Find("Main Camera").transform.localPosition = cameraYVec;
             this.angulo += this.oscilacion;
             // The phase returns to 0 only after it reaches 360, so the cosine runs through many
             // cycles between resets.
             if (!(this.angulo < 360))
                 this.angulo = 0;
             // Upper clamp at 0.85 first, then lower clamp at 0.7.
-            float maxHead = global::UnityEngine.Mathf.Min(0.85f, global::UnityEngine.GameObject.Find("Main Camera").transform.localPosition.y);
-            global::UnityEngine.Vector3 maxHeadVec = global::UnityEngine.GameObject.Find("Main Camera").transform.localPosition;
+            float maxHead = Mathf.Min(0.85f, GameObject.Find("Main Camera").transform.localPosition.y);
+            Vector3 maxHeadVec = GameObject.Find("Main Camera").transform.localPosition;
             maxHeadVec.y = maxHead;
-            global::UnityEngine.GameObject.Find("Main Camera").transform.localPosition = maxHeadVec;
-            float minHead = global::UnityEngine.Mathf.Max(0.7f, global::UnityEngine.GameObject.Find("Main Camera").transform.localPosition.y);
-            global::UnityEngine.Vector3 minHeadVec = global::UnityEngine.GameObject.Find("Main Camera").transform.localPosition;
+            GameObject.Find("Main Camera").transform.localPosition = maxHeadVec;
+            float minHead = Mathf.Max(0.7f, GameObject.Find("Main Camera").transform.localPosition.y);
+            Vector3 minHeadVec = GameObject.Find("Main Camera").transform.localPosition;
             minHeadVec.y = minHead;
-            global::UnityEngine.GameObject.Find("Main Camera").transform.localPosition = minHeadVec;
+            GameObject.Find("Main Camera").transform.localPosition = minHeadVec;
         }
     }
     /// <summary>
@@ -826,8 +829,8 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
     {
         if (Globals.sangreActivada != 0)
         {
-            this.auxParticulaSangre = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.sangre, ((global::UnityEngine.Component)this).transform.TransformPoint(new global::UnityEngine.Vector3(0, 0.5f, 0.4f)), global::UnityEngine.Quaternion.FromToRotation(global::UnityEngine.Vector3.up, global::UnityEngine.Vector3.up));
-            global::UnityEngine.Object.Destroy((global::UnityEngine.Object)this.auxParticulaSangre, 2);
+            this.auxParticulaSangre = (GameObject)Instantiate(this.sangre, this.transform.TransformPoint(new Vector3(0, 0.5f, 0.4f)), Quaternion.FromToRotation(Vector3.up, Vector3.up));
+            Destroy(this.auxParticulaSangre, 2);
         }
     }
     /// <summary>
@@ -835,37 +838,37 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
     /// armaPorDefecto prefab from Resources under "Arma". Globals.cambiandoArma stays true for the
     /// whole swap, which blocks firing and the idle and run clips in Update.
     /// </summary>
-    public virtual global::System.Collections.IEnumerator cambiarArma()
+    public virtual IEnumerator cambiarArma()
     {
-        UnityEngine.Debug.Log("CAMBIANDO DE ARMA");
+        Debug.Log("CAMBIANDO DE ARMA");
         Globals.cambiandoArma = true;
         float centroZ = 0.2f;
         // The controller's centre is moved to z 0.2 at the start of every swap.
-        global::UnityEngine.Vector3 centro = this.character.center;
+        Vector3 centro = this.character.center;
         centro.z = centroZ;
         this.character.center = centro;
-        ((global::UnityEngine.Animation)global::UnityEngine.GameObject.Find("Arma").GetComponentInChildren(typeof(global::UnityEngine.Animation))).Play("bajar");
-        yield return new global::UnityEngine.WaitForSeconds(0.4f);
-        global::UnityEngine.Object.Destroy((global::UnityEngine.Object)((global::UnityEngine.Component)((global::UnityEngine.Animation)global::UnityEngine.GameObject.Find("Arma").GetComponentInChildren(typeof(global::UnityEngine.Animation)))).gameObject);
+        ((Animation)GameObject.Find("Arma").GetComponentInChildren(typeof(Animation))).Play("bajar");
+        yield return new WaitForSeconds(0.4f);
+        Destroy(((Animation)GameObject.Find("Arma").GetComponentInChildren(typeof(Animation))).gameObject);
         // Female characters load from the "BrazosMujer/" subfolder; otherwise the bare name is
         // used.
-        this.nuevaArma = (global::UnityEngine.GameObject)global::UnityEngine.Resources.Load((!Globals.pnjFemenino ? string.Empty : "BrazosMujer/") + this.armaPorDefecto);
-        this.nuevaArma = (global::UnityEngine.GameObject)global::UnityEngine.Object.Instantiate((global::UnityEngine.Object)this.nuevaArma, this.nuevaArma.transform.position, this.nuevaArma.transform.rotation);
-        this.nuevaArma.transform.parent = global::UnityEngine.GameObject.Find("Arma").transform;
+        this.nuevaArma = (GameObject)Resources.Load((!Globals.pnjFemenino ? string.Empty : "BrazosMujer/") + this.armaPorDefecto);
+        this.nuevaArma = (GameObject)Instantiate(this.nuevaArma, this.nuevaArma.transform.position, this.nuevaArma.transform.rotation);
+        this.nuevaArma.transform.parent = GameObject.Find("Arma").transform;
         // Each default weapon needs its own local offset under "Arma": female bare hands sit
         // lower, and Pistola1 is shifted right.
         if (Globals.pnjFemenino && this.armaPorDefecto == "Manos")
-            this.nuevaArma.transform.localPosition = new global::UnityEngine.Vector3(0, -0.6245632f, 0);
+            this.nuevaArma.transform.localPosition = new Vector3(0, -0.6245632f, 0);
         else if (this.armaPorDefecto != "Pistola1")
-            this.nuevaArma.transform.localPosition = new global::UnityEngine.Vector3(0, 0.1086595f, -0.14f);
+            this.nuevaArma.transform.localPosition = new Vector3(0, 0.1086595f, -0.14f);
         else
-            this.nuevaArma.transform.localPosition = new global::UnityEngine.Vector3(0.1324264f, 0.1086595f, -0.14f);
-        this.nuevaArma.transform.localEulerAngles = new global::UnityEngine.Vector3(0, 0, 0);
-        this.nuevaArma.transform.localScale = new global::UnityEngine.Vector3(1, 1, 1);
-        ((FirstPersonControl)global::UnityEngine.GameObject.Find("Player").GetComponent(typeof(FirstPersonControl))).ajustarVelocidadAnimacionesArma(this.nuevaArma);
-        ((FirstPersonControl)global::UnityEngine.GameObject.Find("Player").GetComponent(typeof(FirstPersonControl))).armaActual = this.nuevaArma;
-        ((global::UnityEngine.Animation)global::UnityEngine.GameObject.Find("Arma").GetComponentInChildren(typeof(global::UnityEngine.Animation))).Play("subir");
-        ((global::UnityEngine.Animation)global::UnityEngine.GameObject.Find("Arma").GetComponentInChildren(typeof(global::UnityEngine.Animation))).CrossFadeQueued("idle");
+            this.nuevaArma.transform.localPosition = new Vector3(0.1324264f, 0.1086595f, -0.14f);
+        this.nuevaArma.transform.localEulerAngles = new Vector3(0, 0, 0);
+        this.nuevaArma.transform.localScale = new Vector3(1, 1, 1);
+        ((FirstPersonControl)GameObject.Find("Player").GetComponent(typeof(FirstPersonControl))).ajustarVelocidadAnimacionesArma(this.nuevaArma);
+        ((FirstPersonControl)GameObject.Find("Player").GetComponent(typeof(FirstPersonControl))).armaActual = this.nuevaArma;
+        ((Animation)GameObject.Find("Arma").GetComponentInChildren(typeof(Animation))).Play("subir");
+        ((Animation)GameObject.Find("Arma").GetComponentInChildren(typeof(Animation))).CrossFadeQueued("idle");
         // The global name changes only after the new model is set up, so the switch in Update
         // dispatches on the new weapon from the next fire press.
         Globals.armaEquipada = this.armaPorDefecto;
@@ -877,27 +880,27 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
     /// "EscenaTransicion". The destination door is kept in Globals.destinoPuerta for the next
     /// scene.
     /// </summary>
-    public virtual global::System.Collections.IEnumerator cargarNivel()
+    public virtual IEnumerator cargarNivel()
     {
-        ((global::UnityEngine.Component)global::UnityEngine.GameObject.Find("AbrirPuerta").transform.FindChild(global::UnityEngine.Random.Range(0, 8).ToString())).audio.Play();
-        global::UnityEngine.GameObject.Find("Loading").renderer.enabled = true;
+        GameObject.Find("AbrirPuerta").transform.FindChild(Random.Range(0, 8).ToString()).audio.Play();
+        GameObject.Find("Loading").renderer.enabled = true;
         Globals.destinoPuerta = Globals.puerta;
         Globals.playerControlable = false;
         this.modoDisparo = false;
-        global::UnityEngine.MonoBehaviour.print("DegradadoANegroooooooooooooo");
-        ((global::UnityEngine.Behaviour)(global::UnityEngine.GUITexture)global::UnityEngine.GameObject.Find("LeftJoystick").GetComponent(typeof(global::UnityEngine.GUITexture))).enabled = false;
-        ((global::UnityEngine.Behaviour)(global::UnityEngine.GUITexture)global::UnityEngine.GameObject.Find("RightJoystick").GetComponent(typeof(global::UnityEngine.GUITexture))).enabled = false;
+        print("DegradadoANegroooooooooooooo");
+        ((GUITexture)GameObject.Find("LeftJoystick").GetComponent(typeof(GUITexture))).enabled = false;
+        ((GUITexture)GameObject.Find("RightJoystick").GetComponent(typeof(GUITexture))).enabled = false;
         this.PlanoNegro.active = true;
         this.PlanoNegro.animation.Play("FadeOut");
-        yield return new global::UnityEngine.WaitForSeconds(2);
+        yield return new WaitForSeconds(2);
         // These three objects are kept alive across the load.
-        global::UnityEngine.Object.DontDestroyOnLoad((global::UnityEngine.Object)global::UnityEngine.GameObject.Find("First Person Controls"));
-        global::UnityEngine.Object.DontDestroyOnLoad((global::UnityEngine.Object)global::UnityEngine.GameObject.Find("Dual Joysticks"));
-        global::UnityEngine.Object.DontDestroyOnLoad((global::UnityEngine.Object)global::UnityEngine.GameObject.Find("FIN"));
-        UnityEngine.Debug.Log("Cambiamos a la escena de transicion");
+        DontDestroyOnLoad(GameObject.Find("First Person Controls"));
+        DontDestroyOnLoad(GameObject.Find("Dual Joysticks"));
+        DontDestroyOnLoad(GameObject.Find("FIN"));
+        Debug.Log("Cambiamos a la escena de transicion");
         // Written before the load so OnLevelWasLoaded can read the new scene name.
         Globals.escenaCargada = "EscenaTransicion";
-        global::UnityEngine.Application.LoadLevel("EscenaTransicion");
+        Application.LoadLevel("EscenaTransicion");
     }
     /// <summary>
     /// Setter for the look smoothing rate used by the touch slerp in Update.
@@ -909,9 +912,9 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
     /// <summary>
     /// Message handler: destroys the object that a pickup sends when the player takes it.
     /// </summary>
-    public virtual void DestroyIt(global::UnityEngine.GameObject objeto)
+    public virtual void DestroyIt(GameObject objeto)
     {
-        global::UnityEngine.Object.Destroy((global::UnityEngine.Object)objeto);
+        Destroy(objeto);
     }
     /// <summary>
     /// After a scene load, except the menu and FINALMUNDO1, the controller's step and slope limits
@@ -924,16 +927,16 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
         {
             if (Globals.escenaCargada.Contains("Piso") && Globals.mision != 14)
             {
-                ((global::UnityEngine.CharacterController)((global::UnityEngine.Component)this).GetComponent(typeof(global::UnityEngine.CharacterController)) as global::UnityEngine.CharacterController).stepOffset = 0;
-                ((global::UnityEngine.CharacterController)((global::UnityEngine.Component)this).GetComponent(typeof(global::UnityEngine.CharacterController)) as global::UnityEngine.CharacterController).slopeLimit = 0;
+                ((CharacterController)this.GetComponent(typeof(CharacterController))).stepOffset = 0;
+                ((CharacterController)this.GetComponent(typeof(CharacterController))).slopeLimit = 0;
             }
             else
             {
-                ((global::UnityEngine.CharacterController)((global::UnityEngine.Component)this).GetComponent(typeof(global::UnityEngine.CharacterController)) as global::UnityEngine.CharacterController).stepOffset = 0.1f;
-                ((global::UnityEngine.CharacterController)((global::UnityEngine.Component)this).GetComponent(typeof(global::UnityEngine.CharacterController)) as global::UnityEngine.CharacterController).slopeLimit = 70;
+                ((CharacterController)this.GetComponent(typeof(CharacterController))).stepOffset = 0.1f;
+                ((CharacterController)this.GetComponent(typeof(CharacterController))).slopeLimit = 70;
             }
             // 0.78 lies inside the 0.7..0.85 range that FixedUpdate clamps to.
-            global::UnityEngine.GameObject.Find("Main Camera").transform.localPosition = new global::UnityEngine.Vector3(0, 0.78f, 0);
+            GameObject.Find("Main Camera").transform.localPosition = new Vector3(0, 0.78f, 0);
             this.angulo = 0;
         }
     }
@@ -943,12 +946,12 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void BajarManos()
     {
-        UnityEngine.Debug.Log("ENTRA EN BAJAR MANOS");
-        if ("Manos" == Globals.armaEquipada && ((global::UnityEngine.Animation)global::UnityEngine.GameObject.Find("Arma").GetComponentInChildren(typeof(global::UnityEngine.Animation))).IsPlaying("idle") && !((global::UnityEngine.Animation)global::UnityEngine.GameObject.Find("Arma").GetComponentInChildren(typeof(global::UnityEngine.Animation))).IsPlaying("ataque"))
+        Debug.Log("ENTRA EN BAJAR MANOS");
+        if ("Manos" == Globals.armaEquipada && ((Animation)GameObject.Find("Arma").GetComponentInChildren(typeof(Animation))).IsPlaying("idle") && !((Animation)GameObject.Find("Arma").GetComponentInChildren(typeof(Animation))).IsPlaying("ataque"))
         {
-            ((global::UnityEngine.Animation)global::UnityEngine.GameObject.Find("Arma").GetComponentInChildren(typeof(global::UnityEngine.Animation))).CrossFade("bajar");
+            ((Animation)GameObject.Find("Arma").GetComponentInChildren(typeof(Animation))).CrossFade("bajar");
             this.manosBajadas = true;
-            UnityEngine.Debug.Log("BAJANDO MANOS:::");
+            Debug.Log("BAJANDO MANOS:::");
         }
     }
     /// <summary>
@@ -959,16 +962,13 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
     {
         if ("Manos" == Globals.armaEquipada)
         {
-            if (!((global::UnityEngine.Animation)global::UnityEngine.GameObject.Find("Arma").GetComponentInChildren(typeof(global::UnityEngine.Animation))).IsPlaying("ataque"))
+            if (!((Animation)GameObject.Find("Arma").GetComponentInChildren(typeof(Animation))).IsPlaying("ataque"))
             {
-                ((global::UnityEngine.Animation)global::UnityEngine.GameObject.Find("Arma").GetComponentInChildren(typeof(global::UnityEngine.Animation))).CrossFade("subir");
-                ((global::UnityEngine.Animation)global::UnityEngine.GameObject.Find("Arma").GetComponentInChildren(typeof(global::UnityEngine.Animation))).CrossFadeQueued("idle");
-                UnityEngine.Debug.Log("SUBIENDO MANOS:::");
+                ((Animation)GameObject.Find("Arma").GetComponentInChildren(typeof(Animation))).CrossFade("subir");
+                ((Animation)GameObject.Find("Arma").GetComponentInChildren(typeof(Animation))).CrossFadeQueued("idle");
+                Debug.Log("SUBIENDO MANOS:::");
             }
             this.manosBajadas = false;
         }
-    }
-    public virtual void Main()
-    {
     }
 }

@@ -1,28 +1,31 @@
+using System.Collections;
+using UnityEngine;
+
 [System.Serializable]
-public class Pause : UnityEngine.MonoBehaviour
+public class Pause : MonoBehaviour
 {
-    public UnityEngine.GameObject planoNegro;
-    public UnityEngine.GameObject pausa;
-    public UnityEngine.GameObject[] pausasIdiomas;
+    public GameObject planoNegro;
+    public GameObject pausa;
+    public GameObject[] pausasIdiomas;
     public bool pausado;
-    private UnityEngine.GameObject aux;
-    private UnityEngine.Ray ray;
-    private UnityEngine.RaycastHit hit;
-    private UnityEngine.GameObject auxHUD;
-    private UnityEngine.GameObject auxJoystick;
+    private GameObject aux;
+    private Ray ray;
+    private RaycastHit hit;
+    private GameObject auxHUD;
+    private GameObject auxJoystick;
     private bool versionPC;
     public int layerMask = 256;
     public string fraseDePausa;
     private bool marcarParaBorrar = false;
     public virtual void OnLevelWasLoaded()
     {
-        if (marcarParaBorrar) UnityEngine.Object.Destroy(((UnityEngine.Component)((UnityEngine.Component)((UnityEngine.Component)this).transform.parent).transform.parent).gameObject);
+        if (marcarParaBorrar) Destroy(transform.parent.transform.parent.gameObject);
     }
     
     public virtual void Start()
     {
         layerMask = ~layerMask;
-        UnityEngine.Time.timeScale = 1f;
+        Time.timeScale = 1f;
         fraseDePausa = selectFrase(Globals.mision);
         string idioma = Globals.idioma;
         if (idioma == "ALE") pausa = pausasIdiomas[0];
@@ -38,23 +41,23 @@ public class Pause : UnityEngine.MonoBehaviour
     {
         if (!Globals.jugadorMuerto)
         {
-            if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape))
+            if (Input.GetKeyDown(KeyCode.Escape))
             {
                 if (!pausado) pausar();
                 else despausar();
             }
-            if (UnityEngine.Input.GetMouseButtonUp(0))
+            if (Input.GetMouseButtonUp(0))
             {
-                ray = UnityEngine.Camera.main.ScreenPointToRay(UnityEngine.Input.mousePosition);
-                UnityEngine.Debug.DrawRay(ray.origin, ray.direction, UnityEngine.Color.yellow);
-                if (UnityEngine.Input.mousePosition.x < UnityEngine.Screen.width * 0.1f && UnityEngine.Input.mousePosition.y > UnityEngine.Screen.height * 0.88f)
+                ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+                Debug.DrawRay(ray.origin, ray.direction, Color.yellow);
+                if (Input.mousePosition.x < Screen.width * 0.1f && Input.mousePosition.y > Screen.height * 0.88f)
                 {
                     if (!pausado && !Globals.finPartida) pausar();
                     return;
                 }
-                if (UnityEngine.Physics.Raycast(ray, out hit, UnityEngine.Mathf.Infinity, layerMask))
+                if (Physics.Raycast(ray, out hit, Mathf.Infinity, layerMask))
                 {
-                    UnityEngine.MonoBehaviour.print((object)("TOCA " + hit.transform.name + " .Su layer es: " + hit.transform.gameObject.layer));
+                    print("TOCA " + hit.transform.name + " .Su layer es: " + hit.transform.gameObject.layer);
                     string nombreTocado = hit.transform.name;
                     if (nombreTocado == "Continue")
                     {
@@ -62,24 +65,24 @@ public class Pause : UnityEngine.MonoBehaviour
                     }
                     else if (nombreTocado == "Restart")
                     {
-                        UnityEngine.Object.Destroy((UnityEngine.Object)UnityEngine.GameObject.Find("HUD"));
-                        UnityEngine.Time.timeScale = 1f;
-                        UnityEngine.Object.Destroy((UnityEngine.Object)UnityEngine.GameObject.Find("Dual Joysticks"));
-                        UnityEngine.GameObject.Find("FIN").SendMessage("ActualizarGlobalsYGuardarDatos");
-                        UnityEngine.Object.Destroy((UnityEngine.Object)UnityEngine.GameObject.Find("FIN"));
-                        UnityEngine.Object.Destroy((UnityEngine.Object)auxJoystick);
+                        Destroy(GameObject.Find("HUD"));
+                        Time.timeScale = 1f;
+                        Destroy(GameObject.Find("Dual Joysticks"));
+                        GameObject.Find("FIN").SendMessage("ActualizarGlobalsYGuardarDatos");
+                        Destroy(GameObject.Find("FIN"));
+                        Destroy(auxJoystick);
                         if (Globals.mision > 1) StartCoroutine_Auto(cargarNivel("EscenaVacia" + Globals.mision));
                         else StartCoroutine_Auto(cargarNivel("EscenaVacia"));
                         marcarParaBorrar = true;
                     }
                     else if (nombreTocado == "Exit" || nombreTocado == "ToMainMenu")
                     {
-                        UnityEngine.Debug.Log((object)"SALIENDO...");
-                        UnityEngine.Object.Destroy((UnityEngine.Object)UnityEngine.GameObject.Find("HUD"));
-                        UnityEngine.Time.timeScale = 1f;
-                        UnityEngine.Debug.Log((object)"Restaurado timescale...");
-                        UnityEngine.GameObject.Find("FIN").SendMessage("ActualizarGlobalsYGuardarDatos");
-                        UnityEngine.Object.Destroy((UnityEngine.Object)auxJoystick);
+                        Debug.Log("SALIENDO...");
+                        Destroy(GameObject.Find("HUD"));
+                        Time.timeScale = 1f;
+                        Debug.Log("Restaurado timescale...");
+                        GameObject.Find("FIN").SendMessage("ActualizarGlobalsYGuardarDatos");
+                        Destroy(auxJoystick);
                         StartCoroutine_Auto(cargarNivel("EscenaTransicionAMenu"));
                     }
                 }
@@ -89,71 +92,71 @@ public class Pause : UnityEngine.MonoBehaviour
     
     public virtual void pausar()
     {
-        UnityEngine.MonoBehaviour.print((object)UnityEngine.Time.timeSinceLevelLoad.ToString());
-        UnityEngine.GameObject.Find("Pause").audio.Play();
+        print(Time.timeSinceLevelLoad.ToString());
+        GameObject.Find("Pause").audio.Play();
         pausado = true;
         Globals.playerControlable = false;
-        if ((UnityEngine.GameObject.Find("Player").GetComponent("MouseLook") as MouseLook).enabled)
+        if ((GameObject.Find("Player").GetComponent("MouseLook") as MouseLook).enabled)
         {
             versionPC = true;
-            (UnityEngine.GameObject.Find("Player").GetComponent("MouseLook") as MouseLook).enabled = false;
+            (GameObject.Find("Player").GetComponent("MouseLook") as MouseLook).enabled = false;
         }
-        auxHUD = UnityEngine.GameObject.Find("HUD");
-        auxJoystick = UnityEngine.GameObject.Find("Dual Joysticks");
+        auxHUD = GameObject.Find("HUD");
+        auxJoystick = GameObject.Find("Dual Joysticks");
         MostrarHUD(false);
         auxJoystick.SetActiveRecursively(false);
-        aux = UnityEngine.Object.Instantiate(pausa, pausa.transform.position, pausa.transform.rotation) as UnityEngine.GameObject;
-        aux.transform.parent = ((UnityEngine.Component)UnityEngine.Camera.main).transform;
-        aux.transform.localPosition = new UnityEngine.Vector3(0, 0, 0.02f);
-        aux.transform.localEulerAngles = new UnityEngine.Vector3(90, 180, 0);
-        ((UnityEngine.TextMesh)((UnityEngine.Component)aux.transform.Find("TextoPause")).gameObject.GetComponent(typeof(UnityEngine.TextMesh))).text = fraseDePausa;
-        UnityEngine.Time.timeScale = 0f;
+        aux = Instantiate(pausa, pausa.transform.position, pausa.transform.rotation) as GameObject;
+        aux.transform.parent = Camera.main.transform;
+        aux.transform.localPosition = new Vector3(0, 0, 0.02f);
+        aux.transform.localEulerAngles = new Vector3(90, 180, 0);
+        ((TextMesh)aux.transform.Find("TextoPause").gameObject.GetComponent(typeof(TextMesh))).text = fraseDePausa;
+        Time.timeScale = 0f;
     }
     
     public virtual void MostrarHUD(bool estado)
     {
-        ((UnityEngine.Component)auxHUD.transform.Find("AroJoystick")).gameObject.active = estado;
-        ((UnityEngine.Component)auxHUD.transform.Find("Marcos")).gameObject.SetActiveRecursively(estado);
-        ((UnityEngine.Component)auxHUD.transform.Find("panelInfo")).gameObject.active = estado;
-        ((UnityEngine.Component)auxHUD.transform.Find("PauseButton")).gameObject.active = estado;
-        ((UnityEngine.Component)auxHUD.transform.Find("PauseButtonImg")).gameObject.active = estado;
-        ((UnityEngine.Component)auxHUD.transform.Find("Vida")).gameObject.active = estado;
-        ((UnityEngine.Component)auxHUD.transform.Find("Vida1")).gameObject.active = estado;
-        ((UnityEngine.Component)auxHUD.transform.Find("Vida2")).gameObject.active = estado;
-        ((UnityEngine.Component)auxHUD.transform.Find("Vida3")).gameObject.active = estado;
-        ((UnityEngine.Component)auxHUD.transform.Find("Vida4")).gameObject.active = estado;
-        ((UnityEngine.Component)auxHUD.transform.Find("Vida5")).gameObject.active = estado;
-        ((UnityEngine.Component)auxHUD.transform.Find("Info")).gameObject.renderer.enabled = estado;
+        auxHUD.transform.Find("AroJoystick").gameObject.active = estado;
+        auxHUD.transform.Find("Marcos").gameObject.SetActiveRecursively(estado);
+        auxHUD.transform.Find("panelInfo").gameObject.active = estado;
+        auxHUD.transform.Find("PauseButton").gameObject.active = estado;
+        auxHUD.transform.Find("PauseButtonImg").gameObject.active = estado;
+        auxHUD.transform.Find("Vida").gameObject.active = estado;
+        auxHUD.transform.Find("Vida1").gameObject.active = estado;
+        auxHUD.transform.Find("Vida2").gameObject.active = estado;
+        auxHUD.transform.Find("Vida3").gameObject.active = estado;
+        auxHUD.transform.Find("Vida4").gameObject.active = estado;
+        auxHUD.transform.Find("Vida5").gameObject.active = estado;
+        auxHUD.transform.Find("Info").gameObject.renderer.enabled = estado;
     }
     
     public virtual void despausar()
     {
         pausado = false;
-        UnityEngine.Object.Destroy((UnityEngine.Object)aux);
-        UnityEngine.MonoBehaviour.print((object)"DESPAUSADO");
-        if (versionPC) (UnityEngine.GameObject.Find("Player").GetComponent("MouseLook") as MouseLook).enabled = true;
+        Destroy(aux);
+        print("DESPAUSADO");
+        if (versionPC) (GameObject.Find("Player").GetComponent("MouseLook") as MouseLook).enabled = true;
         MostrarHUD(true);
         auxJoystick.SetActiveRecursively(true);
         Globals.playerControlable = true;
-        UnityEngine.Time.timeScale = 1f;
+        Time.timeScale = 1f;
     }
     
-    public virtual System.Collections.IEnumerator cargarNivel(string nivel)
+    public virtual IEnumerator cargarNivel(string nivel)
     {
         planoNegro.active = true;
         planoNegro.animation.Play("FadeOut");
-        yield return new UnityEngine.WaitForSeconds(planoNegro.animation["FadeOut"].clip.length);
+        yield return new WaitForSeconds(planoNegro.animation["FadeOut"].clip.length);
         Globals.escenaCargada = nivel;
-        UnityEngine.Application.LoadLevel(nivel);
+        Application.LoadLevel(nivel);
     }
     
-    public virtual System.Collections.IEnumerator muertePlayer()
+    public virtual IEnumerator muertePlayer()
     {
-        (UnityEngine.GameObject.Find("Arma").GetComponentInChildren(typeof(UnityEngine.Animation)) as UnityEngine.Animation).Play("bajar");
-        (UnityEngine.GameObject.Find("Player").GetComponent("FirstPersonControl") as FirstPersonControl).enabled = false;
-        yield return new UnityEngine.WaitForSeconds(2);
-        UnityEngine.GameObject charco = UnityEngine.Resources.Load("CharcoSangre") as UnityEngine.GameObject;
-        UnityEngine.GameObject aux = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(charco, ((UnityEngine.Component)UnityEngine.Camera.main).transform.position, charco.transform.rotation);
+        (GameObject.Find("Arma").GetComponentInChildren(typeof(Animation)) as Animation).Play("bajar");
+        (GameObject.Find("Player").GetComponent("FirstPersonControl") as FirstPersonControl).enabled = false;
+        yield return new WaitForSeconds(2);
+        GameObject charco = Resources.Load("CharcoSangre") as GameObject;
+        GameObject aux = (GameObject)Instantiate(charco, Camera.main.transform.position, charco.transform.rotation);
         var alturaSuelo = aux.transform.position.y - 0.034f;
         var posicion = aux.transform.position;
         posicion.y = alturaSuelo;
@@ -556,9 +559,5 @@ public class Pause : UnityEngine.MonoBehaviour
             }
         }
         return aux1;
-    }
-    
-    public virtual void Main()
-    {
     }
 }

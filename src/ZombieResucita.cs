@@ -1,12 +1,10 @@
+using UnityEngine;
+
 [System.Serializable]
-public class ZombieResucita : UnityEngine.MonoBehaviour
+public class ZombieResucita : MonoBehaviour
 {
     public virtual void Start()
     {
-        ((UnityEngine.Component)((UnityEngine.Component)this).transform.parent).gameObject.SendMessage("SetIsDead");
-    }
-    
-    public virtual void Main()
-    {
+        transform.parent.gameObject.SendMessage("SetIsDead");
     }
 }

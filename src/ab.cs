@@ -1,5 +1,3 @@
-#pragma warning disable 109
-
 using System;
 using UnityEngine;
 
@@ -64,7 +62,7 @@ public class ab : MonoBehaviour
 		}
 		if (Globals.mision == 1)
 		{
-			UnityEngine.Object.Destroy(GameObject.Find("Continue"));
+			Destroy(GameObject.Find("Continue"));
 		}
 		if (Globals.dificultadDesbloqueada > 0)
 		{
@@ -351,7 +349,7 @@ public class ab : MonoBehaviour
 		source.clip = travellingCam;
 		source.volume = 1f;
 		source.Play();
-		UnityEngine.Object.Destroy(go, travellingCam.length);
+		Destroy(go, travellingCam.length);
 		yield return new WaitForSeconds(2f);
 		Component[] getAnim = GameObject.Find(menu.ToString()).gameObject.GetComponentsInChildren(typeof(Animation));
 		for (int i = 0; i < getAnim.Length; i++)
@@ -376,8 +374,8 @@ public class ab : MonoBehaviour
 			Application.LoadLevel("EscenaDesafio");
 			break;
 		case -1:
-			UnityEngine.Object.DestroyImmediate(GameObject.Find("Gotas"));
-			UnityEngine.Object.DestroyImmediate(GameObject.Find("Botones"));
+			DestroyImmediate(GameObject.Find("Gotas"));
+			DestroyImmediate(GameObject.Find("Botones"));
 			Resources.UnloadUnusedAssets();
 			GC.Collect();
 			Globals.escenaCargada = "EscenaVacia" + Globals.mision;
@@ -395,8 +393,8 @@ public class ab : MonoBehaviour
 			PlayerPrefs.SetInt("dificultad", 0);
 			PlayerPrefs.SetInt("damageToEnemy", 100);
 			PlayerPrefs.SetInt("damageToPlayer", 100);
-			UnityEngine.Object.DestroyImmediate(GameObject.Find("Gotas"));
-			UnityEngine.Object.DestroyImmediate(GameObject.Find("Botones"));
+			DestroyImmediate(GameObject.Find("Gotas"));
+			DestroyImmediate(GameObject.Find("Botones"));
 			Resources.UnloadUnusedAssets();
 			GC.Collect();
 			if (!Globals.modoDemo)
@@ -422,8 +420,8 @@ public class ab : MonoBehaviour
 			PlayerPrefs.SetInt("dificultad", 1);
 			PlayerPrefs.SetInt("damageToEnemy", 60);
 			PlayerPrefs.SetInt("damageToPlayer", 130);
-			UnityEngine.Object.DestroyImmediate(GameObject.Find("Gotas"));
-			UnityEngine.Object.DestroyImmediate(GameObject.Find("Botones"));
+			DestroyImmediate(GameObject.Find("Gotas"));
+			DestroyImmediate(GameObject.Find("Botones"));
 			Resources.UnloadUnusedAssets();
 			GC.Collect();
 			if (!Globals.modoDemo)
@@ -449,8 +447,8 @@ public class ab : MonoBehaviour
 			PlayerPrefs.SetInt("dificultad", 2);
 			PlayerPrefs.SetInt("damageToEnemy", 30);
 			PlayerPrefs.SetInt("damageToPlayer", 160);
-			UnityEngine.Object.DestroyImmediate(GameObject.Find("Gotas"));
-			UnityEngine.Object.DestroyImmediate(GameObject.Find("Botones"));
+			DestroyImmediate(GameObject.Find("Gotas"));
+			DestroyImmediate(GameObject.Find("Botones"));
 			Resources.UnloadUnusedAssets();
 			GC.Collect();
 			if (!Globals.modoDemo)
@@ -471,19 +469,15 @@ public class ab : MonoBehaviour
 	{
 		if (GameObject.Find("First Person Controls"))
 		{
-			UnityEngine.Object.Destroy(GameObject.Find("First Person Controls"));
+			Destroy(GameObject.Find("First Person Controls"));
 		}
 		if (GameObject.Find("FIN"))
 		{
-			UnityEngine.Object.Destroy(GameObject.Find("FIN"));
+			Destroy(GameObject.Find("FIN"));
 		}
 		if (GameObject.Find("Dual Joysticks"))
 		{
-			UnityEngine.Object.Destroy(GameObject.Find("Dual Joysticks"));
+			Destroy(GameObject.Find("Dual Joysticks"));
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -1,12 +1,10 @@
+using UnityEngine;
+
 [System.Serializable]
-public class flechaBomberos : UnityEngine.MonoBehaviour
+public class flechaBomberos : MonoBehaviour
 {
     public virtual void OnTriggerEnter()
     {
-        UnityEngine.Object.Destroy((UnityEngine.Object)((UnityEngine.Component)this).gameObject);
-    }
-    
-    public virtual void Main()
-    {
+        Destroy(gameObject);
     }
 }
