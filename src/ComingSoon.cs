@@ -17,7 +17,7 @@ public class ComingSoon : MonoBehaviour {
 		GameObject.Find("ComingSoonTXT").animation.Play("FadeIn");
 		yield return new WaitForSeconds(1);
 		
-		GameObject aux = GameObject.Find("PlanoInterferencias").gameObject;
+		GameObject aux = GameObject.Find("PlanoInterferencias");
 		
 		// Parenting first makes the position and rotation below relative to the main camera, so
 		// the plane stays in view.

@@ -27,7 +27,7 @@ public class FinalizaTransicion : MonoBehaviour {
 			
 			GameObject.Find("CerrarPuerta").audio.Play();
 			
-			GameObject[] puertasInteriores = GameObject.FindGameObjectsWithTag ("PuertaInterior") as GameObject[];	
+			GameObject[] puertasInteriores = GameObject.FindGameObjectsWithTag ("PuertaInterior");	
 
 			foreach (GameObject go in puertasInteriores) 
 			{

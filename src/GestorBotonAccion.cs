@@ -67,7 +67,4 @@ public class GestorBotonAccion : MonoBehaviour {
 			}
 		}
 	}
-        
-			
-	public virtual void  Main (){}
 }
