@@ -73,7 +73,7 @@ public class EnemigoRespawn : MonoBehaviour {
 						
 						posInicial=this.transform.position.x;
 						
-						if(Globals.mision==12 && Random.value>0.7f) Globals.zonaAProteger = GameObject.Find("Player").gameObject;
+						if(Globals.mision==12 && Random.value>0.7f) Globals.zonaAProteger = GameObject.Find("Player");
 					}
 					
 				}

@@ -662,7 +662,7 @@ public class FinMision : MonoBehaviour {
 	public virtual void Update(){
 			if(panelMostrado && Input.GetMouseButtonDown(0)){
 				GameObject cameraLanzadora;
-				if(((Transform)Camera.main.transform).name == "Main CameraINTRO" || Globals.escenaCargada == "Mision17-Azotea")
+				if(Camera.main.transform.name == "Main CameraINTRO" || Globals.escenaCargada == "Mision17-Azotea")
 					cameraLanzadora = GameObject.Find("CameraDelHud");
 				else
 					cameraLanzadora = Camera.main.gameObject;
@@ -765,24 +765,24 @@ public class FinMision : MonoBehaviour {
 	}
 	
 	public virtual string formatearFrase(string aux){
-		string frase = string.Empty;
-		int tamanhoLinea = 0;
+		string cadena = string.Empty;
+		int inicioLinea = 0;
 		
 		int j = 0;
 		while(aux.IndexOf(" ", j) != -1)
-			if(aux.IndexOf(" ", j) < 33 + tamanhoLinea){
+			if(aux.IndexOf(" ", j) < 33 + inicioLinea){
 				for (int i = j; i < aux.IndexOf(" ", j); i++)
-	 	 	 	  	frase += aux[i];
-				frase += " ";
+	 	 	 	  	cadena += aux[i];
+				cadena += " ";
 				j = aux.IndexOf(" ", j)+1;
 			}
 			else{
-				frase += " \n";
-				tamanhoLinea = j;
+				cadena += " \n";
+				inicioLinea = j;
 			}
-		frase += aux.Substring(j);
+		cadena += aux.Substring(j);
 		
-		return frase;
+		return cadena;
 	}
 	
 	public virtual IEnumerator escribirInfo(GameObject objeto, string texto, bool misionSuperada){

@@ -238,10 +238,10 @@ public class FinSuenyo : MonoBehaviour {
             if (Globals.efectsActivated == "1")
                 GameObject.Find("TotalMusic").GetComponent<AudioGestion>().playFx("overkill", 1f, 2f, 3);
             
-            GameObject rigid = GameObject.Find("Image FX (Relative)") as GameObject;
-            if (rigid != null)
+            GameObject imageFx = GameObject.Find("Image FX (Relative)");
+            if (imageFx != null)
             {
-                ApplyMistScript mistExtras = rigid.GetComponent<ApplyMistScript>();
+                ApplyMistScript mistExtras = imageFx.GetComponent<ApplyMistScript>();
                 mistExtras.mistNoiseMe = -1;
                 mistExtras.turnItOff = true;
             }

@@ -33,22 +33,20 @@ public class GestorEfectoCamara : MonoBehaviour {
 	public virtual IEnumerator pintarEfectoCamara ( string tipoSangre, string tipoImagen  ) {
 		
 		GameObject particulaSangre = null;
-		string sangre = tipoSangre;
-		if (sangre == "SangreTipo1") {
+		if (tipoSangre == "SangreTipo1") {
 			particulaSangre = particulasSangre[0];
 		}
-		else if (sangre == "SangreTipo2") {
+		else if (tipoSangre == "SangreTipo2") {
 			particulaSangre = particulasSangre[1];
 		}
 		
 		GameObject aux = Instantiate(particulaSangre,particulaSangre.transform.position,particulaSangre.transform.rotation) as GameObject;
 		aux.transform.parent = Camera.main.transform;
 		
-		string sangrePosicion = tipoSangre;
-		if (sangrePosicion == "SangreTipo1") {
+		if (tipoSangre == "SangreTipo1") {
 			aux.transform.localPosition = new Vector3(0,-0.07f,0.5f);
 		}
-		else if (sangrePosicion == "SangreTipo2") {
+		else if (tipoSangre == "SangreTipo2") {
 			aux.transform.localPosition = new Vector3(0,0,0.1f);
 		}
 		
@@ -57,12 +55,11 @@ public class GestorEfectoCamara : MonoBehaviour {
 		planoEfecto.active = true;
 		planoEfecto.renderer.material.mainTexture = Resources.Load(tipoImagen) as Texture;
 		
-		string imagen = tipoImagen;
-		if (imagen == "SalpicaduraSangre") {
+		if (tipoImagen == "SalpicaduraSangre") {
 			planoEfecto.animation.Play("salpicadura");
 			yield return new WaitForSeconds(planoEfecto.animation["salpicadura"].clip.length);
 		}
-		else if (imagen == "CristalRoto") {
+		else if (tipoImagen == "CristalRoto") {
 			planoEfecto.animation.Play("golpeSangre");
 			yield return new WaitForSeconds(planoEfecto.animation["golpeSangre"].clip.length);
 		}
@@ -72,6 +69,4 @@ public class GestorEfectoCamara : MonoBehaviour {
 		planoEfecto.active = false;
 		
 	}
-	
-	public virtual void  Main (){}
 }

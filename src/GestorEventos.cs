@@ -162,7 +162,7 @@ public class GestorEventos : MonoBehaviour {
 				break;
 			case "Evento05":
 				GameObject mensaje;
-				mensaje = GameObject.Find("Info") as GameObject;
+				mensaje = GameObject.Find("Info");
 				(mensaje.GetComponent(typeof(InfoMisiones)) as InfoMisiones).pintarFrase(this.gameObject,24,false);
 				
 				break;
@@ -187,7 +187,7 @@ public class GestorEventos : MonoBehaviour {
 				{
 					yield return new WaitForSeconds(1);
 					
-					objAux = GameObject.Find("IniZombie") as GameObject;
+					objAux = GameObject.Find("IniZombie");
 					
 					objAux.animation.Play();
 					
@@ -203,7 +203,7 @@ public class GestorEventos : MonoBehaviour {
 				else if(Globals.mision==3)
 				{
 					yield return new WaitForSeconds(1);
-					objAux = GameObject.Find("IniZombie") as GameObject;
+					objAux = GameObject.Find("IniZombie");
 					
 					
 					objAux.animation.Play();
@@ -213,12 +213,12 @@ public class GestorEventos : MonoBehaviour {
 				}
 				else if(Globals.mision==11)
 				{
-					Animation anim2;
+					Animation animSpawning;
 					var spawning=GameObject.Find("ZombieMision11");
 					spawning.SendMessage("nacerSound");
 					spawning.animation.Play("aparecer2");
-					anim2 = spawning.GetComponentInChildren(typeof(Animation)) as Animation;
-					yield return new WaitForSeconds(anim2.GetClip("aparecer2").length);
+					animSpawning = spawning.GetComponentInChildren(typeof(Animation)) as Animation;
+					yield return new WaitForSeconds(animSpawning.GetClip("aparecer2").length);
 					Destroy(spawning);
 					
 					
@@ -228,7 +228,7 @@ public class GestorEventos : MonoBehaviour {
 				// Freezes the player at PosRomper, then stages a two-zombie scene with timed moves
 				// from PosRomper2 to PosRomper4.
 				playerStatus.canMove = false;
-				juego.rigidbody.velocity=new Vector3(0,0,0);
+				juego.rigidbody.velocity=Vector3.zero;
 				selectorStruct.nivelSiguienteAnim=0;
 				juego.transform.position=GameObject.Find("PosRomper").transform.position;
 				
@@ -238,14 +238,13 @@ public class GestorEventos : MonoBehaviour {
 				GameObject zomb1;
 				GameObject zomb2;
 				
-				ZombieStatus zombie1;
+				ZombieStatus estadoZomb2;
 				
 				zomb1=GameObject.Find("ZombieInterior");
 				zomb2=GameObject.Find("ZombieRogelio");
 				
-				// zombie1 holds zomb2's status; its resurrection count picks which ending plays
-				// below.
-				zombie1=(zomb2.GetComponent(typeof(ZombieStatus)) as ZombieStatus);
+				// Its resurrection count picks which ending plays below.
+				estadoZomb2=(zomb2.GetComponent(typeof(ZombieStatus)) as ZombieStatus);
 
 				zomb1.SendMessage("nacerSound");
 				zomb2.SendMessage("nacerSound");
@@ -300,11 +299,11 @@ public class GestorEventos : MonoBehaviour {
 				// Both branches split the disparo6 clip length. With a resurrection left, message
 				// 34 shows at 90% and ResucitarDesdeEvento runs before zomb2 is set dead at 100%.
 				// Otherwise zomb2 dies at 30% and message 33 shows at 100%.
-				if(zombie1.numResurrecciones>0)
+				if(estadoZomb2.numResurrecciones>0)
 				{
 					yield return new WaitForSeconds((zomb2.animation.GetClip("disparo6").length)*0.9f);
 					GameObject.Find("Info").SendMessage("pintarFrase",34);
-					zombie1.ResucitarDesdeEvento();
+					estadoZomb2.ResucitarDesdeEvento();
 					yield return new WaitForSeconds((zomb2.animation.GetClip("disparo6").length)*0.1f);
 					zomb2.GetComponentInChildren(typeof(ZombieStatus)).SendMessage("SetIsDead");
 					zomb2.animation.Play("muereRogelio");
@@ -321,11 +320,11 @@ public class GestorEventos : MonoBehaviour {
 					GameObject.Find("Info").SendMessage("pintarFrase",33);
 				}
 				
-				// After 15 seconds the text is removed and both zombie1's parent and this event's
+				// After 15 seconds the text is removed and both zomb2's parent and this event's
 				// parent are destroyed.
 				yield return new WaitForSeconds(15);
 				GameObject.Find("InfoTexts").SendMessage("takeTextOut");
-				Destroy(zombie1.transform.parent.gameObject);
+				Destroy(estadoZomb2.transform.parent.gameObject);
 				Destroy(this.transform.parent.gameObject);
 				
 				
@@ -368,14 +367,14 @@ public class GestorEventos : MonoBehaviour {
 				idplayer.transform.rotation=Quaternion.AngleAxis(-1.2449f,Vector3.up);
 				var puerta = ventana.transform.FindChild("GlassPartFinal").gameObject;
 			
-				GameObject putaSuelta;
+				GameObject ventanaSuelta;
 			
-				putaSuelta = Instantiate(Resources.Load("Eventos/UnaVentanaSuelta")) as GameObject;
+				ventanaSuelta = Instantiate(Resources.Load("Eventos/UnaVentanaSuelta")) as GameObject;
 				puerta.renderer.enabled = false;
 				puerta.collider.enabled = false;
 			
-				putaSuelta.transform.position = puerta.transform.position;
-				putaSuelta.transform.rotation= puerta.transform.rotation;
+				ventanaSuelta.transform.position = puerta.transform.position;
+				ventanaSuelta.transform.rotation= puerta.transform.rotation;
 				
 				yield return new WaitForSeconds(2);
 				(GameObject.Find("Info").GetComponent(typeof(InfoMisiones)) as InfoMisiones).pintarFrase(this.gameObject,34,false);
@@ -428,7 +427,7 @@ public class GestorEventos : MonoBehaviour {
 				juguete.StopDeath();
 				
 				GameObject mision;
-				mision = GameObject.Find ("GestorMision") as GameObject;
+				mision = GameObject.Find ("GestorMision");
 				
 				mision.SendMessage("ExitPuente");
 				
@@ -446,7 +445,7 @@ public class GestorEventos : MonoBehaviour {
 			case "Evento25":	
 				// Stops the player, passes this trigger to ExitLaboratorio, ends the death state,
 				// shows message 28 and records itself as fired.
-				mision = GameObject.Find ("GestorMision") as GameObject;
+				mision = GameObject.Find ("GestorMision");
 				juego.rigidbody.velocity = Vector3.zero;
 				
 				mision.SendMessage("ExitLaboratorio", this.gameObject);

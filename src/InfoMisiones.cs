@@ -43,9 +43,8 @@ public class InfoMisiones : MonoBehaviour
 			}
 			string cadena = string.Empty;
 			string cadenaFin = seleccionaFrase(numFrase);
-			float alpha = 1f;
 			Color color = textoInfo.renderer.material.color;
-			color.a = alpha;
+			color.a = 1f;
 			textoInfo.renderer.material.color = color;
 			for (i = 0; i < cadenaFin.Length; i++)
 			{
@@ -103,7 +102,7 @@ public class InfoMisiones : MonoBehaviour
 	{
 		GameObject.Find("AbreCanalRadio").audio.Play();
 		yield return new WaitForSeconds(1f);
-		GameObject.Find("HablaRadio").transform.FindChild(UnityEngine.Random.Range(0, 4) + string.Empty).audio.Play();
+		GameObject.Find("HablaRadio").transform.FindChild(UnityEngine.Random.Range(0, 4).ToString()).audio.Play();
 	}
 
 	public virtual string seleccionaFrase(int indice)

@@ -32,7 +32,7 @@ public class ObjetoInteractuable : MonoBehaviour
 		  desfase = 2.5f;
 		  yield return new WaitForSeconds(desfase);
 		  
-		  if ((GameObject.Find("FIN") as GameObject).tag == "MisionActiva") {
+		  if (GameObject.Find("FIN").tag == "MisionActiva") {
 			  if ((other.gameObject.tag == "Player") && (numFrase != 0) && (0 != Globals.bocadilloActivo)) {
 				Debug.LogWarning("LANZADO MENSAJE" + numFrase);
 				personaje = GameObject.Find("Avatar");
@@ -47,17 +47,17 @@ public class ObjetoInteractuable : MonoBehaviour
 		   if (other.gameObject.tag == "Player") StartCoroutine(GameObject.Find("Llave").GetComponent<Interruptor>().RevisarNewItem (2));
 	   }
 	  if (other.gameObject.CompareTag("Player") && (gameObject.tag == "Arma")) {
-		  for (int i = 0; i < (GameObject.Find("FIN") as GameObject).GetComponent<FinMision>().reservaArmas[numObjeto]; i++) {
+		  for (int i = 0; i < GameObject.Find("FIN").GetComponent<FinMision>().reservaArmas[numObjeto]; i++) {
 			  nuevaArma = Instantiate(gameObject, Vector3.zero, Quaternion.identity) as GameObject;
-			  (nuevaArma as GameObject).name = (GameObject.Find("FIN") as GameObject).GetComponent<FinMision>().nombreArmas[numObjeto];
+			  nuevaArma.name = GameObject.Find("FIN").GetComponent<FinMision>().nombreArmas[numObjeto];
 			  Globals.nombreObjetoRecogido = nuevaArma.name;
-			  nuevaArma.gameObject.tag = "ArmaRecogida";
+			  nuevaArma.tag = "ArmaRecogida";
 		  }
 		  GameObject.Find("FIN").GetComponent<FinMision>().itemsRecogidos[id] = true;
 		  
 		  //si hay que destruirse, destruirse
 		  if (gameObject.GetComponent<DestruyeAlEntrar>()) {
-			  (GameObject.Find("FIN") as GameObject).GetComponent<FinMision>().numEnemigosRestantes -= 1;
+			  GameObject.Find("FIN").GetComponent<FinMision>().numEnemigosRestantes -= 1;
 			  if (GameObject.Find("FIN").GetComponent<FinMision>().misionActiva==1) StartCoroutine(GameObject.Find("FIN").GetComponent<FinMision>().CheckCompleted());
 			  Destroy(gameObject);
 		  }
@@ -76,12 +76,12 @@ public class ObjetoInteractuable : MonoBehaviour
 	  if (other.gameObject.CompareTag("Player") && (gameObject.tag == "ArmaRecogida")) {
 		  if (gameObject.name == "EscopetaRecogida") {
 			  //Conseguimos escopeta -> ActIndex=2
-			  if (GameObject.Find("Llave").GetComponent<Interruptor>().ActIndex == 1) (GameObject.FindWithTag("MensajeMision") as GameObject).SendMessage("CambiaLlave",2);
+			  if (GameObject.Find("Llave").GetComponent<Interruptor>().ActIndex == 1) GameObject.FindWithTag("MensajeMision").SendMessage("CambiaLlave",2);
 			  GameObject.Find("Player").SendMessage("DestroyIt", gameObject);
 		  } else {
 			  if (gameObject.name == "BazukaRecogida") {
 			  	  //Conseguimos bazuka activo -> ActIndex = 3
-			      if (GameObject.Find("Llave").GetComponent<Interruptor>().ActIndex == 2) (GameObject.FindWithTag("MensajeMision") as GameObject).SendMessage("CambiaLlave",3);
+			      if (GameObject.Find("Llave").GetComponent<Interruptor>().ActIndex == 2) GameObject.FindWithTag("MensajeMision").SendMessage("CambiaLlave",3);
 				  GameObject.Find("Player").SendMessage("DestroyIt", gameObject);
 			  }
 		  }
@@ -108,12 +108,12 @@ public class ObjetoInteractuable : MonoBehaviour
 		//RECOGER RESCATE
 		if (other.gameObject.CompareTag("Player") && (gameObject.tag == "Rescatable") && (GameObject.Find("Llave").GetComponent<Interruptor>().ActIndex == 3)) {
 			if (!GameObject.Find("FIN").GetComponent<FinMision>().rescatados[id]) {
-				(GameObject.Find("FIN") as GameObject).GetComponent<FinMision>().rescatados[id] = true;
-				for (int i = 0; i < (int) damage; i++) {
-					(GameObject.Find("FIN") as GameObject).GetComponent<FinMision>().vidasVbles[0].number++;
+				GameObject.Find("FIN").GetComponent<FinMision>().rescatados[id] = true;
+				for (int i = 0; i < damage; i++) {
+					GameObject.Find("FIN").GetComponent<FinMision>().vidasVbles[0].number++;
 					if (i < 5) {
-						(GameObject.FindWithTag("MensajeMision") as GameObject).SendMessage("ModificarColaArmas");
-						(GameObject.FindWithTag("MensajeMision") as GameObject).SendMessage("ModificarIconoArmaA", 5 + (GameObject.Find("FIN").GetComponent<FinMision>().vidasVbles[0].number - 1));
+						GameObject.FindWithTag("MensajeMision").SendMessage("ModificarColaArmas");
+						GameObject.FindWithTag("MensajeMision").SendMessage("ModificarIconoArmaA", 5 + (GameObject.Find("FIN").GetComponent<FinMision>().vidasVbles[0].number - 1));
 					}
 				}
 				AudioSource.PlayClipAtPoint(GameObject.FindWithTag("sonidos").GetComponent<AudioSourceManager>().SubidaVida, transform.position);
@@ -134,7 +134,7 @@ public class ObjetoInteractuable : MonoBehaviour
 		//RECOGER ENCUENTRO
 		if (other.gameObject.CompareTag("Player") && (name == "ObjetoAEncontrar")) {
 			if (!GameObject.Find("FIN").GetComponent<FinMision>().encontrados[id]) {
-				(GameObject.Find("FIN") as GameObject).GetComponent<FinMision>().encontrados[id] = true;
+				GameObject.Find("FIN").GetComponent<FinMision>().encontrados[id] = true;
 				AudioSource.PlayClipAtPoint(GameObject.FindWithTag("sonidos").GetComponent<AudioSourceManager>().SubidaVida, transform.position);
 				GameObject.Find("Player").SendMessage("DestroyIt", gameObject);
 				if (GameObject.Find("FIN").GetComponent<FinMision>().misionActiva == 9) {
@@ -152,7 +152,7 @@ public class ObjetoInteractuable : MonoBehaviour
 		//RECOGER ITEM
 		if (other.gameObject.CompareTag("Player") && (name == "ObjetoInteractuable")) {
 			if (!GameObject.Find("FIN").GetComponent<FinMision>().itemsRecogidos[id]) {
-				(GameObject.Find("FIN") as GameObject).GetComponent<FinMision>().itemsRecogidos[id] = true;
+				GameObject.Find("FIN").GetComponent<FinMision>().itemsRecogidos[id] = true;
 				AudioSource.PlayClipAtPoint(GameObject.FindWithTag("sonidos").GetComponent<AudioSourceManager>().SubidaVida, transform.position);
 				GameObject.Find("Player").SendMessage("DestroyIt", gameObject);
 				if (GameObject.Find("FIN").GetComponent<FinMision>().misionActiva == 9) {

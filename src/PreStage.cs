@@ -566,13 +566,11 @@ GameObject playerAux;
     public virtual IEnumerator escribirInfo (String texto) {
         GameObject.Find("SonidoTextosPreGame").audio.Play();
 
-        int i = new int();
         String cadena = String.Empty;
-        String cadenaFin = texto;
 
-        for (i = 0; i < cadenaFin.Length; i++)
+        for (int i = 0; i < texto.Length; i++)
         {
-            cadena += cadenaFin[i];
+            cadena += texto[i];
             (infoStageT.GetComponent(typeof(TextMesh)) as TextMesh).text = cadena;
             yield return new WaitForSeconds(0.05f);
         }

@@ -156,10 +156,9 @@ public class Status : MonoBehaviour
 		myColor.a = transparencia;
 		PlanoVida.renderer.material.color = myColor;
 		yield return new WaitForSeconds(0.5f);
-		int FrameFinal = 0;
 		Color myColor2;
 		myColor2 = PlanoVida.renderer.material.color;
-		myColor2.a = FrameFinal;
+		myColor2.a = 0;
 		PlanoVida.renderer.material.color = myColor2;		
 	}
 }

@@ -448,10 +448,10 @@ void Update () {
 			zombieAnimComp.CrossFade("die");
 
 			// Si no se ha desactivado la sangre, se muestra el charco de sangre
-			GameObject sangre = null;
+			GameObject charcoSangre = null;
 			if(Globals.sangreActivada != 0)
 			{
-				sangre = Resources.Load("CharcoSangre") as GameObject;					
+				charcoSangre = Resources.Load("CharcoSangre") as GameObject;					
 				Instantiate(visceras, transform.TransformPoint(new Vector3(0f, 1.5f, 0.15f)), visceras.transform.rotation);
 			}
 			
@@ -485,7 +485,7 @@ void Update () {
 			
 			if(Globals.sangreActivada != 0)
 			{
-				GameObject sang = Instantiate(sangre, transform.TransformPoint(pos), sangre.transform.rotation) as GameObject;
+				GameObject sang = Instantiate(charcoSangre, transform.TransformPoint(pos), charcoSangre.transform.rotation) as GameObject;
 				sang.animation.Play("sangreSuelo");
 				sang.animation.PlayQueued("desapareceSangre");
 				
